@@ -1,0 +1,11 @@
+namespace Contract.Enum
+{
+    /// <summary>
+    /// Values returned by IImage.IdentifyImageType.
+    /// </summary>
+    public enum ImageType
+    {
+        CHILD,
+        PARENTS
+    }
+}

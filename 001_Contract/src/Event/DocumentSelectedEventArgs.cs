@@ -1,0 +1,64 @@
+using System;
+using System.Drawing;
+using Contract.Helper;
+using Contract.Model;
+
+namespace Contract.Event
+{
+    public class DocumentSelectedEventArgs : EventArgs
+    {
+        private readonly Node _childObj;
+
+        private readonly String _file = String.Empty;
+
+        private readonly String _title = String.Empty;
+
+        /// <summary>
+        /// FilePath and Title stay empty strings with this constructor.
+        /// </summary>
+        public DocumentSelectedEventArgs(Node child)
+        {
+            _childObj = child;
+        }
+
+        public DocumentSelectedEventArgs(Node child, String file, String title)
+        {
+            _childObj = child;
+            _file = file;
+            _title = title;
+        }
+
+        public Node Child
+        {
+            get
+            {
+                return _childObj;
+            }
+        }
+
+        public String FilePath
+        {
+            get
+            {
+                return _file;
+            }
+        }
+
+        public Icon Icon
+        {
+            get
+            {
+                // Looked up again on every read from the extension of FilePath; nothing is cached.
+                return Extensions.GetIconByExtension(Extensions.GetFileExtension(_file));
+            }
+        }
+
+        public String Title
+        {
+            get
+            {
+                return _title;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Contract.Model;
+
+namespace Contract.MVPInterface.View
+{
+    public interface IEditView : IResult
+    {
+        /// <summary>
+        /// Shows the selected child object's properties.
+        /// </summary>
+        void PopulateProperties(SelectedChildObject _selectedObject);
+        /// <summary>
+        /// Turns the save control on or off.
+        /// </summary>
+        void EnableSave(bool flag);
+    }
+}

@@ -1,0 +1,136 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using System;
+
+namespace Syletec.FenriRen.Workflow.Log
+{
+    /// <summary>
+    /// Reads and writes one XML history file; each call reloads the file from disk so separate
+    /// instances see each other's saves.
+    /// </summary>
+    internal sealed class Logger : ILogger
+    {
+        private static Logger _current;
+        private readonly object _locker;
+        private readonly string _savingPath;
+        private XDocument _document;
+
+        public Logger()
+        { 
+            _locker = new object();
+
+            _savingPath = string.Format(@"{0}\History\", Directory.GetCurrentDirectory());
+
+            if (!Directory.Exists(_savingPath))
+                Directory.CreateDirectory(_savingPath);
+        }
+
+        /// <summary>
+        /// Takes a full file path, unlike the public constructor whose path is only the History
+        /// folder.
+        /// </summary>
+        private Logger(string savingPath)
+        {
+
+            _locker = new object();
+
+            _savingPath = savingPath;
+        }
+
+        public static Logger Current { get { return _current ?? (_current = new Logger()); } }
+
+        public static void Load(string savingPath)
+        {
+            _current = new Logger(savingPath);
+
+            // Strips the file name to get the folder; Replace removes every occurrence, so a
+            // folder containing the same text as the file name would be altered too.
+            if (!Directory.Exists(savingPath.Replace(Path.GetFileName(savingPath), "")))
+                Directory.CreateDirectory(savingPath.Replace(Path.GetFileName(savingPath), ""));
+        }
+
+        public string SavingPath
+        {
+            get { return _savingPath; }
+        }
+
+        public void Insert(XElement element)
+        {
+            lock (_locker)
+            {
+                CheckDocument();
+
+                // Only the root History element holds records; a file with another root is
+                // silently left unchanged.
+                var history = _document.Element(XmlNameProperties.HeaderElement);
+
+                if (history == null)
+                    return;
+
+                // Relies on at least one existing child, which the placeholder record from
+                // LoadDocument guarantees for new files; an emptied root makes Last throw.
+                history.Elements().Last().AddAfterSelf(element);
+
+                Save();
+            }
+        }
+
+        public XElement Get(string id)
+        {
+            lock (_locker)
+            {
+                CheckDocument();
+
+                var all = _document.Element(XmlNameProperties.HeaderElement).Elements();
+
+                var result = all.Select(node => new { node, nodeId = node.Attribute(XmlNameProperties.NodeDocumentIdAttribute) })
+                              .Where(e => e.nodeId.Value == id)
+                              .Select(e => e.node)
+                              .FirstOrDefault();
+
+                return result;
+            }
+        }
+
+        public IEnumerable<XElement> Get()
+        {
+            lock (_locker)
+            {
+                CheckDocument();
+
+                // The returned sequence is lazy over the loaded document and is enumerated after
+                // the lock is released.
+                return _document.Element(XmlNameProperties.HeaderElement).Elements();
+            }
+        }
+
+        private void CheckDocument()
+        {
+            // A missing file is first created with a placeholder record and saved, then reloaded
+            // so both paths end with the same on-disk state.
+            if (!File.Exists(SavingPath))
+                LoadDocument();
+
+            _document = XDocument.Load(SavingPath);
+        }
+
+        private void LoadDocument()
+        {
+            _document = new XDocument(
+                    new XElement(XmlNameProperties.HeaderElement,
+                        new XElement(XmlNameProperties.Node,
+                                    new XAttribute(XmlNameProperties.NodeDateAttribute, ""),
+                                    new XAttribute(XmlNameProperties.NodeDocumentIdAttribute, ""),
+                                    new XAttribute(XmlNameProperties.NodeFileNameAttribute, ""),
+                                    new XAttribute(XmlNameProperties.NodeWorkFlowActionAttribute, ""))));
+
+            Save();
+        }
+        private void Save()
+        {
+            _document.Save(SavingPath);
+        }
+    }
+}

@@ -1,0 +1,457 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Contract.Model;
+using Contract.MVPInterface.View;
+using Contract.MVPInterface.ViewModel;
+using Contract.Observer;
+using Behavior.ViewModel;
+using MetroFramework;
+using MetroFramework.Controls;
+using MetroFramework.Forms;
+
+namespace Template.Forms
+{
+    public class MSearchForm : MetroFramework.Forms.MetroForm, ISearchView, IResult
+    {
+        private IContainer components = null;
+        private MetroLabel metroLabel1;
+        private MetroComboBox comboBox;
+        private MetroComboBox cBoxCategory;
+        private DateTimePicker dateTimePickerTo;
+        private DateTimePicker dateTimePickerFrom;
+        private MetroLabel metroLabel2;
+        private MetroLabel metroLabel3;
+        private MetroLabel metroLabel4;
+        private MetroLabel metroLabel5;
+        private CheckedListBox checkedListBox;
+        private ListView listView;
+        private ColumnHeader titleColumn;
+        private ColumnHeader documentIdColumn;
+        private ColumnHeader childCodeColumn;
+        private ColumnHeader fullnameColumn;
+        private ColumnHeader postCodeColumn;
+        private ColumnHeader emailAddColumn;
+        private ColumnHeader documentDateColumn;
+        private ColumnHeader documentScanDateColumn;
+        private ImageList smallImageList;
+
+        readonly ISearchViewModel _viewModel;
+
+        public MSearchForm()
+        {
+            _viewModel = new SearchViewModel(this);
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            var resources = new ComponentResourceManager(typeof(MSearchForm));
+            this.metroLabel1 = new MetroLabel();
+            this.comboBox = new MetroComboBox();
+            this.cBoxCategory = new MetroComboBox();
+            this.dateTimePickerTo = new DateTimePicker();
+            this.dateTimePickerFrom = new DateTimePicker();
+            this.metroLabel2 = new MetroLabel();
+            this.metroLabel3 = new MetroLabel();
+            this.metroLabel4 = new MetroLabel();
+            this.metroLabel5 = new MetroLabel();
+            this.checkedListBox = new CheckedListBox();
+            this.listView = new ListView();
+            this.titleColumn = new ColumnHeader();
+            this.documentIdColumn = new ColumnHeader();
+            this.childCodeColumn = new ColumnHeader();
+            this.fullnameColumn = new ColumnHeader();
+            this.postCodeColumn = new ColumnHeader();
+            this.emailAddColumn = new ColumnHeader();
+            this.documentDateColumn = new ColumnHeader();
+            this.documentScanDateColumn = new ColumnHeader();
+            this.smallImageList = new ImageList(this.components);
+            this.SuspendLayout();
+            // 
+            // metroLabel1
+            // 
+            this.metroLabel1.AutoSize = true;
+            this.metroLabel1.Location = new Point(23, 85);
+            this.metroLabel1.Name = "metroLabel1";
+            this.metroLabel1.Size = new Size(63, 19);
+            this.metroLabel1.Style = MetroColorStyle.Blue;
+            this.metroLabel1.TabIndex = 19;
+            this.metroLabel1.Text = "Category";
+            this.metroLabel1.Theme = MetroThemeStyle.Dark;
+            // 
+            // comboBox
+            // 
+            this.comboBox.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.comboBox.FormattingEnabled = true;
+            this.comboBox.ItemHeight = 23;
+            this.comboBox.Location = new Point(23, 165);
+            this.comboBox.Name = "comboBox";
+            this.comboBox.Size = new Size(335, 29);
+            this.comboBox.Style = MetroColorStyle.Black;
+            this.comboBox.TabIndex = 1;
+            this.comboBox.Theme = MetroThemeStyle.Dark;
+            this.comboBox.UseSelectable = true;
+            this.comboBox.Visible = false;
+            this.comboBox.SelectedIndexChanged += new EventHandler(this.comboBox_SelectedIndexChanged);
+            // 
+            // cBoxCategory
+            // 
+            this.cBoxCategory.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.cBoxCategory.FormattingEnabled = true;
+            this.cBoxCategory.ItemHeight = 23;
+            this.cBoxCategory.Items.AddRange(new object[] {
+            "Node Reference",
+            "Document ID",
+            "Document Title",
+            "Email Address",
+            "Name",
+            "Post code",
+            "Telephone number",
+            "Tag",
+            "File Category"});
+            this.cBoxCategory.Location = new Point(23, 107);
+            this.cBoxCategory.Name = "cBoxCategory";
+            this.cBoxCategory.Size = new Size(335, 29);
+            this.cBoxCategory.Style = MetroColorStyle.Black;
+            this.cBoxCategory.TabIndex = 0;
+            this.cBoxCategory.Theme = MetroThemeStyle.Dark;
+            this.cBoxCategory.UseSelectable = true;
+            this.cBoxCategory.SelectedIndexChanged += new EventHandler(this.cBoxCategory_SelectedIndexChanged);
+            // 
+            // dateTimePickerTo
+            // 
+            this.dateTimePickerTo.Location = new Point(442, 165);
+            this.dateTimePickerTo.Name = "dateTimePickerTo";
+            this.dateTimePickerTo.Size = new Size(280, 23);
+            this.dateTimePickerTo.TabIndex = 5;
+            this.dateTimePickerTo.ValueChanged += new EventHandler(this.dateTimePickerTo_ValueChanged);
+            // 
+            // dateTimePickerFrom
+            // 
+            this.dateTimePickerFrom.Location = new Point(442, 107);
+            this.dateTimePickerFrom.Name = "dateTimePickerFrom";
+            this.dateTimePickerFrom.Size = new Size(280, 23);
+            this.dateTimePickerFrom.TabIndex = 4;
+            this.dateTimePickerFrom.ValueChanged += new EventHandler(this.dateTimePickerFrom_ValueChanged);
+            // 
+            // metroLabel2
+            // 
+            this.metroLabel2.AutoSize = true;
+            this.metroLabel2.Location = new Point(442, 85);
+            this.metroLabel2.Name = "metroLabel2";
+            this.metroLabel2.Size = new Size(67, 19);
+            this.metroLabel2.Style = MetroColorStyle.Blue;
+            this.metroLabel2.TabIndex = 22;
+            this.metroLabel2.Text = "Start Date";
+            this.metroLabel2.Theme = MetroThemeStyle.Dark;
+            // 
+            // metroLabel3
+            // 
+            this.metroLabel3.AutoSize = true;
+            this.metroLabel3.Location = new Point(442, 143);
+            this.metroLabel3.Name = "metroLabel3";
+            this.metroLabel3.Size = new Size(62, 19);
+            this.metroLabel3.Style = MetroColorStyle.Blue;
+            this.metroLabel3.TabIndex = 23;
+            this.metroLabel3.Text = "End Date";
+            this.metroLabel3.Theme = MetroThemeStyle.Dark;
+            // 
+            // metroLabel4
+            // 
+            this.metroLabel4.AutoSize = true;
+            this.metroLabel4.Location = new Point(23, 237);
+            this.metroLabel4.Name = "metroLabel4";
+            this.metroLabel4.Size = new Size(91, 19);
+            this.metroLabel4.Style = MetroColorStyle.Blue;
+            this.metroLabel4.TabIndex = 24;
+            this.metroLabel4.Text = "Search Results";
+            this.metroLabel4.Theme = MetroThemeStyle.Dark;
+            // 
+            // metroLabel5
+            // 
+            this.metroLabel5.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            this.metroLabel5.AutoSize = true;
+            this.metroLabel5.Location = new Point(599, 237);
+            this.metroLabel5.Name = "metroLabel5";
+            this.metroLabel5.Size = new Size(81, 19);
+            this.metroLabel5.Style = MetroColorStyle.Blue;
+            this.metroLabel5.TabIndex = 25;
+            this.metroLabel5.Text = "Filter Results";
+            this.metroLabel5.Theme = MetroThemeStyle.Dark;
+            // 
+            // checkedListBox
+            // 
+            this.checkedListBox.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Right)));
+            this.checkedListBox.CheckOnClick = true;
+            this.checkedListBox.ColumnWidth = 3;
+            this.checkedListBox.FormattingEnabled = true;
+            this.checkedListBox.Location = new Point(599, 259);
+            this.checkedListBox.Name = "checkedListBox";
+            this.checkedListBox.Size = new Size(134, 418);
+            this.checkedListBox.TabIndex = 3;
+            this.checkedListBox.ThreeDCheckBoxes = true;
+            this.checkedListBox.SelectedIndexChanged += new EventHandler(this.checkedListBox_SelectedIndexChanged);
+            // 
+            // listView
+            // 
+            this.listView.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+            this.listView.Columns.AddRange(new ColumnHeader[] {
+            this.titleColumn,
+            this.documentIdColumn,
+            this.childCodeColumn,
+            this.fullnameColumn,
+            this.postCodeColumn,
+            this.emailAddColumn,
+            this.documentDateColumn,
+            this.documentScanDateColumn});
+            this.listView.FullRowSelect = true;
+            this.listView.HideSelection = false;
+            this.listView.Location = new Point(23, 259);
+            this.listView.Name = "listView";
+            this.listView.Size = new Size(570, 419);
+            this.listView.TabIndex = 2;
+            this.listView.UseCompatibleStateImageBehavior = false;
+            this.listView.View = View.Details;
+            this.listView.DoubleClick += new EventHandler(this.listView_DoubleClick);
+            // 
+            // titleColumn
+            // 
+            this.titleColumn.Text = "Title";
+            this.titleColumn.Width = 150;
+            // 
+            // documentIdColumn
+            // 
+            this.documentIdColumn.Text = "Document ID";
+            this.documentIdColumn.Width = 95;
+            // 
+            // childCodeColumn
+            // 
+            this.childCodeColumn.Text = "Node ID";
+            this.childCodeColumn.Width = 83;
+            // 
+            // fullnameColumn
+            // 
+            this.fullnameColumn.Text = "Fullname";
+            this.fullnameColumn.Width = 200;
+            // 
+            // postCodeColumn
+            // 
+            this.postCodeColumn.Text = "Post Code";
+            this.postCodeColumn.Width = 74;
+            // 
+            // emailAddColumn
+            // 
+            this.emailAddColumn.Text = "Email Address";
+            this.emailAddColumn.Width = 150;
+            // 
+            // documentDateColumn
+            // 
+            this.documentDateColumn.Text = "Document Date";
+            this.documentDateColumn.Width = 100;
+            // 
+            // documentScanDateColumn
+            // 
+            this.documentScanDateColumn.Text = "Scan Date";
+            this.documentScanDateColumn.Width = 90;
+            // 
+            // smallImageList
+            // 
+            this.smallImageList.ColorDepth = ColorDepth.Depth32Bit;
+            this.smallImageList.ImageSize = new Size(16, 16);
+            this.smallImageList.TransparentColor = Color.Transparent;
+            // 
+            // MSearchForm
+            // 
+            this.AutoScaleDimensions = new SizeF(7F, 15F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(750, 686);
+            this.Controls.Add(this.checkedListBox);
+            this.Controls.Add(this.listView);
+            this.Controls.Add(this.metroLabel5);
+            this.Controls.Add(this.metroLabel4);
+            this.Controls.Add(this.metroLabel3);
+            this.Controls.Add(this.metroLabel2);
+            this.Controls.Add(this.dateTimePickerTo);
+            this.Controls.Add(this.dateTimePickerFrom);
+            this.Controls.Add(this.metroLabel1);
+            this.Controls.Add(this.comboBox);
+            this.Controls.Add(this.cBoxCategory);
+            this.DataBindings.Add(new Binding("Font", global::Template.Properties.Settings.Default, "DefaultFont", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.DataBindings.Add(new Binding("Style", global::Template.Properties.Settings.Default, "METRO_FORETHEME", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.DataBindings.Add(new Binding("Theme", global::Template.Properties.Settings.Default, "METRO_BACKTHEME", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.Font = global::Template.Properties.Settings.Default.DefaultFont;
+            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "MSearchForm";
+            this.Resizable = false;
+            this.ShadowType = MetroFormShadowType.None;
+            this.Style = global::Template.Properties.Settings.Default.METRO_FORETHEME;
+            this.Text = "Document Search";
+            this.Theme = global::Template.Properties.Settings.Default.METRO_BACKTHEME;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            cBoxCategory.BackColor = MetroFramework.MetroColors.Black;
+            comboBox.BackColor = MetroFramework.MetroColors.Black;
+            _viewModel.LoadRecords();
+            _viewModel.LoadTags();
+            _viewModel.LoadIcons();
+        }
+
+        private void cBoxCategory_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cBoxCategory.SelectedItem == null) return;
+            comboBox.Visible = true;
+            ActiveControl = comboBox;
+            _viewModel.ChangeCategory(cBoxCategory.SelectedItem.ToString());
+        }
+
+        private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(comboBox.SelectedItem.ToString())) return;
+            _viewModel.SearchDocument(cBoxCategory.SelectedItem.ToString(),
+                comboBox.SelectedItem.ToString());
+        }
+
+        private void checkedListBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            var selectedTags = checkedListBox.CheckedItems.Cast<object>().Select(t => t.ToString()).ToList();
+            _viewModel.SearchByTags(selectedTags);
+        }
+
+        private void dateTimePickerFrom_ValueChanged(object sender, EventArgs e)
+        {
+            _viewModel.SearchByDate(dateTimePickerFrom.Value.ToString("MM/dd/yyyy"), dateTimePickerTo.Value.ToString("MM/dd/yyyy"));
+        }
+
+        private void dateTimePickerTo_ValueChanged(object sender, EventArgs e)
+        {
+            _viewModel.SearchByDate(dateTimePickerFrom.Value.ToString("MM/dd/yyyy"), dateTimePickerTo.Value.ToString("MM/dd/yyyy"));
+        }
+
+        private void listView_DoubleClick(object sender, EventArgs e)
+        {
+            if (listView.SelectedItems[0] == null) return;
+            ImportObserver.Instance.Notify(listView.SelectedItems[0].SubItems["Id"].Text,
+                listView.SelectedItems[0].Name);
+        }
+
+        public void Success()
+        {
+        }
+
+        public void Failed(Exception ex)
+        {
+        }
+
+        public void PopulateSearchOptionCategory(IList<string> result)
+        {
+            comboBox.Items.Clear();
+            comboBox.Text = "";
+            comboBox.BeginUpdate();
+            if (result != null)
+            {
+                foreach (var item in result.Where(t => !string.IsNullOrEmpty(t) && !t.Equals(" ")))
+                {
+                    comboBox.Items.Add(item);
+                }
+
+                if (comboBox.Items.Count > 0)
+                    comboBox.SelectedIndex = 0;
+            }
+            comboBox.EndUpdate();
+        }
+
+        public void PopulateTags(IList<string> tags)
+        {
+            checkedListBox.Items.Clear();
+            checkedListBox.BeginUpdate();
+            if (tags != null)
+            {
+                foreach (var tag in tags)
+                {
+                    checkedListBox.Items.Add(tag);
+                }
+            }
+            checkedListBox.EndUpdate();
+        }
+
+        public void PopulateListView(IList<SearchDocumentObject> searchResults)
+        {
+            listView.BeginUpdate();
+            listView.Items.Clear();
+            listView.SmallImageList = smallImageList;
+            if (searchResults != null)
+            {
+                foreach (var result in searchResults)
+                {
+                    var item = new ListViewItem { Text = result.DocumentTitle, Name = result.DocumentId, ImageKey = Contract.Helper.Extensions.GetFileExtension(Contract.Helper.Extensions.GetDocumentPath(result.Id) + "\\" + result.DocumentTitle) };
+                    item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "DocumentID", Text = result.DocumentId });
+                    item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "Id", Text = result.Id });
+                    item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "Fullname", Text = result.Name });
+                    item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "Postcode", Text = result.PostCode });
+                    item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "EmailAddress", Text = result.EmailAddress });
+                    item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "DocumentDate", Text = result.DocumentDate });
+                    item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "DocumentScanDate", Text = result.DocumentScanDate });
+                    listView.Items.Add(item);
+                }
+            }
+            listView.EndUpdate();
+        }
+
+        public void InitializeImageList(ImageList imageList)
+        {
+            smallImageList = imageList;
+        }
+
+        public bool FilterResultsContains(string tag)
+        {
+            return checkedListBox.Items.Contains(tag);
+        }
+
+        public void FilterResultsClear()
+        {
+            checkedListBox.Items.Clear();
+        }
+
+        public void FilterResultsAdd(string key)
+        {
+            checkedListBox.Items.Add(key);
+        }
+
+        public void FilterResultBeginUpdate()
+        {
+            checkedListBox.BeginUpdate();
+        }
+
+        public void FilterResultEndUpdate()
+        {
+            checkedListBox.EndUpdate();
+        }
+
+        public void FilterResultSelectAllItems()
+        {
+            for (var i = 0; i < checkedListBox.Items.Count; i++)
+                checkedListBox.SetSelected(i, true);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenriRen.AutoUpdate
+{
+	public class ItemConfig
+	{
+	}
+}

@@ -1,0 +1,268 @@
+using Contract.Repository;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
+
+namespace Data
+{
+    internal class Repository : IRepository, IDisposable
+    {
+        private readonly OleDbConnection _connection;
+        private bool _disposing;
+
+        public Repository(string connectionString)
+        {
+            _connection = new OleDbConnection(connectionString);
+        }
+
+        ~Repository()
+        {
+            Dispose(false);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!_disposing)
+            {
+                if (disposing)
+                {
+                    if (_connection != null)
+                    {
+                        _connection.Close();
+                        _connection.Dispose();
+                    }
+
+                    _disposing = true;
+                }
+            }
+        }
+
+        public IList<IDictionary<string, string>> Select(string selectCommand)
+        {
+            IList<IDictionary<string, string>> result = null;
+            lock (_connection)
+            {
+                using (var cmd = CreateCommand(selectCommand))
+                {
+                    OpenConnection();
+                    try
+                    {
+                        result = ExecuteCommand(cmd);
+                    }
+                    catch (Exception ex)
+                    {
+                        throw ex;
+                    }
+
+                    CloseConnection();
+                }
+            }
+            return result;
+        }
+
+        public IList<IDictionary<string, string>> Select(string selectCommand, IDictionary<string, object> args)
+        {
+            IList<IDictionary<string, string>> result = null;
+            lock (_connection)
+            {
+                using (var cmd = CreateCommand(selectCommand))
+                {
+                    OpenConnection();
+                    try
+                    {
+                        foreach (KeyValuePair<string, object> arg in args)
+                            cmd.Parameters.Add(new OleDbParameter(arg.Key, arg.Value));
+
+                        result = ExecuteCommand(cmd);
+                    }
+                    catch (Exception ex)
+                    {
+                        throw ex;
+                    }
+
+                    CloseConnection();
+                }
+            }
+            return result;
+        }
+
+        public IList<IDictionary<string, string>> Select(string selectCommand, string arg)
+        {
+            string safeArg = arg == null ? null : arg.Replace("'", "''");
+            return Select(string.Format(selectCommand, safeArg));
+        }
+
+        public bool Insert(string insertCommand)
+        {
+            bool result = false;
+            lock (_connection)
+            {
+                using (var insert = new OleDbDataAdapter())
+                {
+                    try
+                    {
+                        insert.InsertCommand = CreateCommand(insertCommand);
+                        OpenConnection();
+                        if (insert.InsertCommand.ExecuteNonQuery() != 0)
+                            result = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        throw ex;
+                    }
+
+                    CloseConnection();
+                }
+            }
+
+            return result;
+        }
+
+        public bool Update(string updateCommand, IDictionary<string, object> args)
+        {
+            bool result = false;
+            lock (_connection)
+            {
+                using (var update = CreateCommand(updateCommand))
+                {
+                    try
+                    {
+                        foreach (KeyValuePair<string, object> arg in args)
+                            update.Parameters.Add(new OleDbParameter(arg.Key, arg.Value));
+
+                        OpenConnection();
+                        if (update.ExecuteNonQuery() != 0)
+                            result = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        throw ex;
+                    }
+
+                    CloseConnection();
+                }
+            }
+            return result;
+        }
+
+        public bool Delete(string deleteCommand, IDictionary<string, object> args)
+        {
+            bool result = false;
+            lock (_connection)
+            {
+                using (var delete = CreateCommand(deleteCommand))
+                {
+                    try
+                    {
+                        foreach (KeyValuePair<string, object> arg in args)
+                            delete.Parameters.Add(new OleDbParameter(arg.Key, arg.Value));
+
+                        OpenConnection();
+                        if (delete.ExecuteNonQuery() != 0)
+                            result = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        throw ex;
+                    }
+
+                    CloseConnection();
+                }
+            }
+            return result;
+        }
+
+        public DataTable ExecuteAdapter(string command)
+        {
+            DataTable dt = null;
+            lock (_connection)
+            {
+                using (var cmd = CreateCommand(command))
+                {
+                    OpenConnection();
+                    try
+                    {
+                        dt = new DataTable();
+                        using (var adapter = new OleDbDataAdapter(cmd))
+                        {
+                            adapter.Fill(dt);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        throw ex;
+                    }
+
+                    CloseConnection();
+                }
+            }
+            return dt;
+        }
+
+        #region Utility
+
+        private void OpenConnection()
+        {
+            if (_connection.State != ConnectionState.Open)
+            {
+                _connection.Open();
+            }
+        }
+
+        private void CloseConnection()
+        {
+            if (_connection.State != ConnectionState.Closed)
+            {
+                _connection.Close();
+            }
+        }
+
+        private IList<IDictionary<string, string>> ReadResult(OleDbDataReader reader)
+        {
+            IList<IDictionary<string, string>> result = null;
+            if (reader != null)
+            {
+                result = new List<IDictionary<string, string>>();
+                IDictionary<string, string> dictionary = null;
+                while (reader.Read())
+                {
+                    dictionary = new Dictionary<string, string>();
+                    for (int i = 0; i < reader.FieldCount; i++)
+                        dictionary.Add(reader.GetName(i).ToString(), reader.GetValue(i).ToString());
+
+                    if (dictionary.Count > 0)
+                        result.Add(dictionary);
+
+                    dictionary = null;
+                }
+            }
+
+            return result;
+        }
+
+        private OleDbCommand CreateCommand(string command)
+        {
+            return new OleDbCommand(command, _connection);
+        }
+
+        private IList<IDictionary<string, string>> ExecuteCommand(OleDbCommand cmd)
+        {
+            IList<IDictionary<string, string>> result = null;
+            using (var reader = cmd.ExecuteReader())
+            {
+                result = ReadResult(reader);
+                reader.Close();
+            }
+            return result;
+        }
+
+        #endregion
+    }
+}
