@@ -10,19 +10,18 @@ namespace Syletec.FenriRen.Workflow
     public static class FormUtility
     {
         /// <summary>
-        /// Inverse of ParseToFile: "History-03-07-2024.xml" gives 3 March 2024 only when the
-        /// current culture reads month first.
+        /// Inverse of ParseToFile: "History-03-07-2024.xml" gives 7 March 2024 in any culture.
         /// </summary>
         public static DateTime ParseToDate(this string dateString)
         {
             var parsedFile = dateString.Replace("History-", "").Replace(".xml", "");
 
-            return DateTime.Parse(parsedFile);
+            return DateTime.ParseExact(parsedFile, "MM-dd-yyyy", CultureInfo.InvariantCulture);
         }
 
         public static string ParseToFile(this DateTime date)
         {
-            return string.Format("History-{0}.xml", date.ToString("MM-dd-yyyy"));
+            return string.Format("History-{0}.xml", date.ToString("MM-dd-yyyy", CultureInfo.InvariantCulture));
         }
 
         public static void DataSource(this ListView listView, IEnumerable<WorkFlowModel> models)
@@ -42,7 +41,7 @@ namespace Syletec.FenriRen.Workflow
             var item = new ListViewItem(model.Date.ToString(CultureInfo.InvariantCulture)) { Name = model.Date.ToString(CultureInfo.InvariantCulture) };
 
             item.SubItems.Add(new ListViewItem.ListViewSubItem { Text = model.Id });
-            item.SubItems.Add(new ListViewItem.ListViewSubItem { Text = model.FileName });
+            item.SubItems.Add(new ListViewItem.ListViewSubItem { Text = model.FilePath });
             item.SubItems.Add(new ListViewItem.ListViewSubItem { Text = model.Action.ToString() });
 
             return item;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -14,6 +15,7 @@ namespace Syletec.FenriRen.Workflow
     /// </summary>
     public class WorkFlowHistory : IWorkFlow
     {
+        private const string DateFormat = "MM-dd-yyyy hh:mm:ss tt";
         private static WorkFlowHistory _workFlow;
         private readonly ILogger _logger;
 
@@ -24,7 +26,7 @@ namespace Syletec.FenriRen.Workflow
             // the first day's file.
             var dir = string.Format(@"{0}\History\", Directory.GetCurrentDirectory());
 
-            Logger.Load(string.Format(@"{0}History-{1}.xml", dir, DateTime.Now.ToString("MM-dd-yyyy")));
+            Logger.Load(string.Format(@"{0}History-{1}.xml", dir, DateTime.Now.ToString("MM-dd-yyyy", CultureInfo.InvariantCulture)));
 
             _logger = Logger.Current;
         }
@@ -96,10 +98,10 @@ namespace Syletec.FenriRen.Workflow
 
         private XElement CreateAction(WorkFlowActionType action, string id, string file)
         {
-            // The date is written with a 12-hour clock plus AM/PM marker and read back with
-            // DateTime.Parse under the current culture, so the two must agree.
+            // The date is written with a 12-hour clock plus AM/PM marker in the invariant culture
+            // and read back with the same format, so any culture reads it.
             return new XElement(XmlNameProperties.Node,
-                                new XAttribute(XmlNameProperties.NodeDateAttribute, DateTime.Now.ToString("MM-dd-yyyy hh:mm:ss tt")),
+                                new XAttribute(XmlNameProperties.NodeDateAttribute, DateTime.Now.ToString(DateFormat, CultureInfo.InvariantCulture)),
                                 new XAttribute(XmlNameProperties.NodeDocumentIdAttribute, id),
                                 new XAttribute(XmlNameProperties.NodeFileNameAttribute, file),
                                 new XAttribute(XmlNameProperties.NodeWorkFlowActionAttribute, action.ToString()));
@@ -122,7 +124,7 @@ namespace Syletec.FenriRen.Workflow
                                      x =>
                                      new WorkFlowModel()
                                          {
-                                             Date = DateTime.Parse(x.Attribute(XmlNameProperties.NodeDateAttribute).Value),
+                                             Date = DateTime.ParseExact(x.Attribute(XmlNameProperties.NodeDateAttribute).Value, DateFormat, CultureInfo.InvariantCulture),
                                              FilePath = x.Attribute(XmlNameProperties.NodeFileNameAttribute).Value,
                                              Id = x.Attribute(XmlNameProperties.NodeDocumentIdAttribute).Value,
                                              Action = (WorkFlowActionType)Enum.Parse(typeof(WorkFlowActionType),

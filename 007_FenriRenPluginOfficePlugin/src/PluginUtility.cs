@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using FenriRen.Plugin.OfficePlugin.Behavior;
+using Behavior;
 using System.Diagnostics;
 
 namespace FenriRen.Plugin.OfficePlugin

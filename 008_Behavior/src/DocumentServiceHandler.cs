@@ -34,17 +34,17 @@ namespace Behavior
         {
             try
             {
-                SetScannerStatus(SCANNER_STATUS.SCANNER_SICK);
+                SetScannerStatus(SCANNER_STATUS.INIT);
 
                 StartWIAService();
 
-                SetScannerStatus(SCANNER_STATUS.SCANNER_GOOD);
+                SetScannerStatus(SCANNER_STATUS.READY);
 
 
             }
             catch
             {
-                SetScannerStatus(SCANNER_STATUS.SCANNER_NOT_EXISTS);
+                SetScannerStatus(SCANNER_STATUS.ERROR);
             }
         }
 
@@ -77,9 +77,9 @@ namespace Behavior
                     var imgData = _imageFile.FileData;
                     image = Image.FromStream(new MemoryStream((byte[])imgData.BinaryData));
 
-                    Marshal.ReleaseComObject(_commonDiag);
-                    Marshal.ReleaseComObject(_imageFile);
-                    Marshal.ReleaseComObject(imgData);
+                    if (Marshal.IsComObject(_commonDiag)) Marshal.ReleaseComObject(_commonDiag);
+                    if (Marshal.IsComObject(_imageFile)) Marshal.ReleaseComObject(_imageFile);
+                    if (Marshal.IsComObject(imgData)) Marshal.ReleaseComObject(imgData);
 
                     _commonDiag = null;
                     _imageFile = null;
@@ -129,10 +129,10 @@ namespace Behavior
                 if (disposing)
                 {
                     if (_commonDiag != null)
-                        Marshal.ReleaseComObject(_commonDiag);
+                        if (Marshal.IsComObject(_commonDiag)) Marshal.ReleaseComObject(_commonDiag);
 
                     if (_imageFile != null)
-                        Marshal.ReleaseComObject(_imageFile);
+                        if (Marshal.IsComObject(_imageFile)) Marshal.ReleaseComObject(_imageFile);
 
                     _disposing = true;
                 }

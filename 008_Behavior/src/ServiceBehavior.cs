@@ -8,11 +8,10 @@ using System.Collections.Generic;
 using Data;
 using Contract.Service;
 using Contract;
-using Contract.DataAccess;
+using Syletec.FenriRen.Workflow.Log;
 using Contract.Model;
 using Contract.Helper;
 using System.Diagnostics;
-using Contract.Extension;
 using Contract.Repository;
 
 namespace Behavior
@@ -177,7 +176,7 @@ namespace Behavior
                 case Contract.Enum.RepositoryType.SqlServer:
                     result = Extensions.Configuration("SQL_SERVER_CONNECTION_STRING");
                     break;
-                case Contract.Enum.RepositoryType.SqlCE:
+                case Contract.Enum.RepositoryType.SqlCe:
                     result = Extensions.Configuration("SQL_CE_CONNECTION_STRING");
                     break;
             }

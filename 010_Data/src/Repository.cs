@@ -2,7 +2,14 @@ using Contract.Repository;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
+using System.Text.RegularExpressions;
+// Access, SQL Server and SQL Server Compact are not here: MariaDB (run with --sql-mode=MSSQL)
+// stands in for all three, reached through MySqlConnector under the names this class was written with.
+using OleDbConnection = MySqlConnector.MySqlConnection;
+using OleDbCommand = MySqlConnector.MySqlCommand;
+using OleDbDataAdapter = MySqlConnector.MySqlDataAdapter;
+using OleDbDataReader = MySqlConnector.MySqlDataReader;
+using OleDbParameter = MySqlConnector.MySqlParameter;
 
 namespace Data
 {
@@ -249,7 +256,17 @@ namespace Data
 
         private OleDbCommand CreateCommand(string command)
         {
-            return new OleDbCommand(command, _connection);
+            return new OleDbCommand(TranslateTop(command), _connection);
+        }
+
+        /// <summary>
+        /// "SELECT TOP 1 ..." and "SELECT TOP (1) ..." become "SELECT ... LIMIT 1", the one piece of
+        /// the given SQL that MariaDB lacks.
+        /// </summary>
+        internal static string TranslateTop(string command)
+        {
+            var top = Regex.Match(command, @"^(\s*select\s+)top\s*\(?\s*(\d+)\s*\)?\s+", RegexOptions.IgnoreCase);
+            return top.Success ? top.Groups[1].Value + command.Substring(top.Length) + " LIMIT " + top.Groups[2].Value : command;
         }
 
         private IList<IDictionary<string, string>> ExecuteCommand(OleDbCommand cmd)

@@ -46,13 +46,13 @@ namespace Data
             // then throw.
             switch (type)
             {
-                case RepositoryType.Memory:
+                case RepositoryType.Access:
                     this._repo = new Repository(connectionString);
                     break;
-                case RepositoryType.MySql:
+                case RepositoryType.SqlServer:
                     this._repo = new Data.Sql.SqlRepository(connectionString);
                     break;
-                case RepositoryType.SqlServerCompact:
+                case RepositoryType.SqlCe:
                     this._repo = new Data.Sql.SqlCeRepository(connectionString);
                     break;
             }
@@ -571,7 +571,7 @@ namespace Data
                         )
                         Inner Join tblDocument td
                         on td.`Document ID` = tdc.`Document ID`
-                        Where ((tc.Surname) like '%" + EscapeSql(name) + "%') or ((tc.name) like '%" + EscapeSql(name) + "%') and ((td.Delete) = false)");
+                        Where (((tc.Surname) like '%" + EscapeSql(name) + "%') or ((tc.name) like '%" + EscapeSql(name) + "%')) and ((td.Delete) = false)");
 
                 if (parentsFromDb != null && parentsFromDb.Count > 0)
                 {
@@ -1079,7 +1079,7 @@ namespace Data
             this._repo.Update(@"
                             Update tblChild tc
                             Set 
-                                tc.name = @name,
+                                tc.ForeName = @name,
                                 tc.Surname = @surname
                             Where tc.Childcode = @nodeId", 
                             new Dictionary<string, object>() 
@@ -1140,14 +1140,14 @@ namespace Data
 
         private bool UpdateDocEntitiesId(string current, string newid)
         {
-            // The three tables are updated one after another with no transaction, so a failure
-            // part-way leaves some tables on the new id and others on the old one. tblDocumentLink
-            // is not among them.
+            // The four tables are updated one after another with no transaction, so a failure
+            // part-way leaves some tables on the new id and others on the old one.
             try
             {
                 this.UpdateTblDocumentId(current, newid);
                 this.UpdateTblDocumentChild(current, newid);
                 this.UpdateTblDocumentTag(current, newid);
+                this.UpdateTblDocumentLink(current, newid);
             }
             catch
             {
@@ -1183,6 +1183,12 @@ namespace Data
                                 { "@newid", newid }, 
                                 { "@current", current } 
                             });
+        }
+
+        private void UpdateTblDocumentLink(string current, string newid)
+        {
+            this._repo.Update("Update tblDocumentLink Set [Document ID] = @newid Where [Document ID] = @current",
+                            new Dictionary<string, object>() { { "@newid", newid }, { "@current", current } });
         }
 
         private void UpdateTblDocumentTag(string current, string newid)

@@ -378,10 +378,10 @@ namespace DOCUMENTSCANNERSYSTEM
                 case RepositoryType.Access:
                     dbname = Properties.Resources.accessDefaultName;
                     break;
-                case RepositoryType.SqlAzure:
+                case RepositoryType.SqlServer:
                     dbname = Properties.Resources.sqlDefaultName;
                     break;
-                case RepositoryType.SqlCe40:
+                case RepositoryType.SqlCe:
                     dbname = Properties.Resources.sqlCeDefaultName;
                     break;
             }

@@ -2,7 +2,6 @@ namespace Microsoft.Office.Interop.Excel {
   using System.Runtime.InteropServices;
 
   /// <summary>The enumeration of possible values for the format of a saved workbook.</summary>
-  [System.Runtime.InteropServices.TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlFixedFormatType")]
   public enum XlFixedFormatType {
     /// <summary>PDF</summary>
     xlTypePDF = 0,
@@ -12,9 +11,8 @@ namespace Microsoft.Office.Interop.Excel {
 
   /// <summary>The interface for a workbook.</summary>
   [System.Runtime.InteropServices.ComImport]
-  [System.Runtime.InteropServices.TypeIdentifier]
   [System.Runtime.InteropServices.Guid("000208DA-0000-0000-C000-000000000046")]
-  public interface _Workbook {
+  public partial interface _Workbook {
     /// <summary>Full filename of the workbook.</summary>
     string FullName {
       // Returned as a BSTR and marshaled to a managed string, so the value is the full path

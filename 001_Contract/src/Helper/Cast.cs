@@ -315,7 +315,8 @@ namespace Contract.Helper
                 DocumentId = x["DocumentId"],
                 DocumentScanDate = x["DocumentScanDate"],
                 DocumentTags = "",
-                DocumentTitle = x["DocumentTitle"]
+                DocumentTitle = x["DocumentTitle"],
+                Category = x["Category"]
             }).ToList();
         }
     }

@@ -6,7 +6,7 @@ namespace Syletec.FenriRen.Workflow.Log
     /// <summary>
     /// Storage for raw history elements; Get(id) returns the first match or null.
     /// </summary>
-    internal interface ILogger
+    public interface ILogger
     {
         string SavingPath { get; }
 

@@ -189,7 +189,7 @@ namespace Template.Forms
                 OnChangeDocument(_node, docPath, selectedDocument.Title);
                 // Written after the event is raised, with the same path the subscribers received.
                 // Only the double-click path adds this Open entry.
-                WorkFlowHistory.Current.Add(WorkFlowActionType.Open, selectedDocument.DocumentID, docPath);
+                WorkFlowHistory.Current.Add(WorkFlowActionType.Viewed, selectedDocument.DocumentID, docPath);
             }
         }
         protected void OnChangeDocument(Node child)

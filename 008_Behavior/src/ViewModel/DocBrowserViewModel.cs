@@ -54,7 +54,7 @@ namespace Behavior.ViewModel
                             {
                                 File.Delete(path);
 
-                                WorkFlowHistory.Current.Add(WorkFlowActionType.Delete, docId, Extensions.GetDocumentPath(childcode) + "\\" + result);
+                                WorkFlowHistory.Current.Add(WorkFlowActionType.Deleted, docId, Extensions.GetDocumentPath(childcode) + "\\" + result);
                             }
                             catch (Exception ex)
                             {
@@ -126,7 +126,7 @@ namespace Behavior.ViewModel
                 Open(path);
 
                 // The open is logged only after the shell start returns without throwing.
-                WorkFlowHistory.Current.Add(WorkFlowActionType.Open, docId, path);
+                WorkFlowHistory.Current.Add(WorkFlowActionType.Viewed, docId, path);
             }
             catch (Exception ex)
             {

@@ -131,7 +131,7 @@ namespace Behavior.ViewModel
 
                     Exception exception = null;
 
-                    dataSource.UpdateDocumentId(_selectedObject.DocumentRefNumber, newVal, out exception);
+                    dataSource.UpdateDocumentId(_selectedObject.DocumentRefNumber, newVal, ref exception);
 
                     if (exception != null)
                         _view.Failed(exception);

@@ -98,7 +98,7 @@ namespace Behavior.ViewModel
 
                 _view.Success();
 
-                WorkFlowHistory.Current.Add(WorkFlowActionType.ImportFile, document.DocumentID, _filepath);
+                WorkFlowHistory.Current.Add(WorkFlowActionType.Created, document.DocumentID, _filepath);
             }
             catch (System.Exception ex)
             {

@@ -174,7 +174,7 @@ namespace Behavior.ViewModel
 
                 // The history entry records the path passed in, which is also what FilePath
                 // returns afterwards.
-                WorkFlowHistory.Current.Add(WorkFlowActionType.Save, document.DocumentID, _filepath);
+                WorkFlowHistory.Current.Add(WorkFlowActionType.Created, document.DocumentID, _filepath);
             }
             catch (Exception ex)
             {

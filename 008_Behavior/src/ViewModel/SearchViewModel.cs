@@ -2,7 +2,6 @@ namespace Behavior.ViewModel
 {
     using Contract;
     using Contract.Collection;
-    using Contract.Enumerator;
     using Contract.Helper;
     using Contract.Model;
     using Contract.MVPInterface.View;

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 namespace WIA
 {
     [Guid("E1FCB780-C848-4076-9637-7609156F47A2")]
-    [TypeIdentifier("94a0e92d-43c0-494e-ac29-fd45948a5221", "WIA.WiaDeviceType")]
     public enum WiaDeviceType
     {
         UnspecifiedDeviceType,
@@ -14,7 +13,6 @@ namespace WIA
     }
 
     [Guid("19E509B8-519E-48DE-90DC-D732144F7B9A")]
-    [TypeIdentifier("94a0e92d-43c0-494e-ac29-fd45948a5221", "WIA.WiaImageBias")]
     public enum WiaImageBias
     {
         MinimizeSize = 65536,
@@ -22,7 +20,6 @@ namespace WIA
     }
 
     [Guid("6165F914-C665-442C-B90B-D73DE216BE77")]
-    [TypeIdentifier("94a0e92d-43c0-494e-ac29-fd45948a5221", "WIA.WiaImageIntent")]
     public enum WiaImageIntent
     {
         UnspecifiedIntent = 0,
@@ -31,7 +28,7 @@ namespace WIA
         TextIntent = 4
     }
 
-    [ComImport, TypeIdentifier, Guid("B4760F13-D9F3-4DF8-94B5-D225F86EE9A1")]
+    [ComImport, Guid("B4760F13-D9F3-4DF8-94B5-D225F86EE9A1")]
     public interface ICommonDialog
     {
         [DispId(2)]

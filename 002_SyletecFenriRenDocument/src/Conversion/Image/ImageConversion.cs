@@ -81,7 +81,7 @@ namespace Syletec.FenriRen.Document.Conversion.Image
                                            {
                                                DocumentPath = Document.DocumentPath,
                                                DocumentSavingPath = Document.DocumentSavingPath,
-                                               DocumentSavingType = OcrResultType.TextFile
+                                               DocumentSavingType = OcrResultType.Text
                                            };
 
             // The scanner is disposed even when Scan throws.
@@ -97,7 +97,7 @@ namespace Syletec.FenriRen.Document.Conversion.Image
             {
                 DocumentPath = Document.DocumentPath,
                 DocumentSavingPath = Document.DocumentSavingPath,
-                DocumentSavingType = OcrResultType.Word
+                DocumentSavingType = OcrResultType.Document
             };
 
             using (IOcrScanner scanner = new OcrScanner(document))

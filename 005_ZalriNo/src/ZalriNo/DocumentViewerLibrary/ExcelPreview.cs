@@ -32,7 +32,7 @@ namespace ZalriNo.DocumentViewerLibrary
 				Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
 				// ExcelアプリケーションのCOMオブジェクトを作成
-				excelApp = (Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+				excelApp = new Excel.Application();
 				// With alerts off, Excel takes its default answer instead of showing a prompt that
 				// would block this unattended conversion.
 				excelApp.DisplayAlerts = false;

@@ -29,7 +29,7 @@ namespace ZalriNo.DocumentViewerLibrary
 			try
 			{
 				// Wordアプリケーションのを作成
-				wordApp = (Word.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+				wordApp = new Word.Application();
 
 				// 既存のドキュメントを開く
 				Word.Document doc = wordApp.Documents.Open(ref filename, ref missing, ref readOnly,

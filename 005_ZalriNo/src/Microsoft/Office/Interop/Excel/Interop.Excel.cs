@@ -14,7 +14,6 @@ namespace Microsoft.Office.Interop.Excel
 	[ComImport]
 	[Guid("000208DB-0000-0000-C000-000000000046")]
 	[DefaultMember("_Default")]
-	[TypeIdentifier]
 	public interface Workbooks : IEnumerable
 	{
 		/// <summary>
@@ -44,7 +43,6 @@ namespace Microsoft.Office.Interop.Excel
 
 	[ComImport]
 	[Guid("000208D5-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
 	[DefaultMember("_Default")]
 	public interface _Application
 	{
@@ -66,10 +64,7 @@ namespace Microsoft.Office.Interop.Excel
 		bool DisplayFormulaAutoComplete { [DispId(2384)] get; [DispId(2384)] [param: In] set; }
 	}
 
-	[ComImport]
-	[Guid("000208DA-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
-	public interface _Workbook
+	public partial interface _Workbook
 	{
 		/// <summary>
 		/// Twelve arguments are declared; LCIDConversion(12) puts the locale in the thirteenth

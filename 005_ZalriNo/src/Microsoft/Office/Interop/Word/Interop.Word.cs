@@ -11,7 +11,6 @@ namespace Microsoft.Office.Interop.Word
 	/// </summary>
 	[ComImport]
 	[Guid("0002096C-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
 	[DefaultMember("Item")]		
 	public interface Documents : IEnumerable
 	{
@@ -44,7 +43,6 @@ namespace Microsoft.Office.Interop.Word
     /// Declared separately so the caller can cast to it when calling Quit, as the converter does.
     /// </summary>
     [ComImport]
-	[TypeIdentifier]
 	[Guid("00020970-0000-0000-C000-000000000046")]
 	[DefaultMember("Name")]
 	public interface _Application
@@ -63,7 +61,6 @@ namespace Microsoft.Office.Interop.Word
 
 	[ComImport]
 	[DefaultMember("Name")]
-	[TypeIdentifier]
 	[Guid("0002096B-0000-0000-C000-000000000046")]
 	public interface _Document
 	{
