@@ -5,5 +5,6 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 bash tools/mariadb.sh
 dotnet build FenriRen.slnx
+bash tools/license-service.sh
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe)
 xvfb-run -a mono "$runner" bin/FenriRen.Tests.dll

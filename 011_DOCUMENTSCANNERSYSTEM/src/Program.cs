@@ -85,7 +85,7 @@ namespace DOCUMENTSCANNERSYSTEM
                             {
                                 try
                                 {
-                                    AutoUpdaterDotNET.AutoUpdater.Start("https://vendor.example/Updates/FenriRenUpdate.xml",
+                                    AutoUpdaterDotNET.AutoUpdater.Start(Contract.Helper.Extensions.Configuration("UPDATE_FEED"),
                                         true, 1, AutoUpdaterDotNET.AutoUpdater.RemindLaterFormat.Days);
                                 }
 
@@ -198,7 +198,7 @@ namespace DOCUMENTSCANNERSYSTEM
                 // Retrieve Registry Value
                 string licensekey = (string)installationService.GetRegistryValue("LicenseKey");
                 string FolderPath = (string)installationService.GetRegistryValue("FolderPath");
-                string lv = installationService.GetRegistryValue("LV").ToString();
+                string lv = Convert.ToString(installationService.GetRegistryValue("LV"));
                 
                 if (!string.IsNullOrEmpty(lv))
                 {
@@ -218,7 +218,7 @@ namespace DOCUMENTSCANNERSYSTEM
                 
                 // "checked" stays "False" until the first online validation succeeds. Only that
                 // run contacts the license server.
-                if (installationService.GetRegistryValue("checked").ToString().Equals("False", StringComparison.InvariantCultureIgnoreCase))
+                if (Convert.ToString(installationService.GetRegistryValue("checked")).Equals("False", StringComparison.InvariantCultureIgnoreCase))
                 {
                     if (service.ValidateUserKey(licensekey, ""))
                     {
@@ -258,7 +258,7 @@ namespace DOCUMENTSCANNERSYSTEM
                 else
                 {
                     //Determine if Lv still valid
-                    object lv2 = installationService.GetRegistryValue("LV");
+                    object lv2 = installationService.GetRegistryValue("LV") ?? string.Empty;
                     service = new LicenseService(lv2);
 
                     // An empty LV means setup never stored one, so the license is treated as

@@ -7,7 +7,6 @@ using Contract.Model;
 using Contract.MVPInterface.View;
 using Contract.MVPInterface.ViewModel;
 using Contract.Observer;
-using Contract.Proxy;
 using Template.METRO;
 using System;
 using System.Collections.Generic;
@@ -16,7 +15,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Template.Properties;
-using Syletec.FenriRen.Helper;
 using Syletec.FenriRen.Workflow;
 using WeifenLuo.WinFormsUI.Docking;
 
@@ -172,7 +170,7 @@ namespace Template.Forms
         /// </summary>
         private void listView_DoubleClick(object sender, EventArgs e)
         {
-            if (listView.SelectedItems[0] != null)
+            if (listView.SelectedItems.Count > 0)
             {
                 Document selectedDocument = _node.GetDocuments().GetObject(listView.SelectedItems[0].Name);
                 _node.DocumentReference = selectedDocument.DocumentReference;
@@ -241,7 +239,7 @@ namespace Template.Forms
         /// </summary>
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (listView.SelectedItems[0] != null)
+            if (listView.SelectedItems.Count > 0)
             {
                 Document selectedDocument = _node.GetDocuments().GetObject(listView.SelectedItems[0].Name);
                 _node.DocumentReference = selectedDocument.DocumentReference;

@@ -350,7 +350,7 @@ namespace Template.Forms
 
         private void listView_DoubleClick(object sender, EventArgs e)
         {
-            if (listView.SelectedItems[0] == null) return;
+            if (listView.SelectedItems.Count == 0) return;
             ImportObserver.Instance.Notify(listView.SelectedItems[0].SubItems["Id"].Text,
                 listView.SelectedItems[0].Name);
         }

@@ -104,7 +104,7 @@ namespace Template.METRO
             this.FtpMetroTile = new MetroFramework.Controls.MetroTile();
             this.filterMetroTile = new MetroFramework.Controls.MetroTile();
             this.preferenceMetroTile = new MetroFramework.Controls.MetroTile();
-            this.dockPanel = new WeifenLuo.WinFormsUI.Docking.DockPanel();
+            this.dockPanel = new WeifenLuo.WinFormsUI.Docking.PlainDockPanel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.treeImageList = new System.Windows.Forms.ImageList(this.components);
             this.toolStrip.SuspendLayout();
@@ -916,7 +916,7 @@ namespace Template.METRO
         private System.Windows.Forms.ToolStripMenuItem importToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
         private System.Windows.Forms.Panel panel1;
-        private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel;
+        private WeifenLuo.WinFormsUI.Docking.PlainDockPanel dockPanel;
         private System.Windows.Forms.Panel panel2;
         private MetroFramework.Controls.MetroTile scanMetroTile;
         private MetroFramework.Controls.MetroTile backupMetroTile;

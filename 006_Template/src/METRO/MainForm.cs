@@ -16,8 +16,6 @@ using System.Linq;
 using Template.Properties;
 using Behavior;
 using Syletec.FenriRen.Workflow;
-using Syletec.FenriRen.Plugin.OfficePlugin;
-using Gecko;
 using Contract.Xml;
 using Template.Forms;
 using Template.Base;
@@ -501,14 +499,14 @@ namespace Template.METRO
             try
             {
                 IUpdater updater = new Updater();
-                bool isUpdated = updater.CheckUpdate("https://vendor.example/Updates/FenriRenUpdate.xml",
+                bool isUpdated = updater.CheckUpdate(Extensions.Configuration("UPDATE_FEED"),
                     Assembly.GetExecutingAssembly());
 
                 if (isUpdated)
                 {
                     //Updates found
-                    AutoUpdaterDotNET.AutoUpdater.Start("https://vendor.example/Updates/" +
-                     "FenriRenUpdate.xml", true, 1, AutoUpdaterDotNET.AutoUpdater.RemindLaterFormat.Days);
+                    AutoUpdaterDotNET.AutoUpdater.Start(Extensions.Configuration("UPDATE_FEED"),
+                     true, 1, AutoUpdaterDotNET.AutoUpdater.RemindLaterFormat.Days);
                 }
                 else
                 {
@@ -722,11 +720,12 @@ namespace Template.METRO
         /// <param name="id">Node Id to destroy</param>
         void INodeData.CloseDocumentBrowser(string id)
         {
-            // An unknown id is ignored. A matching browser form is closed and disposed, and the
-            // viewer is cleared as well.
+            // An unknown id is ignored. A matching browser form is closed, disposed and forgotten,
+            // and the viewer is cleared as well.
             if(FormCollections.ContainsKey(id))
             {
                 var child = FormCollections[id];
+                FormCollections.Remove(id);
                 child.Close();
                 child.Dispose();
                 //Close document view
