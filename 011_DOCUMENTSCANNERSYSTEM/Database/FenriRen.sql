@@ -77,7 +77,8 @@ CREATE TABLE IF NOT EXISTS tblChild (
   ParentCode VARCHAR(50) NULL,
   Surname VARCHAR(255) NULL,
   ForeName VARCHAR(255) NULL,
-  name VARCHAR(255) NULL
+  -- the forename again, under the name the child searches read it
+  name VARCHAR(255) AS (ForeName) VIRTUAL
 );
 
 CREATE TABLE IF NOT EXISTS tblDocumentChild (
