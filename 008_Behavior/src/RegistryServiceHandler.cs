@@ -42,7 +42,15 @@ namespace Behavior
              _regHandlerSecurity = new RegistrySecurity();
              // Deny rule for the current user covering set-value, create-subkey, read-permissions
              // and change-permissions rights on any key this security object is applied to.
-             _regHandlerSecurity.AddAccessRule(new RegistryAccessRule(_currentUser, RegistryRights.SetValue | RegistryRights.CreateSubKey | RegistryRights.ReadPermissions | RegistryRights.ChangePermissions, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Deny));
+             // Mono maps no user account to a SID and throws IdentityNotMappedException; the rule
+             // is applied to no key, so there it is left out.
+             try
+             {
+                 _regHandlerSecurity.AddAccessRule(new RegistryAccessRule(_currentUser, RegistryRights.SetValue | RegistryRights.CreateSubKey | RegistryRights.ReadPermissions | RegistryRights.ChangePermissions, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Deny));
+             }
+             catch (System.Security.Principal.IdentityNotMappedException)
+             {
+             }
         }
      
         public bool Create()
