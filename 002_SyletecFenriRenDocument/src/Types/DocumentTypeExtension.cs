@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Management.Instrumentation;
 using Syletec.FenriRen.Document.Conversion;
 using Syletec.FenriRen.Document.Conversion.Image;
 using Syletec.FenriRen.Document.Conversion.Pdf;
@@ -27,7 +26,7 @@ namespace Syletec.FenriRen.Document.Types
             DocumentType type = DocumentType.Word;
             // Null or empty input throws instead of falling back to Word.
             if (string.IsNullOrEmpty(document))
-                throw new InstanceNotFoundException("Type is not registered in conversion process.");
+                throw new ArgumentException("Type is not registered in conversion process.");
             var extension = Path.GetExtension(document);
             // Lower-casing makes the match case-insensitive, so "Report.PDF" gives Pdf; only the
             // last extension counts, so "a.pdf.txt" gives Text.
