@@ -140,6 +140,9 @@ namespace Behavior.ViewModel
             {
                 _filepath = filepath;
 
+                using (var stream = File.Create(filepath))
+                    image.Save(stream, ImageFormat.Jpeg);
+
                 // The file extension is recorded in Types with a leading '*', as a wildcard
                 // pattern.
                 Types.Instance.Add(string.Format("*{0}", filepath.GetFileExtension()));
