@@ -31,6 +31,8 @@ namespace Contract.FTP.Model
             get { return _currentDirectory; }
             private set
             {
+                // Raised only on a change: the name check lists the same folder from a worker thread.
+                if (_currentDirectory == (value ?? string.Empty)) return;
                 _currentDirectory = value ?? string.Empty;
                 var handler = PropertyChanged;
                 if (handler != null) handler(this, new PropertyChangedEventArgs("CurrentDirectory"));
