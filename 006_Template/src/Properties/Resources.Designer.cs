@@ -94,6 +94,12 @@ namespace Template.Properties {
             }
         }
 
+        public static global::System.Drawing.Bitmap _1379879549_Folder {
+            get {
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("_1379879549_Folder", resourceCulture)));
+            }
+        }
+
         public static global::System.Drawing.Bitmap search {
             get {
                 return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("search", resourceCulture)));
