@@ -319,6 +319,7 @@ namespace Template.Forms
 
         public void SendEmail(IList<string> file)
         {
+            new EmailForm(file.ToList(), string.Empty).Show();
         }
     }
 }
