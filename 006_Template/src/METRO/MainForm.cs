@@ -178,7 +178,6 @@ namespace Template.METRO
             //Form document view
             _documentView = new DefaultDocumentViewForm
             {
-                MdiParent = this,
                 HideOnClose = true
             };
             // HideOnClose means closing a pane only hides it. This lets the View menu items bring
@@ -189,7 +188,6 @@ namespace Template.METRO
             //Form property
             _property = new DefaultPropertyForm
             {
-                MdiParent = this,
                 HideOnClose = true
             };
             _property.Show(dockPanel, 
@@ -201,7 +199,6 @@ namespace Template.METRO
             //Parent child forms
             _parentchild = new DefaultParentChildForm
             {
-                MdiParent = this,
                 HideOnClose = true,
                 NodeDataService = this
             };
@@ -812,8 +809,7 @@ namespace Template.METRO
                             {
                                 Text = node.Name,
                                 Name = node.Id,
-                                MdiParent = this,
-                                Node = node,
+                                                Node = node,
                                 EmailEnablity = this,
                                 FtpEnability = this,
                                 HideOnClose = true,

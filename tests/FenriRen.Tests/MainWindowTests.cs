@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Behavior;
+using Behavior.ViewModel;
+using Contract.Enum;
+using Contract.Helper;
+using Contract.Model;
+using Contract.Service;
+using Template.Forms;
+using Template.METRO;
+using Xunit;
+
+namespace FenriRen.Tests
+{
+    /// <summary>
+    /// The main window as Program starts it once the licence check has passed, over nodes made for
+    /// these tests. Like the program's, it stays open: the screens' notifications reach it.
+    /// </summary>
+    public class MainWindow
+    {
+        public class Main : MainForm
+        {
+            public Main(IServiceContract service) : base(service, new ToolStripSystemRenderer()) { }
+
+            public DefaultParentChildForm Tree { get { return _parentchild; } }
+        }
+
+        public readonly Main Window;
+        public readonly string Tree, Parent, Remove, Find;
+
+        public MainWindow()
+        {
+            ObjectFactory.Instance.Register<IServiceContract, ServiceBehavior>();
+            var service = ObjectFactory.Instance.Resolve<IServiceContract>();
+            service.LoadDatabase(Path.Combine(Extensions.GetCurrentDirectory(), "Database", "FenriRen.sql"), RepositoryType.Access);
+            var data = (ServiceBehavior)service;
+            Tree = NewNode(data, "Tree", "a.txt", "b.txt");
+            Parent = NewNode(data, "Parent");
+            Remove = NewNode(data, "Remove", "keep.txt", "drop.txt");
+            Find = NewNode(data, "Find", "found.txt");
+            Window = new Main(service);
+            Window.Show();
+            Pump();
+        }
+
+        /// <summary>
+        /// A node of its own with one text document per title.
+        /// </summary>
+        private static string NewNode(ServiceBehavior data, string name, params string[] titles)
+        {
+            string id = new Random().Next(100000000, 900000000).ToString();
+            data.InsertNode(new Node { Id = id, Name = name + " " + id, NodeType = "1" });
+            Directory.CreateDirectory(id.GetDocumentPath());
+            foreach (var title in titles)
+            {
+                File.WriteAllText(id.GetDocumentPath() + "\\" + title, title);
+                data.InsertDocumentNode(id, new Document { DocumentID = id + title, Title = title, FilePath = title, Category = "Mail" });
+            }
+            return id;
+        }
+
+        public static void Pump()
+        {
+            for (int i = 0; i < 15; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }
+
+        public ListView BrowserList(string nodeId)
+        {
+            return MainWindowTests.Field<ListView>(Window.FormCollections[nodeId], "listView");
+        }
+    }
+
+    public class MainWindowTests : IClassFixture<MainWindow>
+    {
+        private readonly MainWindow _main;
+
+        public MainWindowTests(MainWindow main)
+        {
+            _main = main;
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private TreeNode TreeNodeOf(string id)
+        {
+            return _main.Window.Tree.TreeView.Nodes.Find(id, true).Single();
+        }
+
+        [Fact]
+        public void TheTreeShowsTheNodesAndSelectingOneOpensItsDocuments()
+        {
+            _main.Window.Tree.TreeView.SelectedNode = TreeNodeOf(_main.Tree);
+            MainWindow.Pump();
+            Assert.Equal(new[] { _main.Tree + "a.txt", _main.Tree + "b.txt" }, _main.BrowserList(_main.Tree).Items.Cast<ListViewItem>().Select(i => i.Name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ANodeSavedThroughTheNodeDialogAppearsInTheTree()
+        {
+            string name = "New " + Guid.NewGuid().ToString("N");
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<NodeForm>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Stop();
+                Field<TextBox[]>(dialog, "textBoxes")[0].Text = name;
+                Field<Button>(dialog, "btnSave").PerformClick();
+            };
+            timer.Start();
+            _main.Window.Tree.TreeView.SelectedNode = TreeNodeOf(_main.Parent);
+            _main.Window.Tree.TreeView.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "New Node").PerformClick();
+            var added = TreeNodeOf(_main.Parent).Nodes.Cast<TreeNode>().Single();
+            Assert.Equal(name, added.Text);
+            Assert.Equal(_main.Parent, ((INodeData)_main.Window).GetNodeOnly(added.Name).ParentNode);
+        }
+
+        [Fact]
+        public void RemovingADocumentRemovesItFromTheBrowserAndTheDisk()
+        {
+            string id = _main.Remove;
+            ((INodeData)_main.Window).SelectedNode(id);
+            var browser = (DefaultDocumentBrowserForm)_main.Window.FormCollections[id];
+            new DocBrowserViewModel(browser).Remove(id, id + "drop.txt");
+            browser.Success();
+            MainWindow.Pump();
+            Assert.Equal(new[] { id + "keep.txt" }, _main.BrowserList(id).Items.Cast<ListViewItem>().Select(i => i.Name));
+            Assert.False(File.Exists(id.GetDocumentPath() + "\\drop.txt"));
+        }
+
+        [Fact]
+        public void ASearchByNameFindsTheDocumentAndSelectsItInTheBrowser()
+        {
+            string id = _main.Find;
+            using (var search = new MSearchForm())
+            {
+                search.Show();
+                MainWindow.Pump();
+                Field<ComboBox>(search, "cBoxCategory").SelectedItem = "Name";
+                Field<ComboBox>(search, "comboBox").SelectedItem = "Find " + id;
+                var results = Field<ListView>(search, "listView");
+                results.Items[0].Selected = true;
+                Assert.Equal(id + "found.txt", results.Items[0].Name);
+                typeof(MSearchForm).GetMethod("listView_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { results, EventArgs.Empty });
+                MainWindow.Pump();
+                Assert.Equal(id, _main.Window.Tree.TreeView.SelectedNode.Name);
+                Assert.Equal(id + "found.txt", _main.BrowserList(id).SelectedItems[0].Name);
+            }
+        }
+    }
+}
