@@ -294,7 +294,7 @@ namespace DOCUMENTSCANNERSYSTEM
                 if (MessageBox.Show("Your 30 Day License key has just expired! please purchase to continue using.", "FenriRen", 
                     MessageBoxButtons.YesNo, MessageBoxIcon.Information).Equals(DialogResult.Yes))
                 {
-                    System.Diagnostics.Process.Start("https://vendor.example/BuyNow/Default.aspx");
+                    Contract.Helper.Extensions.OpenWithShell("https://vendor.example/BuyNow/Default.aspx");
                 }
                 Application.Run(new TrialEndForm());
             }

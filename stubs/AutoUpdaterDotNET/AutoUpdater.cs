@@ -29,7 +29,11 @@ namespace AutoUpdaterDotNET
             if (item == null || !Version.TryParse((string)item.Element("version"), out offered) || offered <= program) return;
             if (MessageBox.Show(string.Format("Version {0} is available (you have {1}). Download it now?", offered, program),
                     "Update Available", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
-                Process.Start((string)item.Element("url"));
+            {
+                string url = (string)item.Element("url");
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", url);
+                else Process.Start(url);
+            }
         }
     }
 }

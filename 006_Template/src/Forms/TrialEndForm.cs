@@ -20,7 +20,7 @@ namespace Template.Forms
 
         private void btnBuyNow_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://vendor.example/BuyNow/Default.aspx");
+            Contract.Helper.Extensions.OpenWithShell("https://vendor.example/BuyNow/Default.aspx");
         }
 
         private void InitializeComponent()

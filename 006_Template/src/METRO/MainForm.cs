@@ -524,7 +524,7 @@ namespace Template.METRO
         /// <param name="e"></param>
         private void helpToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://vendor.example/contact/support.aspx");
+            "https://vendor.example/contact/support.aspx".OpenWithShell();
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace Template.METRO
         {
             // The store page opens in the default browser before the licence dialog appears, and
             // the dialog is shown whether or not a purchase was made.
-            System.Diagnostics.Process.Start("https://vendor.example/BuyNow/Default.aspx");
+            "https://vendor.example/BuyNow/Default.aspx".OpenWithShell();
 
             //To install serial
             LicenseForm license = new LicenseForm();

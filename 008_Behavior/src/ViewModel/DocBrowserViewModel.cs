@@ -89,7 +89,7 @@ namespace Behavior.ViewModel
                 }
             };
 
-            p.Start();
+            p.StartInfo.OpenWithShell();
         }
 
         public void Print(string childcode, string docid)
@@ -142,7 +142,7 @@ namespace Behavior.ViewModel
         private void Open(string filePath)
         {
             // Opens the file with the application associated with its extension.
-            Process.Start(filePath);
+            filePath.OpenWithShell();
         }
 
         #endregion
