@@ -28,7 +28,8 @@ namespace FenriRen.Tests
             DocumentFilter.Instance.Add("Invoice");
             DocumentFilter.Instance.Remove("Unknown");
             Assert.Equal(1, changes);
-            DocumentFilter.Instance.Initialize(",");
+            DocumentFilter.Instance.Remove("Invoice");
+            DocumentFilter.Instance.Remove("Letter");
         }
 
         [Fact]

@@ -41,6 +41,9 @@ namespace FenriRen.Tests
             Parent = NewNode(data, "Parent");
             Remove = NewNode(data, "Remove", "keep.txt", "drop.txt");
             Find = NewNode(data, "Find", "found.txt");
+            // No document filter from an earlier run may hide these documents.
+            Template.Properties.Settings.Default.FILTERS = "";
+            foreach (var filter in Contract.Collection.DocumentFilter.Instance.Collect()) Contract.Collection.DocumentFilter.Instance.Remove(filter);
             Window = new Main(service);
             Window.Show();
             Pump();
