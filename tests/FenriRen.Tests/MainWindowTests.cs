@@ -76,7 +76,13 @@ namespace FenriRen.Tests
         }
     }
 
-    public class MainWindowTests : IClassFixture<MainWindow>
+    [CollectionDefinition("Main window")]
+    public class MainWindowCollection : ICollectionFixture<MainWindow>
+    {
+    }
+
+    [Collection("Main window")]
+    public class MainWindowTests
     {
         private readonly MainWindow _main;
 

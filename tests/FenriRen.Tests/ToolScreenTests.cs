@@ -14,11 +14,16 @@ using Xunit;
 
 namespace FenriRen.Tests
 {
+    /// <summary>
+    /// The screens run beside the program's main window, whose base form stores the collections in
+    /// the settings.
+    /// </summary>
+    [Collection("Main window")]
     public class ToolScreenTests : IDisposable
     {
         readonly string _temp = Path.Combine(Path.GetTempPath(), "fenriren-" + Guid.NewGuid().ToString("N"));
 
-        public ToolScreenTests() { Directory.CreateDirectory(_temp); }
+        public ToolScreenTests(MainWindow main) { Directory.CreateDirectory(_temp); }
 
         public void Dispose() { Directory.Delete(_temp, true); }
 
@@ -117,6 +122,7 @@ namespace FenriRen.Tests
                 Click(form, "okButton");
             }
             Assert.True(DocumentFilter.Instance.ContainsKey(category));
+            Assert.Contains(category, Template.Properties.Settings.Default.FILTERS.Split(','));
             DocumentFilter.Instance.Remove(category);
             Categories.Instance.Remove(category);
         }
@@ -137,6 +143,8 @@ namespace FenriRen.Tests
             }
             Assert.Contains(name, Categories.Instance.Collect());
             Assert.Contains("*." + name, Types.Instance.Collect());
+            Assert.Contains(name, Template.Properties.Settings.Default.CATEGORIES.Split(','));
+            Assert.Contains("*." + name, Template.Properties.Settings.Default.FILETYPES.Split(','));
             Assert.Equal(1, owner.Refreshed);
 
             using (var form = new PreferencesForm(owner))
