@@ -69,9 +69,10 @@ namespace FenriRen.Tests
         public void ImportStoresAFileAndEveryFileOfAFolderAndCopiesThem()
         {
             var folder = Path.Combine(Path.GetTempPath(), "import" + _nodeId);
-            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            Directory.CreateDirectory(Path.Combine(folder, "sub.d"));
             File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
-            File.WriteAllText(Path.Combine(folder, "sub", "b.txt"), "b");
+            File.WriteAllText(Path.Combine(folder, "README"), "readme");
+            File.WriteAllText(Path.Combine(folder, "sub.d", "b.txt"), "b");
             var single = Path.Combine(Path.GetTempPath(), "single" + _nodeId + ".txt");
             File.WriteAllText(single, "single");
 
@@ -85,8 +86,9 @@ namespace FenriRen.Tests
                 Click(form, "btnImport");
             }
 
-            Assert.Equal(new[] { "a.txt", "b.txt", Path.GetFileName(single) }, Documents().Select(d => d.FilePath).OrderBy(f => f));
+            Assert.Equal(new[] { "README", "a.txt", "b.txt", Path.GetFileName(single) }, Documents().Select(d => d.FilePath).OrderBy(f => f, StringComparer.Ordinal));
             Assert.Equal("b", File.ReadAllText(_nodeId.GetDocumentPath() + "\\b.txt"));
+            Assert.Equal("readme", File.ReadAllText(_nodeId.GetDocumentPath() + "\\README"));
             Assert.Equal("single", File.ReadAllText(_nodeId.GetDocumentPath() + "\\" + Path.GetFileName(single)));
         }
 

@@ -180,7 +180,7 @@ namespace Behavior.ViewModel
         {
             if (string.IsNullOrEmpty(path)) return null;
 
-            if (!string.IsNullOrEmpty(Path.GetExtension(path)))
+            if (!Directory.Exists(path))
                 return typeof(File);
 
             return typeof(Directory);
