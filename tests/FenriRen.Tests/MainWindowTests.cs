@@ -10,7 +10,9 @@ using Contract.Helper;
 using Contract.Model;
 using Contract.Service;
 using Template.Forms;
+using Template.Forms.Controls;
 using Template.METRO;
+using Template.Properties;
 using Xunit;
 
 namespace FenriRen.Tests
@@ -160,6 +162,36 @@ namespace FenriRen.Tests
                 MainWindow.Pump();
                 Assert.Equal(id, _main.Window.Tree.TreeView.SelectedNode.Name);
                 Assert.Equal(id + "found.txt", _main.BrowserList(id).SelectedItems[0].Name);
+            }
+        }
+
+        [Fact]
+        public void DocumentsSelectedInABrowserGoToTheEmailFormThroughTheEmailTile()
+        {
+            string id = _main.Tree;
+            ((INodeData)_main.Window).SelectedNode(id);
+            foreach (ListViewItem item in _main.BrowserList(id).Items) item.Selected = true;
+            MainWindow.Pump();
+            ((Button)_main.Window.Controls.Find("EmailMetroTile", true)[0]).PerformClick();
+            using (var email = Application.OpenForms.OfType<EmailForm>().Single())
+                Assert.Equal(new[] { id.GetDocumentPath() + "\\a.txt", id.GetDocumentPath() + "\\b.txt" },
+                    email.Controls.Find("attachmentPanel", true)[0].Controls.Cast<AttachementItem>().Select(a => a.FileName).OrderBy(f => f));
+        }
+
+        [Fact]
+        public void AViewChosenInTheViewMenuChangesTheOpenList()
+        {
+            ((INodeData)_main.Window).SelectedNode(_main.Tree);
+            var view = (ToolStripMenuItem)((MenuStrip)_main.Window.Controls.Find("menuStrip", true)[0]).Items["viewToolStripMenuItem"];
+            var saved = Settings.Default.ViewState;
+            try
+            {
+                view.DropDownItems[saved == View.List ? "tilesToolStripMenuItem" : "listToolStripMenuItem"].PerformClick();
+                Assert.Equal(saved == View.List ? View.Tile : View.List, _main.BrowserList(_main.Tree).View);
+            }
+            finally
+            {
+                Settings.Default.ViewState = saved;
             }
         }
     }

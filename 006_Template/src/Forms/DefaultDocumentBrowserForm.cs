@@ -104,11 +104,12 @@ namespace Template.Forms
         }
         private void Default_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Only ViewState moves the check image. listView.View is bound to the same setting in
-            // InitializeComponent and follows it by itself.
+            // Only ViewState moves the check image and the list's view. listView.View is bound to
+            // the same setting in InitializeComponent, but Mono does not push it through the binding.
             if (e.PropertyName.Equals("ViewState", StringComparison.InvariantCultureIgnoreCase))
             {
                 SetView(Settings.Default.ViewState);
+                listView.View = Settings.Default.ViewState;
             }
         }
         /// <summary>
@@ -225,6 +226,7 @@ namespace Template.Forms
                 _emailEnablity.Enablilty(true);
                 _ftpEnability.Enablilty(true);
             }
+            _currentDocument.Document = this;
         }
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
@@ -301,8 +303,8 @@ namespace Template.Forms
         }
 
         /// <summary>
-        /// Only the setting is written. The PropertyChanged handler updates the check images, and
-        /// the binding changes listView.View.
+        /// Only the setting is written. The PropertyChanged handler updates the check images and
+        /// listView.View.
         /// </summary>
         private void tilesToolStripMenuItem_Click(object sender, EventArgs e)
         {
