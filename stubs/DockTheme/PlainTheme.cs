@@ -1,8 +1,9 @@
 // Stand-in for a DockPanelSuite theme package (the served DockPanelSuite 3.1.1 has no public theme,
 // DockContent.Show throws until DockPanel.Theme is set, and the theme packages are not served).
 // The plainest theme that shows panes and document tabs: the library's own factories, except the
-// pane captions, tab strips and auto-hide strips, which are drawn here in the colours of the
-// DockPanelSkin. PlainDockPanel sets it and keeps the older settable DockPanel.Skin.
+// pane captions (with a close button), tab strips, auto-hide strips and the window an auto-hidden
+// pane slides out in, which are made here in the colours of the DockPanelSkin. PlainDockPanel sets
+// it and keeps the older settable DockPanel.Skin.
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -21,6 +22,7 @@ namespace WeifenLuo.WinFormsUI.Docking
             Extender.DockPaneCaptionFactory = new Factory();
             Extender.DockPaneStripFactory = new Factory();
             Extender.AutoHideStripFactory = new Factory();
+            Extender.AutoHideWindowFactory = new Factory();
             Skin = new DockPanelSkin();
         }
 
@@ -30,13 +32,15 @@ namespace WeifenLuo.WinFormsUI.Docking
         }
 
         private class Factory : DockPanelExtender.IDockPaneCaptionFactory, DockPanelExtender.IDockPaneStripFactory,
-            DockPanelExtender.IAutoHideStripFactory
+            DockPanelExtender.IAutoHideStripFactory, DockPanelExtender.IAutoHideWindowFactory
         {
             public DockPaneCaptionBase CreateDockPaneCaption(DockPane pane) { return new PlainCaption(pane); }
 
             public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new PlainStrip(pane); }
 
             public AutoHideStripBase CreateAutoHideStrip(DockPanel panel) { return new PlainAutoHideStrip(panel); }
+
+            public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new PlainAutoHideWindow(panel); }
         }
 
         internal static void DrawTab(Graphics g, Rectangle bounds, string text, Font font, TabGradient colors, bool vertical)
@@ -44,9 +48,17 @@ namespace WeifenLuo.WinFormsUI.Docking
             using (var back = new SolidBrush(colors.StartColor))
                 g.FillRectangle(back, bounds);
             var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter };
-            if (vertical) format.FormatFlags = StringFormatFlags.DirectionVertical;
+            var state = g.Save();
+            if (vertical)
+            {
+                // Mono draws no DirectionVertical text, so the text is turned instead.
+                g.TranslateTransform(bounds.Right, bounds.Top);
+                g.RotateTransform(90);
+                bounds = new Rectangle(0, 0, bounds.Height, bounds.Width);
+            }
             using (var fore = new SolidBrush(colors.TextColor))
                 g.DrawString(text, font, fore, bounds, format);
+            g.Restore(state);
         }
     }
 
@@ -71,11 +83,20 @@ namespace WeifenLuo.WinFormsUI.Docking
         }
     }
 
+    /// <summary>
+    /// The caption of a tool window, with the button that closes (or, with HideOnClose, hides) the
+    /// active content.
+    /// </summary>
     internal class PlainCaption : DockPaneCaptionBase
     {
+        private readonly Button _close = new Button { Text = "\u00D7", Dock = DockStyle.Right, Width = 20, FlatStyle = FlatStyle.Flat, TabStop = false };
+
         public PlainCaption(DockPane pane) : base(pane)
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
+            _close.FlatAppearance.BorderSize = 0;
+            _close.Click += (s, e) => DockPane.CloseActiveContent();
+            Controls.Add(_close);
         }
 
         private DockPaneStripSkin Skin { get { return DockPane.DockPanel.Theme.Skin.DockPaneStripSkin; } }
@@ -89,10 +110,13 @@ namespace WeifenLuo.WinFormsUI.Docking
         {
             var colors = DockPane.IsActivated ? Skin.ToolWindowGradient.ActiveCaptionGradient : Skin.ToolWindowGradient.InactiveCaptionGradient;
             PlainTheme.DrawTab(e.Graphics, ClientRectangle, DockPane.CaptionText, Skin.TextFont, colors, false);
+            _close.BackColor = colors.StartColor;
+            _close.ForeColor = colors.TextColor;
         }
 
         protected override void OnRefreshChanges()
         {
+            _close.Visible = DockPane.ActiveContent != null && DockPane.ActiveContent.DockHandler.CloseButtonVisible;
             Invalidate();
         }
     }
@@ -170,13 +194,13 @@ namespace WeifenLuo.WinFormsUI.Docking
 
     /// <summary>
     /// The tabs of auto-hidden panes along the edges of the panel. The library sizes the strip to
-    /// the whole panel and clips it with a Region, which Mono ignores for child windows, so the
-    /// control keeps only the bounds of the edges that have tabs.
+    /// the whole panel (it checks the mouse against the edges in the panel's coordinates) and clips
+    /// it with a Region, which Mono ignores for child windows, so the strip stays behind the dock
+    /// windows, which leave the edges free.
     /// </summary>
     internal class PlainAutoHideStrip : AutoHideStripBase
     {
         private static readonly DockState[] Edges = { DockState.DockLeftAutoHide, DockState.DockRightAutoHide, DockState.DockTopAutoHide, DockState.DockBottomAutoHide };
-        private Rectangle _panel;
 
         public PlainAutoHideStrip(DockPanel panel) : base(panel)
         {
@@ -190,27 +214,6 @@ namespace WeifenLuo.WinFormsUI.Docking
             return Skin.TextFont.Height + 8;
         }
 
-        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
-        {
-            _panel = new Rectangle(x, y, width, height);
-            Rectangle used = Rectangle.Empty;
-            foreach (var edge in Edges)
-                if (GetPanes(edge).Count > 0) used = used.IsEmpty ? EdgeBounds(edge) : Rectangle.Union(used, EdgeBounds(edge));
-            base.SetBoundsCore(used.X, used.Y, used.Width, used.Height, BoundsSpecified.All);
-        }
-
-        private Rectangle EdgeBounds(DockState edge)
-        {
-            int h = MeasureHeight();
-            switch (edge)
-            {
-                case DockState.DockLeftAutoHide: return new Rectangle(_panel.X, _panel.Y, h, _panel.Height);
-                case DockState.DockRightAutoHide: return new Rectangle(_panel.Right - h, _panel.Y, h, _panel.Height);
-                case DockState.DockTopAutoHide: return new Rectangle(_panel.X, _panel.Y, _panel.Width, h);
-                default: return new Rectangle(_panel.X, _panel.Bottom - h, _panel.Width, h);
-            }
-        }
-
         /// <summary>
         /// Every tab of an edge, laid along it, in this control's coordinates.
         /// </summary>
@@ -218,8 +221,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         {
             foreach (var edge in Edges)
             {
-                var bounds = EdgeBounds(edge);
-                bounds.Offset(-Left, -Top);
+                var bounds = GetTabStripRectangle(edge);
                 bool vertical = edge == DockState.DockLeftAutoHide || edge == DockState.DockRightAutoHide;
                 int offset = 0;
                 foreach (Pane pane in GetPanes(edge))
@@ -251,19 +253,46 @@ namespace WeifenLuo.WinFormsUI.Docking
         {
             base.OnLayout(levent);
             Region = null;
+            SendToBack();
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             using (var back = new SolidBrush(Skin.DockStripGradient.StartColor))
-                e.Graphics.FillRectangle(back, ClientRectangle);
+                foreach (var edge in Edges)
+                    e.Graphics.FillRectangle(back, GetTabStripRectangle(edge));
             EachTab((tab, bounds, vertical) => PlainTheme.DrawTab(e.Graphics, bounds, tab.Content.DockHandler.TabText, Skin.TextFont, Skin.TabGradient, vertical));
         }
 
         protected override void OnRefreshChanges()
         {
-            SetBoundsCore(_panel.X, _panel.Y, _panel.Width, _panel.Height, BoundsSpecified.All);
             Invalidate();
+        }
+    }
+
+    /// <summary>
+    /// The window an auto-hidden pane slides out in: the library's own leaves its panes unsized, so
+    /// the splitter goes on the side away from the edge and the active pane fills the rest.
+    /// </summary>
+    internal class PlainAutoHideWindow : DockPanel.AutoHideWindowControl
+    {
+        public PlainAutoHideWindow(DockPanel panel) : base(panel)
+        {
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            switch (DockState)
+            {
+                case DockState.DockLeftAutoHide: m_splitter.Dock = DockStyle.Right; break;
+                case DockState.DockRightAutoHide: m_splitter.Dock = DockStyle.Left; break;
+                case DockState.DockTopAutoHide: m_splitter.Dock = DockStyle.Bottom; break;
+                case DockState.DockBottomAutoHide: m_splitter.Dock = DockStyle.Top; break;
+            }
+            foreach (Control control in Controls)
+                if (control is DockPane)
+                    control.Bounds = control == ActivePane ? DisplayingRectangle : Rectangle.Empty;
+            base.OnLayout(levent);
         }
     }
 }
