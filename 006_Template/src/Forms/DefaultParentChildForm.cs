@@ -37,7 +37,7 @@ namespace Template.Forms
             nodeMenuStrip.Items.Clear();
             nodeMenuStrip.Items.Add("Open", null, (s, e) => OpenSelected());
             nodeMenuStrip.Items.Add("New Node", null, (s, e) => EditNode(null));
-            nodeMenuStrip.Items.Add("Edit Node", null, (s, e) => EditNode(SelectedId()));
+            nodeMenuStrip.Items.Add("Edit Node", null, (s, e) => { if (SelectedId() != null) EditNode(SelectedId()); });
             nodeMenuStrip.Items.Add("Delete Node", null, (s, e) => DeleteSelected());
             nodeMenuStrip.Items.Add(new ToolStripSeparator());
             nodeMenuStrip.Items.Add("Refresh", null, (s, e) => NodeDataService.RefreshTree());
@@ -69,7 +69,7 @@ namespace Template.Forms
 
         private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            NodeDataService.SelectedNode(e.Node.Name);
+            if (e.Node != null) NodeDataService.SelectedNode(e.Node.Name);
         }
 
         /// <summary>
@@ -120,12 +120,17 @@ namespace Template.Forms
             this.treeView.HideSelection = false;
             this.treeView.Name = "treeView";
             this.treeView.AfterSelect += new TreeViewEventHandler(this.treeView_AfterSelect);
+            // A right-click selects the node under the pointer, or none on empty space, so that
+            // New Node there makes a top-level node.
+            this.treeView.MouseDown += (s, e) => { if (e.Button == MouseButtons.Right) treeView.SelectedNode = treeView.GetNodeAt(e.Location); };
             // 
             // searchStrip
             // 
             this.searchStrip.Items.AddRange(new ToolStripItem[] { this.searchTextBox, this.searchButton });
             this.searchStrip.Name = "searchStrip";
             this.searchTextBox.Name = "searchTextBox";
+            // A fixed width, which Mono keeps: its width otherwise follows the (empty) text.
+            this.searchTextBox.TextBox.MinimumSize = this.searchTextBox.TextBox.MaximumSize = new System.Drawing.Size(150, 0);
             this.searchTextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Search(); };
             this.searchButton.Name = "searchButton";
             this.searchButton.Text = "Search";
