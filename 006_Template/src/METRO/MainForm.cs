@@ -809,7 +809,7 @@ namespace Template.METRO
                             {
                                 Text = node.Name,
                                 Name = node.Id,
-                                                Node = node,
+                                Node = node,
                                 EmailEnablity = this,
                                 FtpEnability = this,
                                 HideOnClose = true,
