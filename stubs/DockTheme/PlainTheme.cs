@@ -252,7 +252,6 @@ namespace WeifenLuo.WinFormsUI.Docking
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            Region = null;
             SendToBack();
         }
 
