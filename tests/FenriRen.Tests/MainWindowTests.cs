@@ -19,9 +19,11 @@ namespace FenriRen.Tests
 {
     /// <summary>
     /// The main window as Program starts it once the licence check has passed, over nodes made for
-    /// these tests. Like the program's, it stays open: the screens' notifications reach it.
+    /// these tests. Like the program's, it stays open: the screens' notifications reach it. It is
+    /// disposed at the end, so that no finalizer disposes its tree's search box after its font
+    /// (under Mono that ends the test run).
     /// </summary>
-    public class MainWindow
+    public class MainWindow : IDisposable
     {
         public class Main : MainForm
         {
@@ -65,6 +67,11 @@ namespace FenriRen.Tests
                 data.InsertDocumentNode(id, new Document { DocumentID = id + title, Title = title, FilePath = title, Category = "Mail" });
             }
             return id;
+        }
+
+        public void Dispose()
+        {
+            Window.Dispose();
         }
 
         public static void Pump()
