@@ -158,7 +158,12 @@ namespace Behavior
                         serviceController.Status.Equals(ServiceControllerStatus.PausePending) ||
 				        serviceController.Status.Equals(ServiceControllerStatus.StopPending))
 	                {
-                        serviceController.Start();
+                        // A paused service is continued; Start only runs a stopped one.
+                        if (serviceController.Status.Equals(ServiceControllerStatus.Paused) ||
+                            serviceController.Status.Equals(ServiceControllerStatus.PausePending))
+                            serviceController.Continue();
+                        else
+                            serviceController.Start();
                         serviceController.WaitForStatus(ServiceControllerStatus.Running);
                     }
 	            }

@@ -80,7 +80,10 @@ namespace Behavior
 
             // DeleteValue throws ArgumentException when no value has that name.
             if (!IsRegistryNullOrEmpty())
+            {
                 _regHandler.DeleteValue(key);
+                result = true;
+            }
 
             return result;
         }

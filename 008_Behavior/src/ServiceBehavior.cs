@@ -124,10 +124,8 @@ namespace Behavior
                 var connectionstring = string.Format(Extensions.Configuration("CONNECTION_STRING"), filepath);
                 _modelsvc = new ServiceModel(connectionstring);
 
-                // ObjectInstance keeps the first model registered for IServiceModel. A later load
-                // updates _modelsvc and _path here, but the view models still resolve the first
-                // model.
-                ObjectInstance.Instance.Add(typeof(IServiceModel), _modelsvc);
+                // The view models resolve the model of the last database loaded.
+                ObjectInstance.Instance[typeof(IServiceModel)] = _modelsvc;
             }
             catch (Exception ex)
             {
@@ -153,7 +151,7 @@ namespace Behavior
                 var connectionstring = string.Format(GetConnectionString(type), filepath);
                 _modelsvc = new ServiceModel(connectionstring, type);
 
-                ObjectInstance.Instance.Add(typeof(IServiceModel), _modelsvc);
+                ObjectInstance.Instance[typeof(IServiceModel)] = _modelsvc;
             }
             catch (Exception ex)
             {
@@ -191,12 +189,11 @@ namespace Behavior
             try
             {
 
-                // The count includes this process. Two or fewer processes with this name counts as
-                // a single run: this process plus one other gives 2 and true, and a third gives
-                // false. Any failure while listing processes gives false.
+                // The count includes this process, so only it alone counts as a single run. Any
+                // failure while listing processes gives false.
                 Process[] processes = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
 
-                if (processes.Length <= 2)
+                if (processes.Length <= 1)
                     ret = true;
             }
             catch

@@ -67,8 +67,11 @@ namespace Data
                     {
                         throw ex;
                     }
-
-                    CloseConnection();
+                    finally
+                    {
+                        // Closed on failure too, so the shared connection is not left open.
+                        CloseConnection();
+                    }
                 }
             }
             return result;
@@ -93,8 +96,11 @@ namespace Data
                     {
                         throw ex;
                     }
-
-                    CloseConnection();
+                    finally
+                    {
+                        // Closed on failure too, so the shared connection is not left open.
+                        CloseConnection();
+                    }
                 }
             }
             return result;
@@ -124,8 +130,11 @@ namespace Data
                     {
                         throw ex;
                     }
-
-                    CloseConnection();
+                    finally
+                    {
+                        // Closed on failure too, so the shared connection is not left open.
+                        CloseConnection();
+                    }
                 }
             }
 
@@ -152,8 +161,11 @@ namespace Data
                     {
                         throw ex;
                     }
-
-                    CloseConnection();
+                    finally
+                    {
+                        // Closed on failure too, so the shared connection is not left open.
+                        CloseConnection();
+                    }
                 }
             }
             return result;
@@ -179,8 +191,11 @@ namespace Data
                     {
                         throw ex;
                     }
-
-                    CloseConnection();
+                    finally
+                    {
+                        // Closed on failure too, so the shared connection is not left open.
+                        CloseConnection();
+                    }
                 }
             }
             return result;
@@ -206,8 +221,11 @@ namespace Data
                     {
                         throw ex;
                     }
-
-                    CloseConnection();
+                    finally
+                    {
+                        // Closed on failure too, so the shared connection is not left open.
+                        CloseConnection();
+                    }
                 }
             }
             return dt;
@@ -242,7 +260,8 @@ namespace Data
                 {
                     dictionary = new Dictionary<string, string>();
                     for (int i = 0; i < reader.FieldCount; i++)
-                        dictionary.Add(reader.GetName(i).ToString(), reader.GetValue(i).ToString());
+                        // Two columns of the same name (a join's id from both tables) keep the last value.
+                        dictionary[reader.GetName(i).ToString()] = reader.GetValue(i).ToString();
 
                     if (dictionary.Count > 0)
                         result.Add(dictionary);

@@ -696,12 +696,13 @@ namespace Data
         }
 
         /// <summary>
-        /// The dates are compared as text. With the default empty enddate, the upper bound is an
-        /// empty string, which a non-empty DocumentDate will not be less than or equal to.
+        /// The dates are compared as text. With the default empty enddate, only the start date is
+        /// searched.
         /// </summary>
         public IList<Contract.Model.SearchResultObject> SearchByDocDate(string startdate, string enddate="")
         {
             IList<Contract.Model.SearchResultObject> results = new List<Contract.Model.SearchResultObject>();
+            if (string.IsNullOrEmpty(enddate)) enddate = startdate;
             if (!string.IsNullOrEmpty(startdate))
             {
                 IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
@@ -727,6 +728,7 @@ namespace Data
         public IList<Contract.Model.SearchResultObject> SearchByScanDate(string startdate, string enddate = "")
         {
             IList<Contract.Model.SearchResultObject> results = new List<Contract.Model.SearchResultObject>();
+            if (string.IsNullOrEmpty(enddate)) enddate = startdate;
             if (!string.IsNullOrEmpty(startdate))
             {
                 IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
@@ -752,15 +754,13 @@ namespace Data
         public bool DeleteDocument(string documentid)
         {
             // This is a soft delete; the row stays and is hidden by the [Delete] filters. The
-            // method always returns false, whatever the update did.
-            this._repo.Update("Update tblDocument Set [Delete]=@delete Where [Document ID]=@documentid",
+            // result tells whether a row was marked.
+            return this._repo.Update("Update tblDocument Set [Delete]=@delete Where [Document ID]=@documentid",
                 new Dictionary<string, object>()
                 {
                     {"@delete", true},
                     {"@documentid", documentid}
                 });
-
-            return false;
         }
         
         /// <summary>
@@ -879,9 +879,9 @@ namespace Data
             {
                 case "Name":
                     // This expects the "Surname, ForeName" format built by GetAll; a value with no
-                    // comma throws an IndexOutOfRangeException on the next line.
+                    // comma is a surname listed alone, whose forename is empty.
                     string nameValue = value.Split(",".ToCharArray())[0];
-                    string foreNameValue = value.Split(",".ToCharArray())[1].TrimStart(' ');
+                    string foreNameValue = value.Contains(",") ? value.Split(",".ToCharArray())[1].TrimStart(' ') : string.Empty;
                     query = string.Format("Select Childcode From tblChild Where ForeName = '{1}' and Surname = '{0}'", EscapeSql(nameValue), EscapeSql(foreNameValue));
                     break;
                 case "Post code":
@@ -979,11 +979,10 @@ namespace Data
             // each description keeps one id.
             if (results.Count <= 0)
             {
-                // The new tag id is built from the local time: 12-hour hour, day, month, year,
-                // fractional seconds, then seconds. Two tags created in the same ten-thousandth of
-                // a second, or at the same clock time in the morning and the afternoon of the same
-                // day, can get the same id.
-                tagId = DateTime.Now.ToString("hhddMMyyyyffffss");
+                // The new tag id is built from the local time: 24-hour hour, minute, day, month,
+                // year, fractional seconds, then seconds. Two tags created in the same
+                // ten-thousandth of a second can get the same id.
+                tagId = DateTime.Now.ToString("HHmmddMMyyyyffffss");
                 this._repo.Insert(string.Format("Insert into tblTag Values ('{0}','{1}')", tagId, EscapeSql(tag)));
             }
             else
@@ -1111,8 +1110,8 @@ namespace Data
         }
 
         /// <summary>
-        /// Failures are reported through ex and a false return. ex is left untouched when the ids
-        /// are checked and the update runs.
+        /// Failures are reported through ex and a false return. ex is left untouched when the
+        /// update succeeds.
         /// </summary>
         public bool UpdateDocumentId(string currentid, string newid, ref Exception ex)
         {
@@ -1123,7 +1122,7 @@ namespace Data
             {
                 if (!this.DocumentIdExist(newid))
                 {
-                    retVal = this.UpdateDocEntitiesId(currentid, newid);
+                    retVal = this.UpdateDocEntitiesId(currentid, newid, ref ex);
                 }
                 else
                 {
@@ -1138,10 +1137,11 @@ namespace Data
             return retVal;
         }
 
-        private bool UpdateDocEntitiesId(string current, string newid)
+        private bool UpdateDocEntitiesId(string current, string newid, ref Exception ex)
         {
             // The four tables are updated one after another with no transaction, so a failure
-            // part-way leaves some tables on the new id and others on the old one.
+            // part-way leaves some tables on the new id and others on the old one; it is
+            // reported through ex.
             try
             {
                 this.UpdateTblDocumentId(current, newid);
@@ -1149,8 +1149,9 @@ namespace Data
                 this.UpdateTblDocumentTag(current, newid);
                 this.UpdateTblDocumentLink(current, newid);
             }
-            catch
+            catch (Exception e)
             {
+                ex = e;
                 return false;
             }
 

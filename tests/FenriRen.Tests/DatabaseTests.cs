@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Behavior;
@@ -134,6 +135,8 @@ namespace FenriRen.Tests
             Assert.Equal(new[] { kept }, Ids(_service.SearchByTelephone("T" + _key)));
             Assert.Equal(new[] { kept }, Ids(_service.SearchByDocDate("2001-02-03", "2001-02-03")));
             Assert.Equal(new[] { kept }, Ids(_service.SearchByScanDate("2001-02-04", "2001-02-04")));
+            Assert.Equal(new[] { kept }, Ids(_service.SearchByDocDate("2001-02-03")));
+            Assert.Equal(new[] { kept }, Ids(_service.SearchByScanDate("2001-02-04")));
 
             _service.UpdateChild(child, "N" + _key, "S" + _key);
             Assert.Equal(new[] { kept }, Ids(_service.SearchByName("N" + _key)));
@@ -162,6 +165,10 @@ namespace FenriRen.Tests
             Assert.Equal(new[] { child }, _service.GetChildcode("Email", _key + "@example.com"));
             Assert.Equal(new[] { child }, _service.GetChildcode("Telephone", "T" + _key));
             Assert.Equal(new[] { child }, _service.GetChildcode("Document reference code", "K" + _key));
+
+            Execute("INSERT INTO tblChild (Childcode, ParentCode, Surname, ForeName) VALUES (@p0, @p1, @p0, '')", "O" + _key, "P" + _key);
+            Assert.Contains("O" + _key, _service.GetAll(1));
+            Assert.Equal(new[] { "O" + _key }, _service.GetChildcode("Name", "O" + _key));
         }
 
         [Fact]
@@ -178,13 +185,23 @@ namespace FenriRen.Tests
             Assert.Throws<FileNotFoundException>(() => _service.LoadDatabase(Schema + ".missing", RepositoryType.Access));
             Assert.Equal(Schema, _service.DatabaseLocation);
             Assert.True(_service.RunSingleProcess());
+            // A second process of the same name, as a second start of the program would be.
+            string twin = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), _key)).FullName, Process.GetCurrentProcess().ProcessName);
+            File.Copy("/bin/sleep", twin);
+            using (var second = Process.Start(twin, "30"))
+            {
+                Assert.False(_service.RunSingleProcess());
+                second.Kill();
+            }
         }
 
         [Fact]
         public void SqlServerRepositoryTakesTheTopInParenthesesAndNumericFlags()
         {
             var service = new ServiceBehavior();
+            var model = ObjectInstance.Instance[typeof(IServiceModel)];
             service.LoadDatabase(Schema, RepositoryType.SqlServer);
+            Assert.NotSame(model, ObjectInstance.Instance[typeof(IServiceModel)]);
             service.InsertNode(new Node { Id = _nodeId.ToString(), Name = "Sql" });
             Assert.True(int.Parse(service.GetAvailableId()) > _nodeId);
             int type = service.InsertNodeType(_key);

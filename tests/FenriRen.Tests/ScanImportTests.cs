@@ -106,6 +106,19 @@ namespace FenriRen.Tests
                 Assert.NotEqual("", scan.Controls["lblStatus"].Text);
             }
 
+            // Without the node's folder the file cannot be copied, so no document is stored.
+            var file = Path.Combine(Path.GetTempPath(), "lost" + _nodeId + ".txt");
+            File.WriteAllText(file, "lost");
+            Directory.Delete(_nodeId.GetDocumentPath(), true);
+            using (var form = new MImportForm("", file))
+            {
+                form.Show();
+                var nodes = (ComboBox)form.Controls["cBoxNode"];
+                nodes.SelectedItem = nodes.Items.Cast<string>().Single(n => n.EndsWith("(Id #: " + _nodeId + ")"));
+                Click(form, "btnImport");
+                Assert.DoesNotContain("Imported", form.Controls["lblStatus"].Text);
+            }
+
             Assert.Empty(Documents());
         }
     }

@@ -89,7 +89,11 @@ namespace Behavior.ViewModel
                 }
             };
 
-            p.StartInfo.OpenWithShell();
+            // Neither process is waited for, so both are released at once.
+            using (p)
+            using (p.StartInfo.OpenWithShell())
+            {
+            }
         }
 
         public void Print(string childcode, string docid)
@@ -141,8 +145,11 @@ namespace Behavior.ViewModel
 
         private void Open(string filePath)
         {
-            // Opens the file with the application associated with its extension.
-            filePath.OpenWithShell();
+            // Opens the file with the application associated with its extension; the started
+            // process is not waited for, so it is released at once.
+            using (filePath.OpenWithShell())
+            {
+            }
         }
 
         #endregion

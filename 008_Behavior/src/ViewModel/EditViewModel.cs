@@ -134,7 +134,10 @@ namespace Behavior.ViewModel
                     dataSource.UpdateDocumentId(_selectedObject.DocumentRefNumber, newVal, ref exception);
 
                     if (exception != null)
+                    {
                         _view.Failed(exception);
+                        return;
+                    }
                 }
 
                 _view.Success();

@@ -62,13 +62,15 @@ namespace Behavior.ViewModel
                 _filepath = Extensions.GetDocumentPath(nodeId) + "\\" + document.Title;
                 try
                 {
-                    _filePaths.Add(_filepath);
                     File.Copy(filepath, _filepath, true);
+                    _filePaths.Add(_filepath);
                 }
                 
                 catch (System.Exception ex)
                 {
+                    // Without its file no document is stored; the view is told why.
                     Debug.Print(ex.Message);
+                    throw;
                 }
 
                 Types.Instance.Add(string.Format("*{0}", Extensions.GetFileExtension(filepath)));
@@ -127,7 +129,10 @@ namespace Behavior.ViewModel
 
             foreach (var file in files)
             {
-                document.DocumentID = System.DateTime.Now.ToString("MMssddffffyyyyhh");
+                // The clock may not have moved on since the last file, so each waits for a new id.
+                string id;
+                do id = System.DateTime.Now.ToString("MMssddffffyyyyhh"); while (id == document.DocumentID);
+                document.DocumentID = id;
                 document.Title = file.Text;
                 document.FilePath = file.Text;
 

@@ -200,7 +200,7 @@ namespace Behavior.ViewModel
 
                     case "tag":
                         // Ids come from the tag names loaded by ChangeCategory("tag"). An empty or
-                        // null searchKey gives a null id list instead of an empty one.
+                        // null searchKey gives an empty id list.
                         var documentIds = this.GetDocumentTagIds(searchKey);
 
                         var filteredDocs = new List<SearchDocumentObject>();
@@ -232,7 +232,7 @@ namespace Behavior.ViewModel
 
         private IEnumerable<string> GetDocumentTagIds(string tagName)
         {
-            IList<string> ids = null;
+            IList<string> ids = new List<string>();
 
             if (!string.IsNullOrEmpty(tagName))
             {
