@@ -92,22 +92,28 @@ namespace Template
 
         private void btnCreate_Click(object sender, EventArgs e)
         {
-            // Disabled during the check, re-enabled after either outcome.
+            // Disabled during the check, re-enabled after either outcome, a failed check included.
             base.Enabled = false;
-            // Validator must be set before Create is clicked. EndInvoke waits right here, blocking
-            // until the check returns.
-            IAsyncResult result = this.Validator.BeginInvoke(this.txtName.Text, null, null);
-            // A false result means the name is free; setting DialogResult then closes the modal
-            // dialog with OK. Otherwise the dialog stays open for another name.
-            if (!this.Validator.EndInvoke(result))
+            try
             {
-                base.DialogResult = DialogResult.OK;
+                // Validator must be set before Create is clicked. EndInvoke waits right here, blocking
+                // until the check returns.
+                IAsyncResult result = this.Validator.BeginInvoke(this.txtName.Text, null, null);
+                // A false result means the name is free; setting DialogResult then closes the modal
+                // dialog with OK. Otherwise the dialog stays open for another name.
+                if (!this.Validator.EndInvoke(result))
+                {
+                    base.DialogResult = DialogResult.OK;
+                }
+                else
+                {
+                    this.ShowExistingNameError();
+                }
             }
-            else
+            finally
             {
-                this.ShowExistingNameError();
+                base.Enabled = true;
             }
-            base.Enabled = true;
         }
     }
 }

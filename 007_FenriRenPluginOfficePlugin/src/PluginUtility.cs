@@ -48,9 +48,10 @@ namespace FenriRen.Plugin.OfficePlugin
         public static void StartApplication(string argurment)
         {
             InstallationService service = new InstallationService();
-            // ToString throws if the "ExecutableFile" value comes back null.
-            string executableFile = service.GetRegistryValue("ExecutableFile").
-                ToString();
+            // A missing or unreadable "ExecutableFile" value comes back null or empty.
+            string executableFile = Convert.ToString(service.GetRegistryValue("ExecutableFile"));
+            if (string.IsNullOrEmpty(executableFile))
+                throw new InvalidOperationException("The program to start is not registered (ExecutableFile).");
             ProcessStartInfo processInfo = new ProcessStartInfo(executableFile, 
                 argurment);
             Process.Start(processInfo);

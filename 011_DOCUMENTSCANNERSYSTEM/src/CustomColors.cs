@@ -101,7 +101,8 @@ namespace DOCUMENTSCANNERSYSTEM
         {
             using (Brush b = new SolidBrush(_color))
             {
-                e.Graphics.FillRectangle(b, e.Item.Bounds);
+                // The graphics are the item's own, so the fill starts at its top-left corner.
+                e.Graphics.FillRectangle(b, new Rectangle(Point.Empty, e.Item.Size));
             }
             base.OnRenderMenuItemBackground(e);
         }

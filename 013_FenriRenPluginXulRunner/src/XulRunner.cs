@@ -22,8 +22,8 @@ namespace FenriRen.Plugin.XulRunner
         {
             String xulrunner = System.IO.Path.Combine(Directory.GetCurrentDirectory(), "xulrunner-1.9.0.1.en-US.win32.zip");
             String dest = System.IO.Path.Combine(_path, "xulrunner");
-            // Extraction runs only when the runtime folder is missing; a partial folder is never
-            // refilled.
+            // Extraction runs only when the runtime folder is missing; a failed one removes what it
+            // unpacked, so the next Load unpacks again, and is thrown.
             if (!Directory.Exists(dest))
             {
                 using (ZipFile file = ZipFile.Read(xulrunner))
@@ -36,7 +36,11 @@ namespace FenriRen.Plugin.XulRunner
                             // prefix forms dest.
                             ent.Extract(_path, ExtractExistingFileAction.DoNotOverwrite);
                         }
-                        catch { }
+                        catch
+                        {
+                            if (Directory.Exists(dest)) Directory.Delete(dest, true);
+                            throw;
+                        }
                     }
                 }
             }

@@ -55,7 +55,9 @@ namespace FenriRen.Tests
         {
             string text = Path.Combine(_dir, "lines.txt"), pdf = Path.Combine(_dir, "lines.pdf");
             File.WriteAllLines(text, new[] { "First line here", "Second line there" });
+            File.WriteAllText(pdf, new string('x', 100000));
             Assert.True(Convert(text, DocumentType.Pdf, pdf));
+            Assert.EndsWith("%%EOF", File.ReadAllText(pdf).TrimEnd());
             string content = PdfText(pdf);
             Assert.Contains("First line here", content);
             Assert.Contains("Second line there", content);

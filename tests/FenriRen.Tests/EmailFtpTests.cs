@@ -124,16 +124,36 @@ namespace FenriRen.Tests
         {
             var target = Guid.NewGuid().ToString("N");
             Directory.CreateDirectory(Path.Combine(FtpRoot, target));
-            using (var form = ConnectFtp(MakeFiles("a.txt", "b.pdf", "scans/c.txt")))
+            using (var form = ConnectFtp(MakeFiles("a.txt", "b.pdf", "README", "scans.d/c.txt")))
             {
                 DoubleClick(form, target);
                 Find<Button>(form, "btnUpload").PerformClick();
-                Assert.Equal(new[] { "a.txt", "b.pdf", "scans" }, ServerListing(target));
-                Assert.Equal("scans/c.txt", File.ReadAllText(Path.Combine(FtpRoot, target, "scans", "c.txt")));
+                Assert.Equal(new[] { "a.txt", "b.pdf", "README", "scans.d" }, ServerListing(target));
+                Assert.Equal("scans.d/c.txt", File.ReadAllText(Path.Combine(FtpRoot, target, "scans.d", "c.txt")));
                 Assert.Equal(ServerListing(target), Listing(form));
                 Assert.Equal(new[] { "Upload Successful" }, form.Messages);
+
+                // The folder is gone from the server, so nothing is stored.
+                Directory.Delete(Path.Combine(FtpRoot, target), true);
+                Find<Button>(form, "btnUpload").PerformClick();
+                Assert.Equal("Upload failed for 4 of 4 files", form.Messages.Last());
             }
-            Directory.Delete(Path.Combine(FtpRoot, target), true);
+        }
+
+        static void NewFolder(Form form, string name)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<DirectoryName>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Stop();
+                dialog.Controls.OfType<TextBox>().Single().Text = name;
+                dialog.Controls.OfType<Button>().Single().PerformClick();
+            };
+            timer.Start();
+            Find<Button>(form, "btnNewFolder").PerformClick();
+            timer.Dispose();
         }
 
         [Fact]
@@ -143,18 +163,7 @@ namespace FenriRen.Tests
             using (var form = ConnectFtp(new List<string>()))
             {
                 Assert.Equal(ServerListing(""), Listing(form));
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    var dialog = Application.OpenForms.OfType<DirectoryName>().FirstOrDefault();
-                    if (dialog == null) return;
-                    timer.Stop();
-                    dialog.Controls.OfType<TextBox>().Single().Text = name;
-                    dialog.Controls.OfType<Button>().Single().PerformClick();
-                };
-                timer.Start();
-                Find<Button>(form, "btnNewFolder").PerformClick();
-                timer.Dispose();
+                NewFolder(form, name);
                 Assert.Contains(name, Listing(form));
                 Assert.Equal(ServerListing(""), Listing(form));
 
@@ -162,6 +171,16 @@ namespace FenriRen.Tests
                 DoubleClick(form, name);
                 Assert.Equal(new[] { "inside.txt" }, Listing(form));
                 Assert.Equal("/" + name + "/", Find<Label>(form, "lblDirectory").Text);
+
+                // A folder of the same name inside: made, entered, left and deleted in its parent.
+                NewFolder(form, name);
+                Assert.Equal(new[] { name, "inside.txt" }, Listing(form));
+                DoubleClick(form, name);
+                Find<Button>(form, "btnBack").PerformClick();
+                Assert.Equal("/" + name + "/", Find<Label>(form, "lblDirectory").Text);
+                Find<ListView>(form, "listView").Items[name].Selected = true;
+                Find<Button>(form, "btnDelete").PerformClick();
+                Assert.Equal(new[] { "inside.txt" }, Listing(form));
 
                 File.Delete(Path.Combine(FtpRoot, name, "inside.txt"));
                 Find<Button>(form, "btnBack").PerformClick();

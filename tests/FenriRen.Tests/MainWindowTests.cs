@@ -8,6 +8,7 @@ using Behavior.ViewModel;
 using Contract.Enum;
 using Contract.Helper;
 using Contract.Model;
+using Contract.MVPInterface.ViewModel;
 using Contract.Service;
 using Template.Forms;
 using Template.Forms.Controls;
@@ -42,6 +43,8 @@ namespace FenriRen.Tests
             service.LoadDatabase(Path.Combine(Extensions.GetCurrentDirectory(), "Database", "FenriRen.sql"), RepositoryType.Access);
             var data = (ServiceBehavior)service;
             Tree = NewNode(data, "Tree", "a.txt", "b.txt");
+            data.InsertDocumentTag("A" + Tree, Tree + "a.txt");
+            data.InsertDocumentTag("B" + Tree, Tree + "b.txt");
             Parent = NewNode(data, "Parent");
             Remove = NewNode(data, "Remove", "keep.txt", "drop.txt");
             Find = NewNode(data, "Find", "found.txt");
@@ -169,7 +172,29 @@ namespace FenriRen.Tests
                 MainWindow.Pump();
                 Assert.Equal(id, _main.Window.Tree.TreeView.SelectedNode.Name);
                 Assert.Equal(id + "found.txt", _main.BrowserList(id).SelectedItems[0].Name);
+
+                // Every tag of the results starts checked; unchecking one leaves the other's document.
+                Field<ComboBox>(search, "comboBox").SelectedItem = "Tree " + _main.Tree;
+                var tags = Field<CheckedListBox>(search, "checkedListBox");
+                Assert.Equal(new[] { "A" + _main.Tree, "B" + _main.Tree }, tags.CheckedItems.Cast<string>().OrderBy(t => t));
+                tags.SetItemChecked(tags.Items.IndexOf("B" + _main.Tree), false);
+                Assert.Equal(new[] { _main.Tree + "a.txt" }, results.Items.Cast<ListViewItem>().Select(i => i.Name));
+                Field<ISearchViewModel>(search, "_viewModel").SearchDocument("Tag", "");
+                Assert.Empty(results.Items);
             }
+        }
+
+        [Fact]
+        public void AClosedBrowserIsNotReloadedWhenTheFiltersChange()
+        {
+            ((INodeData)_main.Window).SelectedNode(_main.Find);
+            var list = _main.BrowserList(_main.Find);
+            ((INodeData)_main.Window).CloseDocumentBrowser(_main.Find);
+            int shown = list.Items.Count;
+            Contract.Collection.DocumentFilter.Instance.Add("Bills");
+            int reloaded = list.Items.Count;
+            Contract.Collection.DocumentFilter.Instance.Remove("Bills");
+            Assert.Equal(shown, reloaded);
         }
 
         [Fact]

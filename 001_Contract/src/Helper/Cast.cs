@@ -114,7 +114,7 @@ namespace Contract.Helper
 
         /// <summary>
         /// Shows the child's documents, filtered by category when either filter is non-empty: a
-        /// document matches either one, case-insensitively. With both empty, all are shown.
+        /// document matches either non-empty one, case-insensitively. With both empty, all are shown.
         /// </summary>
         public static void ToListView(this ListView listView, SelectedChildObject child, string categorySettings, ref bool removeFlag, string category = "")
         {
@@ -129,7 +129,7 @@ namespace Contract.Helper
                     if (!string.IsNullOrEmpty(category) || !string.IsNullOrEmpty(categorySettings))
                     {
                         // Throws if a document's Category is null while a filter is set.
-                        if (doc.Category.Equals(category, StringComparison.InvariantCultureIgnoreCase) || doc.Category.Equals(categorySettings, StringComparison.InvariantCultureIgnoreCase))
+                        if ((!string.IsNullOrEmpty(category) && doc.Category.Equals(category, StringComparison.InvariantCultureIgnoreCase)) || (!string.IsNullOrEmpty(categorySettings) && doc.Category.Equals(categorySettings, StringComparison.InvariantCultureIgnoreCase)))
                             listView.Items.Add(item);
                     }
                     else

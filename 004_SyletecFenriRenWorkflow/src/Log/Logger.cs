@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -21,15 +22,17 @@ namespace Syletec.FenriRen.Workflow.Log
         { 
             _locker = new object();
 
-            _savingPath = string.Format(@"{0}\History\", Directory.GetCurrentDirectory());
+            var dir = string.Format(@"{0}\History\", Directory.GetCurrentDirectory());
 
-            if (!Directory.Exists(_savingPath))
-                Directory.CreateDirectory(_savingPath);
+            // Today's file in the History folder, as WorkFlowHistory names it.
+            _savingPath = string.Format(@"{0}History-{1}.xml", dir, DateTime.Now.ToString("MM-dd-yyyy", CultureInfo.InvariantCulture));
+
+            if (!Directory.Exists(dir))
+                Directory.CreateDirectory(dir);
         }
 
         /// <summary>
-        /// Takes a full file path, unlike the public constructor whose path is only the History
-        /// folder.
+        /// Takes a full file path, unlike the public constructor, which uses today's file.
         /// </summary>
         private Logger(string savingPath)
         {
@@ -45,10 +48,10 @@ namespace Syletec.FenriRen.Workflow.Log
         {
             _current = new Logger(savingPath);
 
-            // Strips the file name to get the folder; Replace removes every occurrence, so a
-            // folder containing the same text as the file name would be altered too.
-            if (!Directory.Exists(savingPath.Replace(Path.GetFileName(savingPath), "")))
-                Directory.CreateDirectory(savingPath.Replace(Path.GetFileName(savingPath), ""));
+            // A bare file name has no folder to make.
+            var folder = Path.GetDirectoryName(savingPath);
+            if (!string.IsNullOrEmpty(folder) && !Directory.Exists(folder))
+                Directory.CreateDirectory(folder);
         }
 
         public string SavingPath

@@ -166,12 +166,13 @@ namespace Template.Base
         }
 
         /// <summary>
-        /// This fills Nodes, not _parents, so AssignCollectionToTreeView and GetParentChild still
-        /// throw here while _parents is null. Ready must have a subscriber.
+        /// This fills Nodes, which the folders are made for, and _parents, which
+        /// AssignCollectionToTreeView and GetParentChild read. Ready must have a subscriber.
         /// </summary>
         protected virtual void CollectParents()
         {
             Nodes = ((Behavior.ServiceBehavior)_service).GetAllNodes();
+            _parents = ((Behavior.ServiceBehavior)_service).GetAllParentsAndChilds().ToObserverableCollection();
 
             CreateListFolder();
 

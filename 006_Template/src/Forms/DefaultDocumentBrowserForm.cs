@@ -652,6 +652,12 @@ namespace Template.Forms
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The shared observer and settings would otherwise keep calling the disposed pane.
+                BrowserObserver.Instance.ReloadBrowserEvent -= DefaultDocumentBrowserForm_ReloadBrowserEvent;
+                Settings.Default.PropertyChanged -= Default_PropertyChanged;
+            }
             base.Dispose(disposing);
         }
 

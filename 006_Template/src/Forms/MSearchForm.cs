@@ -204,7 +204,7 @@ namespace Template.Forms
             this.checkedListBox.Size = new Size(134, 418);
             this.checkedListBox.TabIndex = 3;
             this.checkedListBox.ThreeDCheckBoxes = true;
-            this.checkedListBox.SelectedIndexChanged += new EventHandler(this.checkedListBox_SelectedIndexChanged);
+            this.checkedListBox.ItemCheck += new ItemCheckEventHandler(this.checkedListBox_ItemCheck);
             // 
             // listView
             // 
@@ -332,9 +332,12 @@ namespace Template.Forms
                 comboBox.SelectedItem.ToString());
         }
 
-        private void checkedListBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void checkedListBox_ItemCheck(object sender, ItemCheckEventArgs e)
         {
+            // Raised before the item's check changes, so the item is counted with its new state.
             var selectedTags = checkedListBox.CheckedItems.Cast<object>().Select(t => t.ToString()).ToList();
+            var tag = checkedListBox.Items[e.Index].ToString();
+            if (e.NewValue == CheckState.Checked) selectedTags.Add(tag); else selectedTags.Remove(tag);
             _viewModel.SearchByTags(selectedTags);
         }
 
@@ -361,6 +364,7 @@ namespace Template.Forms
 
         public void Failed(Exception ex)
         {
+            MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         public void PopulateSearchOptionCategory(IList<string> result)
@@ -450,8 +454,11 @@ namespace Template.Forms
 
         public void FilterResultSelectAllItems()
         {
+            // Checking every tag shows the results as they are, so no tag search runs meanwhile.
+            checkedListBox.ItemCheck -= checkedListBox_ItemCheck;
             for (var i = 0; i < checkedListBox.Items.Count; i++)
-                checkedListBox.SetSelected(i, true);
+                checkedListBox.SetItemChecked(i, true);
+            checkedListBox.ItemCheck += checkedListBox_ItemCheck;
         }
     }
 }

@@ -491,8 +491,7 @@ namespace Template.METRO
         /// <param name="e"></param>
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            // Any exception during the check, including network failures, is swallowed; the user
-            // sees no message in that case.
+            // Any exception during the check, including network failures, is shown to the user.
             try
             {
                 IUpdater updater = new Updater();
@@ -511,9 +510,9 @@ namespace Template.METRO
                     MessageBox.Show(this, "No Updates found", "Check for Updates", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                //Nothing to do
+                MessageBox.Show(this, ex.Message, "Check for Updates", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

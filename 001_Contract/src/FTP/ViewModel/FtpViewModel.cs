@@ -69,8 +69,7 @@ namespace Contract.FTP.ViewModel
             foreach (var file in attachments)
             {
                 var fileName = Path.GetFileName(file);
-                // Classification is by extension: a path with one is a file, a path without one is
-                // a directory.
+                // A path that exists as a folder on disk is a directory; anything else is a file.
                 var type = CheckAttachmentType(file);
                 if(type.Name == "File")
                 {
@@ -92,9 +91,9 @@ namespace Contract.FTP.ViewModel
             // stored file. Two files plus a folder holding three files gives 5.
             var attachmentCount = CountAllAttachments(_attachmentItems);
             _view.SetProgress(attachmentCount);
-            UploadAttachments(_attachmentItems, _model.CurrentDirectory);
+            var failures = UploadAttachments(_attachmentItems, _model.CurrentDirectory);
             _view.SetLogMessage(string.Format("\r\n\r\n[{0}]  Done Uploading", DateTime.Now.ToString(CultureInfo.InvariantCulture)));
-            _view.MessageBox("Upload Successful");
+            _view.MessageBox(failures == 0 ? "Upload Successful" : string.Format("Upload failed for {0} of {1} files", failures, attachmentCount));
         }
 
         void IFtpViewModel.GetDirectoryList(string directory)
@@ -120,8 +119,7 @@ namespace Contract.FTP.ViewModel
             var directory = _stack.Pop();
             if(!string.IsNullOrEmpty(directory))
             {
-                // RemoveDirectory strips every "name/" occurrence in _directory, not only the last
-                // segment.
+                // RemoveDirectory strips the last "name/" segment of _directory.
                 RemoveDirectory(directory);
                 GetDirectoryList(_directory);
             }
@@ -144,17 +142,19 @@ namespace Contract.FTP.ViewModel
             _view.CreateDirectoryForm(ValidateDirectoryName);
             Exception exception;
             var directoryName = _view.GetDirectoryInputName();
-            _model.Request(_model.CurrentDirectory + directoryName + "/", "MKD", out exception);
+            var directory = _model.CurrentDirectory;
+            _model.Request(directory + directoryName + "/", "MKD", out exception);
             _view.DisposeDirectoryForm();
-            // Stripping "name/" from the current path lists the folder that contains the new one.
-            GetDirectoryList(_model.CurrentDirectory.Replace(directoryName + "/", ""));
+            // Lists the folder that contains the new one.
+            GetDirectoryList(directory);
         }
 
         void IFtpViewModel.Delete(string directory)
         {
             Exception ex;
-            _model.Request(_model.CurrentDirectory + directory + "/", "RMD", out ex);
-            GetDirectoryList(_model.CurrentDirectory.Replace(directory + "/", ""));
+            var parent = _model.CurrentDirectory;
+            _model.Request(parent + directory + "/", "RMD", out ex);
+            GetDirectoryList(parent);
 
         }
 
@@ -176,26 +176,30 @@ namespace Contract.FTP.ViewModel
 
         /// <summary>
         /// Recursive. Each folder is created with MKD before its contents, so every STOR targets an
-        /// existing remote folder. currentDir always ends in "/".
+        /// existing remote folder. currentDir always ends in "/". Returns how many files were not
+        /// stored; a folder that MKD could not make (it may exist already) shows in its files.
         /// </summary>
-        private void UploadAttachments(IEnumerable<FtpAttachmentItem> attachmentItems, string currentDir)
+        private int UploadAttachments(IEnumerable<FtpAttachmentItem> attachmentItems, string currentDir)
         {
             Exception exception;
+            var failures = 0;
             foreach (var attachment in attachmentItems)
             {
                 if(attachment.HasSubItems)
                 {
                     _model.Request(currentDir + attachment.Text + "/","MKD", out exception);
-                    UploadAttachments(attachment.Items, currentDir + attachment.Text + "/");
+                    failures += UploadAttachments(attachment.Items, currentDir + attachment.Text + "/");
                     continue;
                 }
                 // Progress and the log advance only after each file's STOR request returns.
                 _model.Request(attachment.Name, attachment.Text, currentDir, "STOR", out exception);
                 _view.UpdateProgress();
-                _view.SetLogMessage(string.Format("[{0}]  Uploading file \"{1}\"...\r\n",
+                if (exception != null) failures++;
+                _view.SetLogMessage(string.Format(exception == null ? "[{0}]  Uploading file \"{1}\"...\r\n" : "[{0}]  Could not upload \"{1}\": {2}\r\n",
                                                   DateTime.Now.ToString(CultureInfo.InvariantCulture),
-                                                  (currentDir + attachment.Text)));
+                                                  (currentDir + attachment.Text), exception == null ? null : exception.Message));
             }
+            return failures;
         }
 
         /// <summary>
@@ -217,8 +221,7 @@ namespace Contract.FTP.ViewModel
         }
 
         /// <summary>
-        /// Total size in bytes. Directories are expanded with the same extension rule as
-        /// CheckAttachmentType.
+        /// Total size in bytes. Directories, as CheckAttachmentType tells them, are expanded.
         /// </summary>
         private long GetAttachmentSize(IEnumerable<string> attachmentItems) 
         {
@@ -297,14 +300,14 @@ namespace Contract.FTP.ViewModel
         }
 
         /// <summary>
-        /// File and Directory types serve only as markers, and callers compare Type.Name.
-        /// "C:\scans\a.pdf" gives File, "C:\scans\batch" gives Directory, and an empty path gives
+        /// File and Directory types serve only as markers, and callers compare Type.Name. A path
+        /// that exists as a folder on disk gives Directory, any other path File, and an empty path
         /// null.
         /// </summary>
         private Type CheckAttachmentType(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;
-            return (!string.IsNullOrEmpty(Path.GetExtension(path))) ? typeof(File) : typeof(Directory);
+            return Directory.Exists(path) ? typeof(Directory) : typeof(File);
         }
 
         private void AppendDirectory(string directory)
@@ -316,7 +319,7 @@ namespace Contract.FTP.ViewModel
 
         private void RemoveDirectory(string directory)
         {
-            _directory = _directory.Replace(string.Format("{0}/", directory), string.Empty);
+            _directory = _directory.Substring(0, _directory.Length - directory.Length - 1);
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace Syletec.FenriRen.Document.Conversion.Text
         protected override bool ConvertToPdf()
         {
             var document = new iTextSharp.text.Document();
-            using(var stream = File.OpenWrite(Document.DocumentSavingPath))
+            using(var stream = File.Create(Document.DocumentSavingPath))
             {
                 PdfWriter.GetInstance(document, stream);
                 document.Open();

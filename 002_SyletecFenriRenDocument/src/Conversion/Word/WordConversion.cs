@@ -31,12 +31,21 @@ namespace Syletec.FenriRen.Document.Conversion.Word
         public bool Convert()
         {
             var app = new Microsoft.Office.Interop.Word.Application();
-            // The two arguments after the path are ConfirmConversions and ReadOnly, so the source
-            // opens read only.
-            _document = app.Documents.Open(Document.DocumentPath, true, true);
+            try
+            {
+                // The two arguments after the path are ConfirmConversions and ReadOnly, so the source
+                // opens read only.
+                _document = app.Documents.Open(Document.DocumentPath, true, true);
 
-            // _document must be set before this call, because both export overrides use it.
-            return Convert(Document.DocumentSavingType);
+                // _document must be set before this call, because both export overrides use it.
+                return Convert(Document.DocumentSavingType);
+            }
+            finally
+            {
+                // Quitting without saving closes the document too, so no Word stays behind.
+                object saveChanges = false, missing = Type.Missing;
+                ((_Application)app).Quit(ref saveChanges, ref missing, ref missing);
+            }
         }
 
         protected override bool AllowedToConvert()

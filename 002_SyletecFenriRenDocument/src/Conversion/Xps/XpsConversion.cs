@@ -44,10 +44,13 @@ namespace Syletec.FenriRen.Document.Conversion.Xps
         protected override bool ConvertToImage()
         {
 
-            XpsDocument document = new XpsDocument(Document.DocumentSavingPath, FileAccess.ReadWrite);
-            XpsDocumentWriter xdw = XpsDocument.CreateXpsDocumentWriter(document);
+            // Closing the package flushes what was written and releases the file.
+            using (XpsDocument document = new XpsDocument(Document.DocumentSavingPath, FileAccess.ReadWrite))
+            {
+                XpsDocumentWriter xdw = XpsDocument.CreateXpsDocumentWriter(document);
 
-            xdw.Write(Document.DocumentPath);
+                xdw.Write(Document.DocumentPath);
+            }
 
             // Returns true whenever no exception was thrown.
             return true;
