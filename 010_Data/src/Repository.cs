@@ -69,7 +69,6 @@ namespace Data
                     }
                     finally
                     {
-                        // Closed on failure too, so the shared connection is not left open.
                         CloseConnection();
                     }
                 }
@@ -98,7 +97,6 @@ namespace Data
                     }
                     finally
                     {
-                        // Closed on failure too, so the shared connection is not left open.
                         CloseConnection();
                     }
                 }
@@ -132,7 +130,6 @@ namespace Data
                     }
                     finally
                     {
-                        // Closed on failure too, so the shared connection is not left open.
                         CloseConnection();
                     }
                 }
@@ -163,7 +160,6 @@ namespace Data
                     }
                     finally
                     {
-                        // Closed on failure too, so the shared connection is not left open.
                         CloseConnection();
                     }
                 }
@@ -193,7 +189,6 @@ namespace Data
                     }
                     finally
                     {
-                        // Closed on failure too, so the shared connection is not left open.
                         CloseConnection();
                     }
                 }
@@ -223,7 +218,6 @@ namespace Data
                     }
                     finally
                     {
-                        // Closed on failure too, so the shared connection is not left open.
                         CloseConnection();
                     }
                 }
