@@ -268,16 +268,16 @@ namespace Contract.FTP.ViewModel
             foreach (var item in filesStrings)
             {
                 var attachmentName= Path.GetFileName(item);
-                var attachmentExttionion = item.GetFileExtension();
+                var attachmentExtension = item.GetFileExtension();
                 var type = CheckAttachmentType(item);
                 var fileType = type.Name;
                 switch (fileType)
                 {
                     case "File":
-                        folders.Add(new FtpAttachmentItem(item, attachmentName, attachmentExttionion));
+                        folders.Add(new FtpAttachmentItem(item, attachmentName, attachmentExtension));
                         // Nested files register their icons here, since AddFiles only handles
                         // top-level extensions.
-                        AddIconToListView(attachmentExttionion);
+                        AddIconToListView(attachmentExtension);
                         break;
                     case "Directory":
                         folders.Add(new FtpAttachmentItem(item, attachmentName, FolderImageKey, GetFilesUnderDirectory(item)));
