@@ -238,9 +238,9 @@ namespace Contract.FTP.ViewModel
                 {
                     // Subfolders and files are merged into one list and classified again in the
                     // recursive call.
-                    var directoriesToExamine = Directory.EnumerateDirectories(file).ToList();
-                    directoriesToExamine.AddRange(Directory.EnumerateFiles(file).ToList());
-                    size += GetAttachmentSize(directoriesToExamine);
+                    var entries = Directory.EnumerateDirectories(file).ToList();
+                    entries.AddRange(Directory.EnumerateFiles(file).ToList());
+                    size += GetAttachmentSize(entries);
                 }
             } 
             return size;
@@ -260,12 +260,12 @@ namespace Contract.FTP.ViewModel
         {
             if (string.IsNullOrEmpty(path)) return null;
             
-            var folders = new List<FtpAttachmentItem>();
+            var attachments = new List<FtpAttachmentItem>();
 
-            var filesStrings = Directory.EnumerateDirectories(path).ToList();
-            filesStrings.AddRange(Directory.EnumerateFiles(path).ToList());
+            var paths = Directory.EnumerateDirectories(path).ToList();
+            paths.AddRange(Directory.EnumerateFiles(path).ToList());
 
-            foreach (var item in filesStrings)
+            foreach (var item in paths)
             {
                 var attachmentName= Path.GetFileName(item);
                 var attachmentExtension = item.GetFileExtension();
@@ -274,20 +274,20 @@ namespace Contract.FTP.ViewModel
                 switch (fileType)
                 {
                     case "File":
-                        folders.Add(new FtpAttachmentItem(item, attachmentName, attachmentExtension));
+                        attachments.Add(new FtpAttachmentItem(item, attachmentName, attachmentExtension));
                         // Nested files register their icons here, since AddFiles only handles
                         // top-level extensions.
                         AddIconToListView(attachmentExtension);
                         break;
                     case "Directory":
-                        folders.Add(new FtpAttachmentItem(item, attachmentName, FolderImageKey, GetFilesUnderDirectory(item)));
+                        attachments.Add(new FtpAttachmentItem(item, attachmentName, FolderImageKey, GetFilesUnderDirectory(item)));
                         break;
                     default:
                         break;
                 }
             }
 
-            return folders;
+            return attachments;
         }
 
         private void AddIconToListView(string ext)
@@ -330,8 +330,8 @@ namespace Contract.FTP.ViewModel
         {
             Exception exception;
             var directoryContents = _model.Request(directory, "NLST", out exception);
-            var stringArray = directoryContents.Replace("\r\n", ",").Split(',');
-            var contents = (from item in stringArray where !string.IsNullOrEmpty(item) 
+            var entries = directoryContents.Replace("\r\n", ",").Split(',');
+            var contents = (from item in entries where !string.IsNullOrEmpty(item) 
                        select new FtpObjectModel{Name = GetLastDir(item), Type = GetFileType(item)}).ToList();
             _view.ShowFtpDirectory(contents);
         }
