@@ -344,9 +344,9 @@ namespace Contract.FTP.ViewModel
             _view.PopulateImageList(icon);
         }
 
-        private string GetLastDir(string e)
+        private string GetLastDir(string path)
         {
-            var dirArray = e.Split('/');
+            var dirArray = path.Split('/');
             return dirArray[dirArray.Length - 1];
         }
 
