@@ -373,9 +373,9 @@ namespace Contract.FTP.ViewModel
             return Path.GetExtension(file);
         }
 
-        private bool IsFolder(string e)
+        private bool HasFileExtension(string name)
         {
-            return Regex.IsMatch(e, @"\.[A-z]{2,6}$");
+            return Regex.IsMatch(name, @"\.[A-z]{2,6}$");
         }
 
         private void InitializeModel(string url, string port, string username, string password)
