@@ -269,9 +269,7 @@ namespace Contract.FTP.ViewModel
             {
                 var attachmentName= Path.GetFileName(item);
                 var attachmentExtension = item.GetFileExtension();
-                var type = CheckAttachmentType(item);
-                var fileType = type.Name;
-                switch (fileType)
+                switch (CheckAttachmentType(item).Name)
                 {
                     case "File":
                         attachments.Add(new FtpAttachmentItem(item, attachmentName, attachmentExtension));
