@@ -338,8 +338,8 @@ namespace Contract.FTP.ViewModel
         {
             if(enumerable == null) throw new ArgumentNullException("enumerable");
             // ToDictionary throws on duplicate keys, and the caller passes Distinct values.
-            var icon = enumerable.Where(item => !string.IsNullOrEmpty(item)).ToDictionary(item => item, Extensions.GetIconByExtension);
-            _view.PopulateImageList(icon);
+            var icons = enumerable.Where(item => !string.IsNullOrEmpty(item)).ToDictionary(item => item, Extensions.GetIconByExtension);
+            _view.PopulateImageList(icons);
         }
 
         private string GetLastDir(string path)
