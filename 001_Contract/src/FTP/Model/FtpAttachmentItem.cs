@@ -15,7 +15,7 @@ namespace Contract.FTP.Model
         /// <summary>
         /// True whenever a list is assigned, even an empty one.
         /// </summary>
-        public bool HasSubItems { get { return _items != null ? true : false; } }
+        public bool HasSubItems { get { return _items != null; } }
 
         public IList<FtpAttachmentItem> Items { get { return _items; } set { _items = value; } }
 
