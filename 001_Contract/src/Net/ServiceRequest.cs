@@ -34,8 +34,8 @@ namespace Contract.Net
 
             using (var response = GetResponse(request))
             {
-                var titleReader = new StreamReader(response.GetResponseStream());
-                var xml = titleReader.ReadToEnd();
+                var reader = new StreamReader(response.GetResponseStream());
+                var xml = reader.ReadToEnd();
                 var deserializer = new XmlSerializer(typeof(TEntity));
                 // DTDs are refused and no external resource is resolved, so a reply cannot pull in
                 // entities or outside files while it is read.

@@ -27,8 +27,8 @@ namespace Contract.Net
             }
             using (var response = GetResponse(request))
             {
-                var titleReader = new StreamReader(response.GetResponseStream());
-                return titleReader.ReadToEnd();
+                var reader = new StreamReader(response.GetResponseStream());
+                return reader.ReadToEnd();
             }
         }
 
