@@ -25,17 +25,17 @@ namespace Contract.Xml
 
         void IXmlService.InsertImageLocation(string nodeId, string imagePath)
         {
-            var elements = this._xDocument.Element("Images");
-            if (elements != null)
+            var images = this._xDocument.Element("Images");
+            if (images != null)
             {
-                var elems = elements.Elements();
+                var elems = images.Elements();
                 // No duplicate check: a second insert for the same id adds another element, and
                 // lookups then use only the first.
                 var image = new XElement("Image", new XAttribute("id", nodeId), new XAttribute("path", imagePath));
                 if (elems.Any())
                     elems.Last().AddAfterSelf(image);
                 else
-                    elements.Add(image);
+                    images.Add(image);
             }
             // Saved even when no Images root exists and nothing changed.
             this._xDocument.Save(this._xmlPath);
@@ -43,9 +43,9 @@ namespace Contract.Xml
 
         bool IXmlService.Contains(string nodeId)
         {
-            var elements = this._xDocument.Element("Images");
+            var images = this._xDocument.Element("Images");
             // Compares ids case-sensitively.
-            return elements != null && elements.Elements().Any(element => element.Attributes().GetAttributeValue("id").Equals(nodeId));
+            return images != null && images.Elements().Any(element => element.Attributes().GetAttributeValue("id").Equals(nodeId));
         }
 
         /// <summary>
@@ -54,10 +54,10 @@ namespace Contract.Xml
         string IXmlService.GetImageLocation(string nodeId)
         {
             var imgLocation = string.Empty;
-            var elements = this._xDocument.Element("Images");
-            if (elements != null)
+            var images = this._xDocument.Element("Images");
+            if (images != null)
             {
-                foreach (var element in elements.Elements().Where(element => element.Attributes().GetAttributeValue("id").Equals(nodeId)))
+                foreach (var element in images.Elements().Where(element => element.Attributes().GetAttributeValue("id").Equals(nodeId)))
                 {
                     imgLocation = element.Attributes().GetAttributeValue("path");
                     break;
@@ -72,10 +72,10 @@ namespace Contract.Xml
         /// </summary>
         void IXmlService.UpdateImageLocation(string nodeId, string imagePath)
         {
-            var elements = this._xDocument.Element("Images");
-            if (elements != null)
+            var images = this._xDocument.Element("Images");
+            if (images != null)
             {
-                var elems = elements.Elements().Where(element => element.Attributes().GetAttributeValue("id").Equals(nodeId));
+                var elems = images.Elements().Where(element => element.Attributes().GetAttributeValue("id").Equals(nodeId));
                 foreach (var item in elems)
                 {
                     // Throws if the matching element has no path attribute.
@@ -89,10 +89,10 @@ namespace Contract.Xml
         IList<string> IXmlService.GetAllImageLocations()
         {
             var list = new List<string>();
-            var elements = this._xDocument.Element("Images");
-            if (elements != null)
+            var images = this._xDocument.Element("Images");
+            if (images != null)
             {
-                list.AddRange(elements.Elements().Select(element => element.Attribute("path").Value));
+                list.AddRange(images.Elements().Select(element => element.Attribute("path").Value));
             }
             return list;
         }
@@ -102,10 +102,10 @@ namespace Contract.Xml
         /// </summary>
         void IXmlService.DeleteRecord(string nodeId)
         {
-            var elements = this._xDocument.Element("Images");
-            if (elements != null)
+            var images = this._xDocument.Element("Images");
+            if (images != null)
             {
-                var elems = elements.Elements().Where(element => element.Attributes().GetAttributeValue("id").Equals(nodeId));
+                var elems = images.Elements().Where(element => element.Attributes().GetAttributeValue("id").Equals(nodeId));
                 foreach (var item in elems)
                 {
                     item.Remove();
@@ -113,7 +113,7 @@ namespace Contract.Xml
                 }
                 // Saves from the root element, not the document, so the file holds only that
                 // element.
-                elements.Save(this._xmlPath);
+                images.Save(this._xmlPath);
             }
         }
 
