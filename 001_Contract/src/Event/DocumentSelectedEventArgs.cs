@@ -7,7 +7,7 @@ namespace Contract.Event
 {
     public class DocumentSelectedEventArgs : EventArgs
     {
-        private readonly Node _childObj;
+        private readonly Node _node;
 
         private readonly String _file = String.Empty;
 
@@ -16,23 +16,23 @@ namespace Contract.Event
         /// <summary>
         /// FilePath and Title stay empty strings with this constructor.
         /// </summary>
-        public DocumentSelectedEventArgs(Node child)
+        public DocumentSelectedEventArgs(Node node)
         {
-            _childObj = child;
+            _node = node;
         }
 
-        public DocumentSelectedEventArgs(Node child, String file, String title)
+        public DocumentSelectedEventArgs(Node node, String file, String title)
         {
-            _childObj = child;
+            _node = node;
             _file = file;
             _title = title;
         }
 
-        public Node Child
+        public Node Node
         {
             get
             {
-                return _childObj;
+                return _node;
             }
         }
 

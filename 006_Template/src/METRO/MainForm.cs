@@ -248,7 +248,7 @@ namespace Template.METRO
         private void DocumentSelectedEvent(object sender , DocumentSelectedEventArgs e)
         {
             //Change property
-            this.ChangeProperty(e.Child);
+            this.ChangeProperty(e.Node);
             //Set viewer
             this.SetViewer(e.FilePath, e.Icon, e.Title);
         }
