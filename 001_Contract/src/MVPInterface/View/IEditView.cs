@@ -7,10 +7,10 @@ namespace Contract.MVPInterface.View
         /// <summary>
         /// Shows the selected child object's properties.
         /// </summary>
-        void PopulateProperties(SelectedChildObject _selectedObject);
+        void PopulateProperties(SelectedChildObject selectedObject);
         /// <summary>
         /// Turns the save control on or off.
         /// </summary>
-        void EnableSave(bool flag);
+        void EnableSave(bool enabled);
     }
 }
