@@ -12,6 +12,6 @@ namespace Contract.MVPInterface.ViewModel
     {
         void PopulateProperties(Node node);
         void PopulateStoredTags(string[] tags);
-        void SendEmail(IList<string> file);
+        void SendEmail(IList<string> files);
     }
 }
