@@ -12,7 +12,7 @@ namespace Contract.FTP.View
     public interface IFtpView
     {
         void ShowFtpDirectory(IList<FtpObjectModel> ftpItems);
-        void PopulateImageList(IDictionary<string, Icon> keyValue);
+        void PopulateImageList(IDictionary<string, Icon> icons);
         void ChangeDirectory(string directory);
         void BackButtonEnability(bool enability);
         void UploadEnability(bool enability);
