@@ -18,7 +18,7 @@ namespace Contract.Helper
             return (T) value;
         }
 
-        public static ObservableCollection<T> ToObserverableCollection<T>(this IEnumerable<T> enumerable)
+        public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> enumerable)
         {
             var collection = new ObservableCollection<T>();
             foreach (var item in enumerable)

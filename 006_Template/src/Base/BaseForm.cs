@@ -177,7 +177,7 @@ namespace Template.Base
         {
             // This replaces the whole collection, so earlier references taken through
             // ParentsCollection keep the old tree.
-            _parents = ((Behavior.ServiceBehavior)_service).GetAllParentsAndChilds().ToObserverableCollection();
+            _parents = ((Behavior.ServiceBehavior)_service).GetAllParentsAndChilds().ToObservableCollection();
 
             CreateListFolder();
 

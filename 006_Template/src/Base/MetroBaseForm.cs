@@ -172,7 +172,7 @@ namespace Template.Base
         protected virtual void CollectParents()
         {
             Nodes = ((Behavior.ServiceBehavior)_service).GetAllNodes();
-            _parents = ((Behavior.ServiceBehavior)_service).GetAllParentsAndChilds().ToObserverableCollection();
+            _parents = ((Behavior.ServiceBehavior)_service).GetAllParentsAndChilds().ToObservableCollection();
 
             CreateListFolder();
 
