@@ -147,11 +147,9 @@ namespace Contract.Helper
         {
             if (documents != null)
             {
-                ListViewItem item;
                 foreach (var doc in documents)
                 {
-                    item = child.CreateListViewItem(doc);
-                    listView.Items.Add(item);
+                    listView.Items.Add(child.CreateListViewItem(doc));
                     if (!removeFlag)
                         removeFlag = true;
                 }
@@ -162,11 +160,9 @@ namespace Contract.Helper
         {
             if (documents != null)
             {
-                ListViewItem item;
                 foreach (var doc in documents)
                 {
-                    item = node.CreateListViewItem(doc);
-                    listView.Items.Add(item);
+                    listView.Items.Add(node.CreateListViewItem(doc));
                     if (!removeFlag)
                         removeFlag = true;
                 }
