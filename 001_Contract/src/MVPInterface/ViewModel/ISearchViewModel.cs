@@ -17,7 +17,7 @@ namespace Contract.MVPInterface.ViewModel
 
         void LoadIcons();
 
-        void FilterTags(IList<string> tag);
+        void FilterTags(IList<string> documentIds);
 
         void SearchByTags(IList<string> tags);
 
