@@ -25,7 +25,7 @@ namespace Contract.FTP.ViewModel
         /// </summary>
         private const string FolderImageKey = "1379879549_Folder.png";
         private IList<FtpAttachmentItem> _attachmentItems;
-        private Stack<string> _stack;
+        private Stack<string> _directoryStack;
         private readonly IFtpView _view;
         private FtpConnectivity _model;
         /// <summary>
@@ -116,7 +116,7 @@ namespace Contract.FTP.ViewModel
         {
             // Pop throws on an empty stack. The back button is disabled whenever _directory is
             // empty (see SetBackButtonEnability).
-            var directory = _stack.Pop();
+            var directory = _directoryStack.Pop();
             if(!string.IsNullOrEmpty(directory))
             {
                 // RemoveDirectory strips the last "name/" segment of _directory.
@@ -310,7 +310,7 @@ namespace Contract.FTP.ViewModel
 
         private void AppendDirectory(string directory)
         {
-            _stack.Push(directory);
+            _directoryStack.Push(directory);
             // For example, "a/" plus "b" becomes "a/b/".
             _directory = string.Format("{0}{1}/", _directory, directory);
         }
@@ -406,7 +406,7 @@ namespace Contract.FTP.ViewModel
 
         private void InitializeContainers()
         {
-            _stack = new Stack<string>();
+            _directoryStack = new Stack<string>();
         }
     }
 }
