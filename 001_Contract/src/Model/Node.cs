@@ -66,9 +66,9 @@ namespace Contract.Model
         /// </summary>
         public string GetImageKey()
         {
-            string xml = string.Format("{0}\\{1}", Extensions.GetCurrentDirectory(), "Xml\\NodeImages.xml");
-            if (!File.Exists(xml)) return string.Empty;
-            return Path.GetFileName(((IXmlService)new XmlService(xml)).GetImageLocation(Id));
+            string xmlPath = string.Format("{0}\\{1}", Extensions.GetCurrentDirectory(), "Xml\\NodeImages.xml");
+            if (!File.Exists(xmlPath)) return string.Empty;
+            return Path.GetFileName(((IXmlService)new XmlService(xmlPath)).GetImageLocation(Id));
         }
     }
 }
