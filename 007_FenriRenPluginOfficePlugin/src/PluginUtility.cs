@@ -40,9 +40,9 @@ namespace FenriRen.Plugin.OfficePlugin
         {
             // GetRandomFileName returns a name with its own random extension, so that extension is
             // dropped and the given one appended. The caller supplies the dot, e.g. ".docx".
-            string compeleFileName = Path.GetFileNameWithoutExtension(Path.
+            string completeFileName = Path.GetFileNameWithoutExtension(Path.
                 GetRandomFileName()) + extension;
-            return Path.Combine(FolderDirectory, compeleFileName);
+            return Path.Combine(FolderDirectory, completeFileName);
         }
 
         public static void StartApplication(string argurment)
