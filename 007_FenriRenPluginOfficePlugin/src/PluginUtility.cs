@@ -45,7 +45,7 @@ namespace FenriRen.Plugin.OfficePlugin
             return Path.Combine(FolderDirectory, completeFileName);
         }
 
-        public static void StartApplication(string argurment)
+        public static void StartApplication(string argument)
         {
             InstallationService service = new InstallationService();
             // A missing or unreadable "ExecutableFile" value comes back null or empty.
@@ -53,7 +53,7 @@ namespace FenriRen.Plugin.OfficePlugin
             if (string.IsNullOrEmpty(executableFile))
                 throw new InvalidOperationException("The program to start is not registered (ExecutableFile).");
             ProcessStartInfo processInfo = new ProcessStartInfo(executableFile, 
-                argurment);
+                argument);
             Process.Start(processInfo);
         }
 
