@@ -63,7 +63,7 @@ namespace Syletec.FenriRen.Workflow.Log
         {
             lock (_locker)
             {
-                CheckDocument();
+                LoadDocument();
 
                 // Only the root History element holds records; a file with another root is
                 // silently left unchanged.
@@ -73,7 +73,7 @@ namespace Syletec.FenriRen.Workflow.Log
                     return;
 
                 // Relies on at least one existing child, which the placeholder record from
-                // LoadDocument guarantees for new files; an emptied root makes Last throw.
+                // CreateDocument guarantees for new files; an emptied root makes Last throw.
                 history.Elements().Last().AddAfterSelf(element);
 
                 Save();
@@ -84,7 +84,7 @@ namespace Syletec.FenriRen.Workflow.Log
         {
             lock (_locker)
             {
-                CheckDocument();
+                LoadDocument();
 
                 var all = _document.Element(XmlNameProperties.HeaderElement).Elements();
 
@@ -101,7 +101,7 @@ namespace Syletec.FenriRen.Workflow.Log
         {
             lock (_locker)
             {
-                CheckDocument();
+                LoadDocument();
 
                 // The returned sequence is lazy over the loaded document and is enumerated after
                 // the lock is released.
@@ -109,17 +109,17 @@ namespace Syletec.FenriRen.Workflow.Log
             }
         }
 
-        private void CheckDocument()
+        private void LoadDocument()
         {
             // A missing file is first created with a placeholder record and saved, then reloaded
             // so both paths end with the same on-disk state.
             if (!File.Exists(SavingPath))
-                LoadDocument();
+                CreateDocument();
 
             _document = XDocument.Load(SavingPath);
         }
 
-        private void LoadDocument()
+        private void CreateDocument()
         {
             _document = new XDocument(
                     new XElement(XmlNameProperties.HeaderElement,
