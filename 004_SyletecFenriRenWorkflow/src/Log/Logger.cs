@@ -88,12 +88,10 @@ namespace Syletec.FenriRen.Workflow.Log
 
                 var all = _document.Element(XmlNameProperties.HeaderElement).Elements();
 
-                var result = all.Select(node => new { node, nodeId = node.Attribute(XmlNameProperties.NodeDocumentIdAttribute) })
-                              .Where(e => e.nodeId.Value == id)
-                              .Select(e => e.node)
-                              .FirstOrDefault();
-
-                return result;
+                return all.Select(node => new { node, nodeId = node.Attribute(XmlNameProperties.NodeDocumentIdAttribute) })
+                          .Where(e => e.nodeId.Value == id)
+                          .Select(e => e.node)
+                          .FirstOrDefault();
             }
         }
 
