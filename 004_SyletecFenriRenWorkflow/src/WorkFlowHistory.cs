@@ -58,7 +58,7 @@ namespace Syletec.FenriRen.Workflow
             get { return _workFlow ?? (_workFlow = new WorkFlowHistory()); }
         }
 
-        #region IWorkFlowHistory Members
+        #region IWorkFlow Members
 
         public void Add(WorkFlowActionType action, string id, string file)
         {
