@@ -72,26 +72,20 @@ namespace Syletec.FenriRen.Workflow
 
         public IEnumerable<WorkFlowModel> ByDate(DateTime startDate, DateTime endDate)
         {
-            var records = AllRecords();
-
             // Both bounds are inclusive and compared with full time of day, so an end date at
             // midnight excludes records later that day.
-            return records.Where(x => x.Date >= startDate && x.Date <= endDate);
+            return AllRecords().Where(x => x.Date >= startDate && x.Date <= endDate);
         }
 
         public IEnumerable<WorkFlowModel> ByDocumentId(string id)
         {
-            var records = AllRecords();
-
             // Throws if a stored id attribute were missing; ordinal, case-sensitive match.
-            return records.Where(x => x.Id.Equals(id));
+            return AllRecords().Where(x => x.Id.Equals(id));
         }
 
         public IEnumerable<WorkFlowModel> ByFile(string file)
         {
-            var records = AllRecords();
-
-            return records.Where(x => x.FilePath.Equals(file));
+            return AllRecords().Where(x => x.FilePath.Equals(file));
         }
 
         #endregion
