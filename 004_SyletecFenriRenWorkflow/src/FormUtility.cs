@@ -12,11 +12,11 @@ namespace Syletec.FenriRen.Workflow
         /// <summary>
         /// Inverse of ParseToFile: "History-03-07-2024.xml" gives 7 March 2024 in any culture.
         /// </summary>
-        public static DateTime ParseToDate(this string dateString)
+        public static DateTime ParseToDate(this string fileName)
         {
-            var parsedFile = dateString.Replace("History-", "").Replace(".xml", "");
+            var dateString = fileName.Replace("History-", "").Replace(".xml", "");
 
-            return DateTime.ParseExact(parsedFile, "MM-dd-yyyy", CultureInfo.InvariantCulture);
+            return DateTime.ParseExact(dateString, "MM-dd-yyyy", CultureInfo.InvariantCulture);
         }
 
         public static string ParseToFile(this DateTime date)
