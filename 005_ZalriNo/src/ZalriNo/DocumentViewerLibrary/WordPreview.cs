@@ -39,10 +39,10 @@ namespace ZalriNo.DocumentViewerLibrary
 				// InternetCache フォルダを優先的に考えるなら
 				string tempFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), guid + ".html");
 
-				object tempsaveFileFormatobj = tempFile;
+				object tempFileobj = tempFile;
 				object savefileFormatobj = Word.WdSaveFormat.wdFormatHTML;
 
-				doc.SaveAs(ref tempsaveFileFormatobj, ref savefileFormatobj, ref missing, ref missing, ref missing, ref missing,
+				doc.SaveAs(ref tempFileobj, ref savefileFormatobj, ref missing, ref missing, ref missing, ref missing,
 				 ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 			}
 			finally
