@@ -19,7 +19,6 @@ namespace ZalriNo.DocumentViewerLibrary
 		protected override void Convert(Guid guid, string filepath)
 		{
 			object missing = Missing.Value;
-			object filename = filepath;    // ファイルのパス
 			object readOnly = false;       // false:編集可能状態で開く
 			Excel.Application excelApp = null;
 			// 文字列のlocalization（国による)を防ぐ
