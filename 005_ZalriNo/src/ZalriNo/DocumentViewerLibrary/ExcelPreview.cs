@@ -44,9 +44,7 @@ namespace ZalriNo.DocumentViewerLibrary
 				string inetCaheDirectory = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
 				// InternetCache フォルダを優先的に考えるなら
 				string tempFile = Path.Combine(inetCaheDirectory, guid + ".html");
-				object tempFileobj = tempFile;
-				object fileFormatobj = Excel.XlFileFormat.xlHtml;
-				workbook.SaveAs(tempFileobj, fileFormatobj, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
+				workbook.SaveAs(tempFile, Excel.XlFileFormat.xlHtml, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
 			}
 			finally
 			{
