@@ -41,9 +41,9 @@ namespace ZalriNo.DocumentViewerLibrary
 				// 既存のドキュメントを開く
 				Excel.Workbook workbook = excelApp.Workbooks.Open(filepath,
 				missing, readOnly, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
-				string inetCaheDirectory = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+				string internetCacheDirectory = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
 				// InternetCache フォルダを優先的に考えるなら
-				string tempFile = Path.Combine(inetCaheDirectory, guid + ".html");
+				string tempFile = Path.Combine(internetCacheDirectory, guid + ".html");
 				workbook.SaveAs(tempFile, Excel.XlFileFormat.xlHtml, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
 			}
 			finally
