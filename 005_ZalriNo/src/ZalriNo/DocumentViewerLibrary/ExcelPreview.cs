@@ -63,13 +63,11 @@ namespace ZalriNo.DocumentViewerLibrary
 		/// <param name="filepath">ファイルパス</param>
 		public string Preview(string filepath)
 		{
-			string preview = string.Empty;
 			Guid guid = Guid.NewGuid();
 			Convert(guid, filepath);
 			// This must build the same path Convert saved to, the InternetCache folder plus the
 			// GUID and ".html"; if either changes, the other must change with it.
-			preview = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), guid.ToString() + ".html");
-			return preview;
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), guid.ToString() + ".html");
 		}
 
 		#endregion

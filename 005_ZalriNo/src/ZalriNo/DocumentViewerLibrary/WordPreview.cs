@@ -61,13 +61,11 @@ namespace ZalriNo.DocumentViewerLibrary
 		/// <param name="filepath">ファイルパス</param>
 		public string Preview(string filepath)
 		{
-			string preview = string.Empty;
 			Guid guid = Guid.NewGuid();
 			Convert(guid, filepath);
 			// Must match the file name Convert used; a failed conversion throws before this line,
 			// so no path is returned for it.
-			preview = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), guid.ToString() + ".html");
-			return preview;
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), guid.ToString() + ".html");
 		}
 		
 		#endregion
