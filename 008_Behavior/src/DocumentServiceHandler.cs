@@ -114,7 +114,7 @@ namespace Behavior
         #endregion
 
         #region IDisposable Implementation
-        private bool _disposing = false;
+        private bool _disposed = false;
 
         public void Dispose()
         {
@@ -124,7 +124,7 @@ namespace Behavior
 
         protected virtual void Dispose(bool disposing)
         {
-            if (!_disposing)
+            if (!_disposed)
             {
                 if (disposing)
                 {
@@ -134,7 +134,7 @@ namespace Behavior
                     if (_imageFile != null)
                         if (Marshal.IsComObject(_imageFile)) Marshal.ReleaseComObject(_imageFile);
 
-                    _disposing = true;
+                    _disposed = true;
                 }
             }
         }

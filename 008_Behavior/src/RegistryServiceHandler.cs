@@ -152,7 +152,7 @@ namespace Behavior
             return _regHandler == null;
         }
 
-        private bool _disposing = false;
+        private bool _disposed = false;
 
         /// <summary>
         /// Only the disposing path closes the key and sets the flag. The finalizer path leaves the
@@ -160,7 +160,7 @@ namespace Behavior
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            if (!_disposing)
+            if (!_disposed)
             {
                 if (disposing)
                 {
@@ -170,7 +170,7 @@ namespace Behavior
                         _regHandler.Dispose();
                     }
 
-                    _disposing = true;
+                    _disposed = true;
                 }
             }
 
