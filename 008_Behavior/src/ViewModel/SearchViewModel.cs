@@ -144,19 +144,19 @@ namespace Behavior.ViewModel
         {
             if (this._fileCategories == null)
             {
-                var xx = this._svcModel.GetAllCategories();
+                var categories = this._svcModel.GetAllCategories();
 
-                List<string> lsExisting = Categories.Instance.Collect().ToList();
+                List<string> localCategories = Categories.Instance.Collect().ToList();
                 // Blank entries from the local category list are removed so they are not offered
                 // as choices. Only the first "" and the first " " are removed.
-                lsExisting.Remove("");
-                lsExisting.Remove(" ");
-                ((List<string>)xx).AddRange(lsExisting);
+                localCategories.Remove("");
+                localCategories.Remove(" ");
+                ((List<string>)categories).AddRange(localCategories);
 
                 // The service categories are merged with the local ones and duplicates dropped.
                 // The result is cached, so later changes on either side are not seen until a new
                 // view model is created.
-                this._fileCategories = xx.Distinct().ToList();
+                this._fileCategories = categories.Distinct().ToList();
             }
         }
 
