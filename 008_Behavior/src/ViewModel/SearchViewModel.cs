@@ -166,36 +166,36 @@ namespace Behavior.ViewModel
         {
             if (this._results != null)
             {
-                var counters = new List<SearchDocumentObject>();
+                var documents = new List<SearchDocumentObject>();
 
                 switch (category.ToLower())
                 {
                     case "node reference":
-                        counters = this._results.Where(n => n.Id.Equals(searchKey)).Select(n => n).ToList();
+                        documents = this._results.Where(n => n.Id.Equals(searchKey)).Select(n => n).ToList();
                         break;
 
                     case "name":
-                        counters = this._results.Where(n => n.Name.Equals(searchKey)).Select(n => n).ToList();
+                        documents = this._results.Where(n => n.Name.Equals(searchKey)).Select(n => n).ToList();
                         break;
 
                     case "post code":
-                        counters = this._results.Where(n => n.PostCode.Equals(searchKey)).Select(n => n).ToList();
+                        documents = this._results.Where(n => n.PostCode.Equals(searchKey)).Select(n => n).ToList();
                         break;
 
                     case "document id":
-                        counters = this._results.Where(n => n.DocumentId.Equals(searchKey)).Select(n => n).ToList();
+                        documents = this._results.Where(n => n.DocumentId.Equals(searchKey)).Select(n => n).ToList();
                         break;
 
                     case "document title":
-                        counters = this._results.Where(n => n.DocumentTitle.Equals(searchKey)).Select(n => n).ToList();
+                        documents = this._results.Where(n => n.DocumentTitle.Equals(searchKey)).Select(n => n).ToList();
                         break;
 
                     case "email address":
-                        counters = this._results.Where(n => n.EmailAddress.Equals(searchKey)).Select(n => n).ToList();
+                        documents = this._results.Where(n => n.EmailAddress.Equals(searchKey)).Select(n => n).ToList();
                         break;
 
                     case "telephone number":
-                        counters = this._results.Where(n => n.Mobile.Equals(searchKey)).Select(n => n).ToList();
+                        documents = this._results.Where(n => n.Mobile.Equals(searchKey)).Select(n => n).ToList();
                         break;
 
                     case "tag":
@@ -211,21 +211,21 @@ namespace Behavior.ViewModel
                             filteredDocs.AddRange(this._results.Where(x => x.DocumentId.Equals(documentId)).Select(x => x).ToList());
                         }
 
-                        counters = filteredDocs;
+                        documents = filteredDocs;
                         break;
 
                     case "file category":
                         var list = this._results.Where(x => x.Category.Equals(searchKey)).Select(x => x).Distinct().ToList();
-                        counters = list;
+                        documents = list;
                         break;
                 }
 
                 // These results are kept so that SearchByTags can narrow them later and fall back
                 // to them.
-                this._tempResults = counters;
-                this._view.PopulateListView(counters);
+                this._tempResults = documents;
+                this._view.PopulateListView(documents);
                 // The tag filter is rebuilt from the ids of the documents just found.
-                this.FilterTags(counters.Select(n => n.DocumentId).ToList());
+                this.FilterTags(documents.Select(n => n.DocumentId).ToList());
             }
         }
 
