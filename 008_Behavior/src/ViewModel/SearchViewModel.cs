@@ -215,8 +215,7 @@ namespace Behavior.ViewModel
                         break;
 
                     case "file category":
-                        var list = this._results.Where(x => x.Category.Equals(searchKey)).Select(x => x).Distinct().ToList();
-                        documents = list;
+                        documents = this._results.Where(x => x.Category.Equals(searchKey)).Select(x => x).Distinct().ToList();
                         break;
                 }
 
@@ -319,8 +318,7 @@ namespace Behavior.ViewModel
         {
             // Only the results of the last search or date range are looked up here, not every
             // loaded document.
-            var document = this._tempResults.Where(m => m.DocumentId.Equals(documentId)).Distinct().FirstOrDefault();
-            return document;
+            return this._tempResults.Where(m => m.DocumentId.Equals(documentId)).Distinct().FirstOrDefault();
         }
 
         private List<string> GetDocumentIds(string tagDescription)
