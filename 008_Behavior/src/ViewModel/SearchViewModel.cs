@@ -275,14 +275,14 @@ namespace Behavior.ViewModel
             // selected afterwards, so by default no result is filtered out.
             this._view.FilterResultBeginUpdate();
 
-            foreach (var id in documentId) this.DocumentsContains(id);
+            foreach (var id in documentId) this.AddDocumentTagsToFilter(id);
 
             this._view.FilterResultEndUpdate();
 
             this._view.FilterResultSelectAllItems();
         }
 
-        private void DocumentsContains(string documentId)
+        private void AddDocumentTagsToFilter(string documentId)
         {
             if (_tags != null)
             {
