@@ -286,9 +286,9 @@ namespace Behavior.ViewModel
         {
             if (_tags != null)
             {
-                var temp = this._tags.Where(
+                var newTags = this._tags.Where(
                     t => t.DocumentID.Equals(documentId)).Where(t => !this._view.FilterResultsContains(t.TagDescription));
-                foreach (var t in temp)
+                foreach (var t in newTags)
                 {
                     _view.FilterResultsAdd(t.TagDescription);
                 }
