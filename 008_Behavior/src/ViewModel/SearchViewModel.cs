@@ -268,14 +268,14 @@ namespace Behavior.ViewModel
             }
         }
 
-        public void FilterTags(IList<string> documentId)
+        public void FilterTags(IList<string> documentIds)
         {
             this._view.FilterResultsClear();
             // The filter list is filled between begin and end update calls, and every entry is
             // selected afterwards, so by default no result is filtered out.
             this._view.FilterResultBeginUpdate();
 
-            foreach (var id in documentId) this.AddDocumentTagsToFilter(id);
+            foreach (var id in documentIds) this.AddDocumentTagsToFilter(id);
 
             this._view.FilterResultEndUpdate();
 
