@@ -249,8 +249,8 @@ namespace Behavior.ViewModel
                 ImageList list = new System.Windows.Forms.ImageList();
                 foreach (SearchDocumentObject document in _results)
                 {
-                    var cFilename = document.Id.GetDocumentPath() + @"\" + document.DocumentTitle;
-                    string extension = cFilename.GetFileExtension();
+                    var filePath = document.Id.GetDocumentPath() + @"\" + document.DocumentTitle;
+                    string extension = filePath.GetFileExtension();
                     // Each extension gets one image, keyed by the extension, so the view can look
                     // up the icon of a row by its extension.
                     if (!list.Images.ContainsKey(extension))
