@@ -156,14 +156,14 @@ namespace Behavior.ViewModel
 
                     if (document != null && tags != null && tags.Count > 0)
                     {
-                        foreach (string str in tags)
+                        foreach (string tag in tags)
                         {
                             // A failing tag is only printed to debug output, so the remaining tags
                             // are still stored.
                             try
                             {
-                                Tags.Instance.Add(str);
-                                svc.InsertDocumentTag(str, document.DocumentID);
+                                Tags.Instance.Add(tag);
+                                svc.InsertDocumentTag(tag, document.DocumentID);
                             }
                             catch (Exception ex)
                             {
