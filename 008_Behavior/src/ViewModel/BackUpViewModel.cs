@@ -10,7 +10,7 @@ namespace Behavior.ViewModel
         #region Fields
 
         private readonly IBackupView _view;
-        private string _saving;
+        private string _savingLocation;
         private string _documentSource;
 
         #endregion Fields
@@ -28,8 +28,8 @@ namespace Behavior.ViewModel
 
         public string SavingLocation
         {
-            get { return _saving; }
-            set { _saving = value; }
+            get { return _savingLocation; }
+            set { _savingLocation = value; }
         }
 
         public string DocumentSource
