@@ -38,13 +38,13 @@ namespace Behavior.ViewModel
                 {
                    // The stored path must be read before the record is deleted, because afterwards
                    // the record can no longer supply it.
-                   var  result = svc.GetDocumentPath(docId);
+                   var  relativePath = svc.GetDocumentPath(docId);
                     svc.DeleteDocument(docId);
 
                     // An empty stored path means only the record is deleted.
-                    if (!string.IsNullOrEmpty(result))
+                    if (!string.IsNullOrEmpty(relativePath))
                     {
-                        string path = Extensions.GetDocumentPath(childcode) + "\\" + result;
+                        string path = Extensions.GetDocumentPath(childcode) + "\\" + relativePath;
 
                         if (File.Exists(path))
                         {
@@ -54,7 +54,7 @@ namespace Behavior.ViewModel
                             {
                                 File.Delete(path);
 
-                                WorkFlowHistory.Current.Add(WorkFlowActionType.Deleted, docId, Extensions.GetDocumentPath(childcode) + "\\" + result);
+                                WorkFlowHistory.Current.Add(WorkFlowActionType.Deleted, docId, Extensions.GetDocumentPath(childcode) + "\\" + relativePath);
                             }
                             catch (Exception ex)
                             {
