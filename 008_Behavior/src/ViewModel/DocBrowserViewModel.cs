@@ -79,7 +79,7 @@ namespace Behavior.ViewModel
         {
             // The "print" verb hands the file to the shell's print action for its file type. Start
             // throws if that type has no print action.
-            var p = new Process()
+            var process = new Process()
             {
                 StartInfo = new ProcessStartInfo()
                 {
@@ -90,8 +90,8 @@ namespace Behavior.ViewModel
             };
 
             // Neither process is waited for, so both are released at once.
-            using (p)
-            using (p.StartInfo.OpenWithShell())
+            using (process)
+            using (process.StartInfo.OpenWithShell())
             {
             }
         }
