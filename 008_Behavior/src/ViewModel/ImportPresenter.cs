@@ -118,9 +118,7 @@ namespace Behavior.ViewModel
             var types = Types.Instance.Collect();
             var filters = types.Aggregate("Documents or Images|", (current, t) => current + string.Format("{0};", t));
 
-            filters = filters.TrimEnd(';');
-
-            return filters;
+            return filters.TrimEnd(';');
         }
 
         public void SaveFolder(Document document, string nodeId, string path, IList<string> tags)
