@@ -162,7 +162,7 @@ namespace Behavior.ViewModel
                                 FullPath = item
                             });
 
-                        AddIconToCollection(string.Format("*{0}", ext));
+                        AddFileType(string.Format("*{0}", ext));
 
                         break;
                     case "Directory":
@@ -174,7 +174,7 @@ namespace Behavior.ViewModel
             return items;
         }
 
-        void AddIconToCollection(string ext)
+        void AddFileType(string ext)
         {
             Types.Instance.Add(ext);
         }
