@@ -141,11 +141,11 @@ namespace Behavior.ViewModel
         public IList<ListItems> GetAllFiles(string path)
         {
             var items = new List<ListItems>();
-            var fileDir = Directory.EnumerateDirectories(path).ToList();
+            var entries = Directory.EnumerateDirectories(path).ToList();
 
-            fileDir.AddRange(Directory.EnumerateFiles(path).ToList());
+            entries.AddRange(Directory.EnumerateFiles(path).ToList());
 
-            foreach (var item in fileDir)
+            foreach (var item in entries)
             {
                 var text = Path.GetFileName(item);
                 var ext = Extensions.GetFileExtension(item);
