@@ -125,13 +125,13 @@ namespace Behavior.ViewModel
 
                 if (!string.IsNullOrEmpty(_documetId) && !_documetId.Equals(_selectedObject.DocumentRefNumber, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    var newVal = _documetId;
+                    var newId = _documetId;
 
-                    newVal = (string.IsNullOrEmpty(_documetId)) ? _selectedObject.DocumentRefNumber : _documetId;
+                    newId = (string.IsNullOrEmpty(_documetId)) ? _selectedObject.DocumentRefNumber : _documetId;
 
                     Exception exception = null;
 
-                    dataSource.UpdateDocumentId(_selectedObject.DocumentRefNumber, newVal, ref exception);
+                    dataSource.UpdateDocumentId(_selectedObject.DocumentRefNumber, newId, ref exception);
 
                     if (exception != null)
                     {
