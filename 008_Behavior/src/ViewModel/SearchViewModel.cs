@@ -28,7 +28,7 @@ namespace Behavior.ViewModel
 
         private IList<SearchTagObject> _tags = null;
 
-        private IList<SearchDocumentObject> _tempResults = null;
+        private IList<SearchDocumentObject> _lastResults = null;
 
         private IList<DocumentTag> _documentTags = null;
 
@@ -221,7 +221,7 @@ namespace Behavior.ViewModel
 
                 // These results are kept so that SearchByTags can narrow them later and fall back
                 // to them.
-                this._tempResults = documents;
+                this._lastResults = documents;
                 this._view.PopulateListView(documents);
                 // The tag filter is rebuilt from the ids of the documents just found.
                 this.FilterTags(documents.Select(n => n.DocumentId).ToList());
@@ -300,7 +300,7 @@ namespace Behavior.ViewModel
             var documents = new List<SearchDocumentObject>();
             
             // Each tag maps to its document ids, and each id maps to the first match in
-            // _tempResults. Ids missing from the current results give null and are dropped, and
+            // _lastResults. Ids missing from the current results give null and are dropped, and
             // the Contains check keeps a document from being added twice when it carries several
             // selected tags.
             foreach (SearchDocumentObject document in tags.Select(this.GetDocumentIds).Where(docIds => !(docIds == null)).SelectMany(docIds => docIds, (docIds, t) => this.GetDocument(t)).Where(document => document != null && !documents.Contains(document)))
@@ -310,7 +310,7 @@ namespace Behavior.ViewModel
 
             // When no selected tag matches anything, the last search or date results are shown
             // again rather than an empty list.
-            this._view.PopulateListView(documents.Count > 0 ? documents : this._tempResults);
+            this._view.PopulateListView(documents.Count > 0 ? documents : this._lastResults);
 
         }
 
@@ -318,7 +318,7 @@ namespace Behavior.ViewModel
         {
             // Only the results of the last search or date range are looked up here, not every
             // loaded document.
-            return this._tempResults.Where(m => m.DocumentId.Equals(documentId)).Distinct().FirstOrDefault();
+            return this._lastResults.Where(m => m.DocumentId.Equals(documentId)).Distinct().FirstOrDefault();
         }
 
         private List<string> GetDocumentIds(string tagDescription)
@@ -347,7 +347,7 @@ namespace Behavior.ViewModel
                          || (string.CompareOrdinal(d.DocumentScanDate, from) >= 0 &&
                              string.CompareOrdinal(d.DocumentScanDate, to) <= 0)).Distinct().ToList();
 
-                this._tempResults = documents;
+                this._lastResults = documents;
                 this._view.PopulateListView(documents);
                 this.FilterTags(documents.Select(n => n.DocumentId).ToList());
             }
