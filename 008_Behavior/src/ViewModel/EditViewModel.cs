@@ -9,8 +9,8 @@ namespace Behavior.ViewModel
 {
     public class EditViewModel : IEditViewModel
     {
-        string _documetTitle;
-        string _documetId;
+        string _documentTitle;
+        string _documentId;
         SelectedChildObject _selectedObject;
 
         readonly IEditView _view;
@@ -62,7 +62,7 @@ namespace Behavior.ViewModel
             switch (propertyName)
             {
                 case "DocumentID":
-                    _documetId = value;
+                    _documentId = value;
                     break;
                 case "Address1":
                     _selectedObject.Address1 = value;
@@ -86,7 +86,7 @@ namespace Behavior.ViewModel
                     _selectedObject.HomeMobile = value;
                     break;
                 case "Title":
-                    _documetTitle = value;
+                    _documentTitle = value;
                     break;
                 case "DocumentReference":
                     _selectedObject.DocumentReference = value;
@@ -119,15 +119,15 @@ namespace Behavior.ViewModel
                 dataSource.UpdateParent(_selectedObject.ParentCode, _selectedObject.HomeMobile ?? " ", _selectedObject.HomeTelephone ?? " ", _selectedObject.Email ?? " ", _selectedObject.Address1 ?? " ", _selectedObject.Address2 ?? " ", _selectedObject.Address3 ?? " ", _selectedObject.Address4 ?? " ");
 
                 var title = GetTitle(_selectedObject.DocumentRefNumber);
-                title = (string.IsNullOrEmpty(_documetTitle)) ? title : _documetTitle;
+                title = (string.IsNullOrEmpty(_documentTitle)) ? title : _documentTitle;
 
                 dataSource.UpdateDocument(_selectedObject.DocumentRefNumber ?? " ", title ?? " ", _selectedObject.DocumentReference ?? " ", _selectedObject.Memo ?? " ", _selectedObject.DocumentDate ?? " ", _selectedObject.DateScanned ?? " ");
 
-                if (!string.IsNullOrEmpty(_documetId) && !_documetId.Equals(_selectedObject.DocumentRefNumber, StringComparison.InvariantCultureIgnoreCase))
+                if (!string.IsNullOrEmpty(_documentId) && !_documentId.Equals(_selectedObject.DocumentRefNumber, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    var newId = _documetId;
+                    var newId = _documentId;
 
-                    newId = (string.IsNullOrEmpty(_documetId)) ? _selectedObject.DocumentRefNumber : _documetId;
+                    newId = (string.IsNullOrEmpty(_documentId)) ? _selectedObject.DocumentRefNumber : _documentId;
 
                     Exception exception = null;
 
