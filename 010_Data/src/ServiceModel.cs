@@ -535,7 +535,7 @@ namespace Data
             IList<Contract.Model.SearchResultObject> results = new List<Contract.Model.SearchResultObject>();
             if (!string.IsNullOrEmpty(childcode))
             {
-                IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"
+                IList<IDictionary<string, string>> matchesFromDb = this._repo.Select(@"
                         Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
                         From 
                         (
@@ -547,9 +547,9 @@ namespace Data
                         on td.`Document ID` = tdc.`Document ID`
                         Where ((tc.Childcode) = '" + EscapeSql(childcode) + "') and ((td.Delete) = false)");
 
-                if (parentsFromDb != null && parentsFromDb.Count > 0)
+                if (matchesFromDb != null && matchesFromDb.Count > 0)
                 {
-                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(parentsFromDb));
+                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(matchesFromDb));
                 }
             }
 
@@ -561,7 +561,7 @@ namespace Data
             IList<Contract.Model.SearchResultObject> results = new List<Contract.Model.SearchResultObject>();
             if (!string.IsNullOrEmpty(name))
             {
-                IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"
+                IList<IDictionary<string, string>> matchesFromDb = this._repo.Select(@"
                         Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
                         From 
                         (
@@ -573,9 +573,9 @@ namespace Data
                         on td.`Document ID` = tdc.`Document ID`
                         Where (((tc.Surname) like '%" + EscapeSql(name) + "%') or ((tc.name) like '%" + EscapeSql(name) + "%')) and ((td.Delete) = false)");
 
-                if (parentsFromDb != null && parentsFromDb.Count > 0)
+                if (matchesFromDb != null && matchesFromDb.Count > 0)
                 {
-                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(parentsFromDb));
+                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(matchesFromDb));
                 }
             }
 
@@ -587,7 +587,7 @@ namespace Data
             IList<Contract.Model.SearchResultObject> results = new List<Contract.Model.SearchResultObject>();
             if (!string.IsNullOrEmpty(postcode))
             {
-                IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"
+                IList<IDictionary<string, string>> matchesFromDb = this._repo.Select(@"
                     Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
                     From 
                     (
@@ -603,9 +603,9 @@ namespace Data
                     on td.`Document ID` = tcd.`Document ID`
                     Where ((tp.Postcode) = '" + EscapeSql(postcode) + "') and ((td.Delete) = false)");
 
-                if (parentsFromDb != null && parentsFromDb.Count > 0)
+                if (matchesFromDb != null && matchesFromDb.Count > 0)
                 {
-                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(parentsFromDb));
+                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(matchesFromDb));
                 }
             }
 
@@ -617,7 +617,7 @@ namespace Data
             IList<Contract.Model.SearchResultObject> results = new List<Contract.Model.SearchResultObject>();
             if (!string.IsNullOrEmpty(docref))
             {
-                IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
+                IList<IDictionary<string, string>> matchesFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
                     From 
                     (
                         tblDocument td
@@ -628,9 +628,9 @@ namespace Data
                     on tc.Childcode = tdc.Childcode
                     Where ((td.`Document ID`) = '" + EscapeSql(docref) + "') and ((td.Delete) = false)");
 
-                if (parentsFromDb != null && parentsFromDb.Count > 0)
+                if (matchesFromDb != null && matchesFromDb.Count > 0)
                 {
-                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(parentsFromDb));
+                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(matchesFromDb));
                 }
             }
 
@@ -642,7 +642,7 @@ namespace Data
             IList<Contract.Model.SearchResultObject> results = new List<Contract.Model.SearchResultObject>();
             if (!string.IsNullOrEmpty(email))
             {
-                IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
+                IList<IDictionary<string, string>> matchesFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
                     From 
                     (
                         (
@@ -657,9 +657,9 @@ namespace Data
                     on td.`Document ID` = tdc.`Document ID`
                     Where (((tp.Email1) like '%" + EscapeSql(email) + "%') or ((tp.Email2) like '%" + EscapeSql(email) + "%')) and ((td.Delete) = false)");
 
-                if (parentsFromDb != null && parentsFromDb.Count > 0)
+                if (matchesFromDb != null && matchesFromDb.Count > 0)
                 {
-                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(parentsFromDb));
+                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(matchesFromDb));
                 }
             }
 
@@ -671,7 +671,7 @@ namespace Data
             IList<Contract.Model.SearchResultObject> results = new List<Contract.Model.SearchResultObject>();
             if (!string.IsNullOrEmpty(telephone))
             {
-                IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
+                IList<IDictionary<string, string>> matchesFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
                     From 
                     (
                         (
@@ -686,9 +686,9 @@ namespace Data
                     on td.`Document ID` = tdc.`Document ID`
                     Where (((tp.HomeTelephone) = '" + EscapeSql(telephone) + "') or ((tp.FathersPhone) = '" + EscapeSql(telephone) + "') or ((tp.MothersPhone) = '" + EscapeSql(telephone) + "')) and ((td.Delete) = false)");
 
-                if (parentsFromDb != null && parentsFromDb.Count > 0)
+                if (matchesFromDb != null && matchesFromDb.Count > 0)
                 {
-                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(parentsFromDb));
+                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(matchesFromDb));
                 }
             }
 
@@ -705,7 +705,7 @@ namespace Data
             if (string.IsNullOrEmpty(enddate)) enddate = startdate;
             if (!string.IsNullOrEmpty(startdate))
             {
-                IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
+                IList<IDictionary<string, string>> matchesFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
                     From 
                     (
                         tblDocument td
@@ -716,9 +716,9 @@ namespace Data
                     on tc.Childcode = tdc.Childcode
                     Where ((td.DocumentDate) >= '" + EscapeSql(startdate) + "') and ((td.DocumentDate) <= '" + EscapeSql(enddate) + "') and ((td.Delete) = false) Order by td.DocumentDate ASC");
 
-                if (parentsFromDb != null && parentsFromDb.Count > 0)
+                if (matchesFromDb != null && matchesFromDb.Count > 0)
                 {
-                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(parentsFromDb));
+                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(matchesFromDb));
                 }
             }
 
@@ -731,7 +731,7 @@ namespace Data
             if (string.IsNullOrEmpty(enddate)) enddate = startdate;
             if (!string.IsNullOrEmpty(startdate))
             {
-                IList<IDictionary<string, string>> parentsFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
+                IList<IDictionary<string, string>> matchesFromDb = this._repo.Select(@"Select tc.Surname, tc.name, tc.Childcode, td.`Document ID` as DocumentID, td.*
                     From 
                     (
                         tblDocument td
@@ -742,9 +742,9 @@ namespace Data
                     on tc.Childcode = tdc.Childcode
                     Where ((td.DateScanned) >= '" + EscapeSql(startdate) + "') and ((td.DateScanned) <= '" + EscapeSql(enddate) + "') and ((td.Delete) = false) Order by td.DateScanned ASC");
 
-                if (parentsFromDb != null && parentsFromDb.Count > 0)
+                if (matchesFromDb != null && matchesFromDb.Count > 0)
                 {
-                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(parentsFromDb));
+                    results = Newtonsoft.Json.JsonConvert.DeserializeObject<IList<Contract.Model.SearchResultObject>>(Newtonsoft.Json.JsonConvert.SerializeObject(matchesFromDb));
                 }
             }
 
