@@ -138,8 +138,8 @@ namespace DOCUMENTSCANNERSYSTEM
             switch (arguments[0])
 	        {
                 case "/import":
-                    string ncrData = GetIndexValue(arguments, 1);
-                    MImportForm import = new MImportForm("", ncrData);
+                    string importPath = GetIndexValue(arguments, 1);
+                    MImportForm import = new MImportForm("", importPath);
                     import.ShowInTaskbar = true;
                     form = import;
                     break; 
