@@ -322,10 +322,10 @@ namespace DOCUMENTSCANNERSYSTEM
         /// </summary>
         private static void SaveToSettingsHandler(string connectionDetails)
         {
-            string[] arr1 = connectionDetails.Split(',');
-            AppSettingsHandler.DBName = arr1[0];
-            AppSettingsHandler.DBPath = arr1[1];
-            AppSettingsHandler.RepositoryType = (RepositoryType)Enum.Parse(typeof(RepositoryType), arr1[2]);
+            string[] connectionFields = connectionDetails.Split(',');
+            AppSettingsHandler.DBName = connectionFields[0];
+            AppSettingsHandler.DBPath = connectionFields[1];
+            AppSettingsHandler.RepositoryType = (RepositoryType)Enum.Parse(typeof(RepositoryType), connectionFields[2]);
             AppSettingsHandler.Save();
         }
         
