@@ -1206,11 +1206,11 @@ namespace Data
                             });
         }
 
-        private bool DocumentIdExist(string currentid)
+        private bool DocumentIdExist(string documentId)
         {
             IList<string> results = this.GetAllDocumentId();
             if (results != null)
-               return results.Contains(currentid);
+               return results.Contains(documentId);
            return false;
         }
 
