@@ -108,7 +108,7 @@ namespace Data
             {
                 // Every root is resolved to its type description and then given its whole subtree,
                 // so this costs one query per node in the tree plus one per type lookup.
-                foreach (Contract.Model.Node parentNode in results.Select(parentNode => Cast.ToNode(parentNode)))
+                foreach (Contract.Model.Node parentNode in results.Select(row => Cast.ToNode(row)))
                 {
                     parentNode.NodeType = this.GetNodeDescription(parentNode.NodeType);
                     parentNode.AddSubNodes(this.GetChildNodes(parentNode.Id));
@@ -124,7 +124,7 @@ namespace Data
             IList<IDictionary<string, string>> results = this._repo.Select(string.Format("SELECT * FROM tblNodes WHERE [ParentNode] IS NULL or [ParentNode]='' or [ParentNode]='{0}'", "$$parent_record$$"));
             if (results != null)
             {
-                foreach (Contract.Model.Node parentNode in results.Select(parentNode => Cast.ToNode(parentNode)))
+                foreach (Contract.Model.Node parentNode in results.Select(row => Cast.ToNode(row)))
                 {
                     parentNode.NodeType = this.GetNodeDescription(parentNode.NodeType);
                     // The root is loaded a second time by id so that the returned node carries its
@@ -925,7 +925,7 @@ namespace Data
             IList<System.Collections.Generic.IDictionary<string, string>> results = this._repo.Select(query);
             if (results != null && results.Count > 0)
             {
-                returnedList = results.Select(childcode => childcode["Childcode"]).ToList();
+                returnedList = results.Select(row => row["Childcode"]).ToList();
             }
 
             return returnedList;
