@@ -255,7 +255,7 @@ namespace Data
                     dictionary = new Dictionary<string, string>();
                     for (int i = 0; i < reader.FieldCount; i++)
                         // Two columns of the same name (a join's id from both tables) keep the last value.
-                        dictionary[reader.GetName(i).ToString()] = reader.GetValue(i).ToString();
+                        dictionary[reader.GetName(i)] = reader.GetValue(i).ToString();
 
                     if (dictionary.Count > 0)
                         result.Add(dictionary);
