@@ -179,7 +179,7 @@ namespace DOCUMENTSCANNERSYSTEM
             }
             
             SaveToSettingsHandler(registryvalue);
-            CollectDatabaseDetails();
+            CopyDefaultDatabaseIfMissing();
         }
 
         /// <summary>
@@ -333,7 +333,7 @@ namespace DOCUMENTSCANNERSYSTEM
         /// If no database exists at the configured path, the default-named file is copied there
         /// from the working directory, overwriting. If neither exists, nothing happens.
         /// </summary>
-        private static void CollectDatabaseDetails()
+        private static void CopyDefaultDatabaseIfMissing()
         {
             string path = string.Format("{0}{1}", AppSettingsHandler.DBPath, AppSettingsHandler.DBName);
             if (!System.IO.File.Exists(path))
