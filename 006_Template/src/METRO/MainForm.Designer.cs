@@ -57,7 +57,7 @@ namespace Template.METRO
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.scanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.selectAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.startScanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.parentChildCentreToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.documentBarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -245,20 +245,20 @@ namespace Template.METRO
             // scanToolStripMenuItem
             // 
             this.scanToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.selectAllToolStripMenuItem});
+            this.startScanToolStripMenuItem});
             this.scanToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.scanToolStripMenuItem.Name = "scanToolStripMenuItem";
             this.scanToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
             this.scanToolStripMenuItem.Text = "&Scan";
             // 
-            // selectAllToolStripMenuItem
+            // startScanToolStripMenuItem
             // 
-            this.selectAllToolStripMenuItem.ForeColor = System.Drawing.Color.Gainsboro;
-            this.selectAllToolStripMenuItem.Name = "selectAllToolStripMenuItem";
-            this.selectAllToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N;
-            this.selectAllToolStripMenuItem.Size = new System.Drawing.Size(241, 22);
-            this.selectAllToolStripMenuItem.Text = "Start Scan                        ";
-            this.selectAllToolStripMenuItem.Click += new System.EventHandler(this.selectAllToolStripMenuItem_Click);
+            this.startScanToolStripMenuItem.ForeColor = System.Drawing.Color.Gainsboro;
+            this.startScanToolStripMenuItem.Name = "startScanToolStripMenuItem";
+            this.startScanToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N;
+            this.startScanToolStripMenuItem.Size = new System.Drawing.Size(241, 22);
+            this.startScanToolStripMenuItem.Text = "Start Scan                        ";
+            this.startScanToolStripMenuItem.Click += new System.EventHandler(this.startScanToolStripMenuItem_Click);
             // 
             // viewToolStripMenuItem
             // 
@@ -878,7 +878,7 @@ namespace Template.METRO
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem scanToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem selectAllToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem startScanToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem parentChildCentreToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem documentBarToolStripMenuItem;

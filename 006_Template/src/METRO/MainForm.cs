@@ -357,7 +357,7 @@ namespace Template.METRO
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
+        private void startScanToolStripMenuItem_Click(object sender, EventArgs e)
         {
             new MScanForm().Show();
         }
