@@ -99,7 +99,7 @@ namespace Template.METRO
             this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
             this.buyNowStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.metroTile1 = new MetroFramework.Controls.MetroTile();
+            this.historyMetroTile = new MetroFramework.Controls.MetroTile();
             this.EmailMetroTile = new MetroFramework.Controls.MetroTile();
             this.FtpMetroTile = new MetroFramework.Controls.MetroTile();
             this.filterMetroTile = new MetroFramework.Controls.MetroTile();
@@ -654,7 +654,7 @@ namespace Template.METRO
             // panel1
             // 
             this.panel1.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.panel1.Controls.Add(this.metroTile1);
+            this.panel1.Controls.Add(this.historyMetroTile);
             this.panel1.Controls.Add(this.EmailMetroTile);
             this.panel1.Controls.Add(this.FtpMetroTile);
             this.panel1.Controls.Add(this.backupMetroTile);
@@ -670,24 +670,24 @@ namespace Template.METRO
             this.panel1.Size = new System.Drawing.Size(976, 90);
             this.panel1.TabIndex = 43;
             // 
-            // metroTile1
+            // historyMetroTile
             // 
-            this.metroTile1.ActiveControl = null;
-            this.metroTile1.CausesValidation = false;
-            this.metroTile1.Location = new System.Drawing.Point(836, 3);
-            this.metroTile1.Name = "metroTile1";
-            this.metroTile1.Size = new System.Drawing.Size(92, 84);
-            this.metroTile1.Style = MetroFramework.MetroColorStyle.Silver;
-            this.metroTile1.TabIndex = 11;
-            this.metroTile1.Text = "History";
-            this.metroTile1.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.metroTile1.Theme = MetroFramework.MetroThemeStyle.Dark;
-            this.metroTile1.TileImage = global::Template.Properties.Resources._1396739351_History;
-            this.metroTile1.TileImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.metroTile1.TileTextFontWeight = MetroFramework.MetroTileTextWeight.Regular;
-            this.metroTile1.UseSelectable = true;
-            this.metroTile1.UseTileImage = true;
-            this.metroTile1.Click += new System.EventHandler(this.HistoryTile_Click);
+            this.historyMetroTile.ActiveControl = null;
+            this.historyMetroTile.CausesValidation = false;
+            this.historyMetroTile.Location = new System.Drawing.Point(836, 3);
+            this.historyMetroTile.Name = "historyMetroTile";
+            this.historyMetroTile.Size = new System.Drawing.Size(92, 84);
+            this.historyMetroTile.Style = MetroFramework.MetroColorStyle.Silver;
+            this.historyMetroTile.TabIndex = 11;
+            this.historyMetroTile.Text = "History";
+            this.historyMetroTile.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.historyMetroTile.Theme = MetroFramework.MetroThemeStyle.Dark;
+            this.historyMetroTile.TileImage = global::Template.Properties.Resources._1396739351_History;
+            this.historyMetroTile.TileImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.historyMetroTile.TileTextFontWeight = MetroFramework.MetroTileTextWeight.Regular;
+            this.historyMetroTile.UseSelectable = true;
+            this.historyMetroTile.UseTileImage = true;
+            this.historyMetroTile.Click += new System.EventHandler(this.HistoryTile_Click);
             // 
             // EmailMetroTile
             // 
@@ -932,6 +932,6 @@ namespace Template.METRO
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
         private System.Windows.Forms.ToolStripMenuItem manualStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem buyNowStripMenuItem;
-        private MetroFramework.Controls.MetroTile metroTile1;
+        private MetroFramework.Controls.MetroTile historyMetroTile;
     }
 }
