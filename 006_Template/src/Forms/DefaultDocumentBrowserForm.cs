@@ -229,7 +229,7 @@ namespace Template.Forms
             _currentDocument.Document = this;
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void closeToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             Hide();
         }
@@ -477,7 +477,7 @@ namespace Template.Forms
             Hide();
         }
 
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void closeToolStripMenuItem2_Click(object sender, EventArgs e)
         {
             Hide();
         }
@@ -684,7 +684,7 @@ namespace Template.Forms
             this.smallIconToolStripMenuItem = new ToolStripMenuItem();
             this.largeIconToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator3 = new ToolStripSeparator();
-            this.toolStripMenuItem1 = new ToolStripMenuItem();
+            this.closeToolStripMenuItem1 = new ToolStripMenuItem();
             this.listViewMenuStrip = new ContextMenuStrip(this.components);
             this.openToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripMenuItem6 = new ToolStripMenuItem();
@@ -698,7 +698,7 @@ namespace Template.Forms
             this.toolStripSeparator1 = new ToolStripSeparator();
             this.removeToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator4 = new ToolStripSeparator();
-            this.toolStripMenuItem4 = new ToolStripMenuItem();
+            this.closeToolStripMenuItem2 = new ToolStripMenuItem();
             this.formMenuStrip = new ContextMenuStrip(this.components);
             this.closeToolStripMenuItem = new ToolStripMenuItem();
             this.toolStrip1 = new ToolStrip();
@@ -743,7 +743,7 @@ namespace Template.Forms
                 this.toolStripSeparator2,
                 this.toolStripMenuItem3,
                 this.toolStripSeparator3,
-                this.toolStripMenuItem1});
+                this.closeToolStripMenuItem1});
             this.viewContextMenuStrip.Name = "listViewMenuStrip";
             this.viewContextMenuStrip.Size = new System.Drawing.Size(104, 82);
 
@@ -808,11 +808,11 @@ namespace Template.Forms
             this.toolStripSeparator3.Name = "toolStripSeparator3";
             this.toolStripSeparator3.Size = new System.Drawing.Size(100, 6);
 
-            this.toolStripMenuItem1.Image = Resources.closebuttonImage;
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(103, 22);
-            this.toolStripMenuItem1.Text = "Close";
-            this.toolStripMenuItem1.Click += new EventHandler(this.toolStripMenuItem1_Click);
+            this.closeToolStripMenuItem1.Image = Resources.closebuttonImage;
+            this.closeToolStripMenuItem1.Name = "closeToolStripMenuItem1";
+            this.closeToolStripMenuItem1.Size = new System.Drawing.Size(103, 22);
+            this.closeToolStripMenuItem1.Text = "Close";
+            this.closeToolStripMenuItem1.Click += new EventHandler(this.closeToolStripMenuItem1_Click);
 
             this.listViewMenuStrip.Items.AddRange(new ToolStripItem[] {
                 this.openToolStripMenuItem,
@@ -827,7 +827,7 @@ namespace Template.Forms
                 this.toolStripSeparator1,
                 this.removeToolStripMenuItem,
                 this.toolStripSeparator4,
-                this.toolStripMenuItem4});
+                this.closeToolStripMenuItem2});
             this.listViewMenuStrip.Name = "listViewMenuStrip";
             this.listViewMenuStrip.Size = new System.Drawing.Size(262, 232);
 
@@ -892,12 +892,12 @@ namespace Template.Forms
             this.toolStripSeparator4.Name = "toolStripSeparator4";
             this.toolStripSeparator4.Size = new System.Drawing.Size(258, 6);
 
-            this.toolStripMenuItem4.Image = Resources.closebuttonImage;
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.ShortcutKeys = Keys.Alt | Keys.F4;
-            this.toolStripMenuItem4.Size = new System.Drawing.Size(261, 22);
-            this.toolStripMenuItem4.Text = "Close";
-            this.toolStripMenuItem4.Click += new EventHandler(this.toolStripMenuItem4_Click);
+            this.closeToolStripMenuItem2.Image = Resources.closebuttonImage;
+            this.closeToolStripMenuItem2.Name = "closeToolStripMenuItem2";
+            this.closeToolStripMenuItem2.ShortcutKeys = Keys.Alt | Keys.F4;
+            this.closeToolStripMenuItem2.Size = new System.Drawing.Size(261, 22);
+            this.closeToolStripMenuItem2.Text = "Close";
+            this.closeToolStripMenuItem2.Click += new EventHandler(this.closeToolStripMenuItem2_Click);
 
             this.formMenuStrip.Items.AddRange(new ToolStripItem[] {
                 this.closeToolStripMenuItem});
@@ -1098,7 +1098,7 @@ namespace Template.Forms
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem removeToolStripMenuItem;
         private ContextMenuStrip viewContextMenuStrip;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem closeToolStripMenuItem1;
         private ToolStripSeparator toolStripSeparator3;
         private ToolStripMenuItem toolStripMenuItem3;
         private ToolStripMenuItem tilesToolStripMenuItem;
@@ -1111,7 +1111,7 @@ namespace Template.Forms
         private ToolStripMenuItem scanToolStripMenuItem;
         private ToolStripMenuItem importToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator4;
-        private ToolStripMenuItem toolStripMenuItem4;
+        private ToolStripMenuItem closeToolStripMenuItem2;
         private ToolStrip toolStrip1;
         private ListView listView;
         private ColumnHeader titleColumn;
