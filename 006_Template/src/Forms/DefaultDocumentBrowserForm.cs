@@ -618,7 +618,7 @@ namespace Template.Forms
         /// Each Selected = true raises SelectedIndexChanged, which switches the menu and the send
         /// buttons.
         /// </summary>
-        private void toolStripMenuItem5_Click(object sender, EventArgs e)
+        private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             foreach (ListViewItem item in listView.Items.Cast<ListViewItem>())
             {
@@ -629,12 +629,12 @@ namespace Template.Forms
         /// <summary>
         /// Opens only the first selected document, through the view model.
         /// </summary>
-        private void toolStripMenuItem6_Click(object sender, EventArgs e)
+        private void openExternalToolStripMenuItem_Click(object sender, EventArgs e)
         {
             _viewModel.Open(_node.Id, listView.SelectedItems[0].Name);
         }
 
-        private void toolStripMenuItem7_Click(object sender, EventArgs e)
+        private void convertToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Document document = _node.GetDocuments().GetObject(listView.SelectedItems[0].Name);
             // File is set in the initializer, after the constructor has run with the document and
@@ -673,11 +673,11 @@ namespace Template.Forms
             this.largeImageList = new ImageList(this.components);
             this.smallImageList = new ImageList(this.components);
             this.viewContextMenuStrip = new ContextMenuStrip(this.components);
-            this.toolStripMenuItem2 = new ToolStripMenuItem();
+            this.newToolStripMenuItem = new ToolStripMenuItem();
             this.scanToolStripMenuItem = new ToolStripMenuItem();
             this.importToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator2 = new ToolStripSeparator();
-            this.toolStripMenuItem3 = new ToolStripMenuItem();
+            this.viewToolStripMenuItem = new ToolStripMenuItem();
             this.tilesToolStripMenuItem = new ToolStripMenuItem();
             this.listToolStripMenuItem = new ToolStripMenuItem();
             this.detailsToolStripMenuItem = new ToolStripMenuItem();
@@ -687,9 +687,9 @@ namespace Template.Forms
             this.closeToolStripMenuItem1 = new ToolStripMenuItem();
             this.listViewMenuStrip = new ContextMenuStrip(this.components);
             this.openToolStripMenuItem = new ToolStripMenuItem();
-            this.toolStripMenuItem6 = new ToolStripMenuItem();
+            this.openExternalToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator6 = new ToolStripSeparator();
-            this.toolStripMenuItem5 = new ToolStripMenuItem();
+            this.selectAllToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator5 = new ToolStripSeparator();
             this.printToolStripMenuItem = new ToolStripMenuItem();
             this.SendMenuItem = new ToolStripMenuItem();
@@ -723,7 +723,7 @@ namespace Template.Forms
             this.memoColumn = new ColumnHeader();
             this.fileTypeColumn = new ColumnHeader();
             this.toolStripSeparator7 = new ToolStripSeparator();
-            this.toolStripMenuItem7 = new ToolStripMenuItem();
+            this.convertToolStripMenuItem = new ToolStripMenuItem();
             this.viewContextMenuStrip.SuspendLayout();
             this.listViewMenuStrip.SuspendLayout();
             this.formMenuStrip.SuspendLayout();
@@ -739,20 +739,20 @@ namespace Template.Forms
             this.smallImageList.Images.SetKeyName(0, "1379879549_Folder.png");
 
             this.viewContextMenuStrip.Items.AddRange(new ToolStripItem[] {
-                this.toolStripMenuItem2,
+                this.newToolStripMenuItem,
                 this.toolStripSeparator2,
-                this.toolStripMenuItem3,
+                this.viewToolStripMenuItem,
                 this.toolStripSeparator3,
                 this.closeToolStripMenuItem1});
             this.viewContextMenuStrip.Name = "listViewMenuStrip";
             this.viewContextMenuStrip.Size = new System.Drawing.Size(104, 82);
 
-            this.toolStripMenuItem2.DropDownItems.AddRange(new ToolStripItem[] {
+            this.newToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
                 this.scanToolStripMenuItem,
                 this.importToolStripMenuItem});
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(103, 22);
-            this.toolStripMenuItem2.Text = "New";
+            this.newToolStripMenuItem.Name = "newToolStripMenuItem";
+            this.newToolStripMenuItem.Size = new System.Drawing.Size(103, 22);
+            this.newToolStripMenuItem.Text = "New";
 
             this.scanToolStripMenuItem.Image = Resources.ScannerBtnImage;
             this.scanToolStripMenuItem.Name = "scanToolStripMenuItem";
@@ -769,16 +769,16 @@ namespace Template.Forms
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(100, 6);
 
-            this.toolStripMenuItem3.DropDownItems.AddRange(new ToolStripItem[] {
+            this.viewToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
                 this.tilesToolStripMenuItem,
                 this.listToolStripMenuItem,
                 this.detailsToolStripMenuItem,
                 this.smallIconToolStripMenuItem,
                 this.largeIconToolStripMenuItem});
-            this.toolStripMenuItem3.Image = ((System.Drawing.Image)(resources.GetObject("toolStripMenuItem3.Image")));
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(103, 22);
-            this.toolStripMenuItem3.Text = "View";
+            this.viewToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("viewToolStripMenuItem.Image")));
+            this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
+            this.viewToolStripMenuItem.Size = new System.Drawing.Size(103, 22);
+            this.viewToolStripMenuItem.Text = "View";
 
             this.tilesToolStripMenuItem.Name = "tilesToolStripMenuItem";
             this.tilesToolStripMenuItem.Size = new System.Drawing.Size(129, 22);
@@ -816,14 +816,14 @@ namespace Template.Forms
 
             this.listViewMenuStrip.Items.AddRange(new ToolStripItem[] {
                 this.openToolStripMenuItem,
-                this.toolStripMenuItem6,
+                this.openExternalToolStripMenuItem,
                 this.toolStripSeparator6,
-                this.toolStripMenuItem5,
+                this.selectAllToolStripMenuItem,
                 this.toolStripSeparator5,
                 this.printToolStripMenuItem,
                 this.SendMenuItem,
                 this.toolStripSeparator7,
-                this.toolStripMenuItem7,
+                this.convertToolStripMenuItem,
                 this.toolStripSeparator1,
                 this.removeToolStripMenuItem,
                 this.toolStripSeparator4,
@@ -836,20 +836,20 @@ namespace Template.Forms
             this.openToolStripMenuItem.Text = "Open";
             this.openToolStripMenuItem.Click += new EventHandler(this.openToolStripMenuItem_Click);
 
-            this.toolStripMenuItem6.Name = "toolStripMenuItem6";
-            this.toolStripMenuItem6.ShortcutKeys = Keys.Alt | Keys.O;
-            this.toolStripMenuItem6.Size = new System.Drawing.Size(261, 22);
-            this.toolStripMenuItem6.Text = "Open in external application";
-            this.toolStripMenuItem6.Click += new EventHandler(this.toolStripMenuItem6_Click);
+            this.openExternalToolStripMenuItem.Name = "openExternalToolStripMenuItem";
+            this.openExternalToolStripMenuItem.ShortcutKeys = Keys.Alt | Keys.O;
+            this.openExternalToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+            this.openExternalToolStripMenuItem.Text = "Open in external application";
+            this.openExternalToolStripMenuItem.Click += new EventHandler(this.openExternalToolStripMenuItem_Click);
 
             this.toolStripSeparator6.Name = "toolStripSeparator6";
             this.toolStripSeparator6.Size = new System.Drawing.Size(258, 6);
 
-            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-            this.toolStripMenuItem5.ShortcutKeys = Keys.Control | Keys.A;
-            this.toolStripMenuItem5.Size = new System.Drawing.Size(261, 22);
-            this.toolStripMenuItem5.Text = "Select All";
-            this.toolStripMenuItem5.Click += new EventHandler(this.toolStripMenuItem5_Click);
+            this.selectAllToolStripMenuItem.Name = "selectAllToolStripMenuItem";
+            this.selectAllToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.A;
+            this.selectAllToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+            this.selectAllToolStripMenuItem.Text = "Select All";
+            this.selectAllToolStripMenuItem.Click += new EventHandler(this.selectAllToolStripMenuItem_Click);
 
             this.toolStripSeparator5.Name = "toolStripSeparator5";
             this.toolStripSeparator5.Size = new System.Drawing.Size(258, 6);
@@ -1057,10 +1057,10 @@ namespace Template.Forms
             this.toolStripSeparator7.Name = "toolStripSeparator7";
             this.toolStripSeparator7.Size = new System.Drawing.Size(258, 6);
 
-            this.toolStripMenuItem7.Name = "toolStripMenuItem7";
-            this.toolStripMenuItem7.Size = new System.Drawing.Size(261, 22);
-            this.toolStripMenuItem7.Text = "Convert";
-            this.toolStripMenuItem7.Click += new EventHandler(this.toolStripMenuItem7_Click);
+            this.convertToolStripMenuItem.Name = "convertToolStripMenuItem";
+            this.convertToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+            this.convertToolStripMenuItem.Text = "Convert";
+            this.convertToolStripMenuItem.Click += new EventHandler(this.convertToolStripMenuItem_Click);
 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -1100,13 +1100,13 @@ namespace Template.Forms
         private ContextMenuStrip viewContextMenuStrip;
         private ToolStripMenuItem closeToolStripMenuItem1;
         private ToolStripSeparator toolStripSeparator3;
-        private ToolStripMenuItem toolStripMenuItem3;
+        private ToolStripMenuItem viewToolStripMenuItem;
         private ToolStripMenuItem tilesToolStripMenuItem;
         private ToolStripMenuItem listToolStripMenuItem;
         private ToolStripMenuItem detailsToolStripMenuItem;
         private ToolStripMenuItem smallIconToolStripMenuItem;
         private ToolStripMenuItem largeIconToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem newToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem scanToolStripMenuItem;
         private ToolStripMenuItem importToolStripMenuItem;
@@ -1137,10 +1137,10 @@ namespace Template.Forms
         private ToolStripMenuItem emailToolStripMenuItem1;
         private ToolStripMenuItem ftpToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator6;
-        private ToolStripMenuItem toolStripMenuItem5;
+        private ToolStripMenuItem selectAllToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator5;
-        private ToolStripMenuItem toolStripMenuItem6;
+        private ToolStripMenuItem openExternalToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator7;
-        private ToolStripMenuItem toolStripMenuItem7;
+        private ToolStripMenuItem convertToolStripMenuItem;
     }
 }
