@@ -215,16 +215,16 @@ namespace Template.Forms
                 listView.ContextMenuStrip = viewContextMenuStrip;
                 emailToolStripButton.Visible = false;
                 ftptoolStripButton.Visible = false;
-                _emailEnablity.Enablilty(false);
-                _ftpEnability.Enablilty(false);
+                _emailEnablity.Enability(false);
+                _ftpEnability.Enability(false);
             }
             else
             {
                 listView.ContextMenuStrip = listViewMenuStrip;
                 emailToolStripButton.Visible = true;
                 ftptoolStripButton.Visible = true;
-                _emailEnablity.Enablilty(true);
-                _ftpEnability.Enablilty(true);
+                _emailEnablity.Enability(true);
+                _ftpEnability.Enability(true);
             }
             _currentDocument.Document = this;
         }
@@ -600,16 +600,16 @@ namespace Template.Forms
                 listView.ContextMenuStrip = viewContextMenuStrip;
                 emailToolStripButton.Visible = false;
                 ftptoolStripButton.Visible = false;
-                _emailEnablity.Enablilty(false);
-                _ftpEnability.Enablilty(false);
+                _emailEnablity.Enability(false);
+                _ftpEnability.Enability(false);
             }
             else
             {
                 listView.ContextMenuStrip = listViewMenuStrip;
                 emailToolStripButton.Visible = true;
                 ftptoolStripButton.Visible = true;
-                _emailEnablity.Enablilty(true);
-                _ftpEnability.Enablilty(true);
+                _emailEnablity.Enability(true);
+                _ftpEnability.Enability(true);
             }
             _currentDocument.Document = this;
         }

@@ -5,6 +5,6 @@ namespace Template.METRO
     /// </summary>
     public interface IEmailEnablity
     {
-        void Enablilty(bool enable);
+        void Enability(bool enable);
     }
 }

@@ -5,6 +5,6 @@ namespace Template.METRO
     /// </summary>
     public interface IFtpEnability
     {
-        void Enablilty(bool enable);
+        void Enability(bool enable);
     }
 }

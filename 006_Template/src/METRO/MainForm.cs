@@ -684,16 +684,16 @@ namespace Template.METRO
         }
 
         /// <summary>
-        /// Both IEmailEnablity and IFtpEnability declare Enablilty(bool), so each is implemented
+        /// Both IEmailEnablity and IFtpEnability declare Enability(bool), so each is implemented
         /// explicitly to route to its own tile. Callers must cast to the specific interface. Both
         /// tiles start disabled in the designer.
         /// </summary>
-        void IEmailEnablity.Enablilty(bool enable)
+        void IEmailEnablity.Enability(bool enable)
         {
             EmailMetroTile.Enabled = enable;
         }
 
-        void IFtpEnability.Enablilty(bool enable)
+        void IFtpEnability.Enability(bool enable)
         {
             FtpMetroTile.Enabled = enable;
         }
