@@ -486,7 +486,7 @@ namespace Template.Forms
         /// index must lie from 0 to Items.Count - 1. Outside that range, the ListView indexer
         /// throws ArgumentOutOfRangeException.
         /// </summary>
-        internal void SelecteIndex(int index)
+        internal void SelectIndex(int index)
         {
             if (listView != null && listView.Items.Count > 0)
             {

@@ -831,7 +831,7 @@ namespace Template.METRO
                         if (!string.IsNullOrEmpty(documentId))
                             doc.SelectDocumentId(documentId);
                         else
-                            doc.SelecteIndex(0);
+                            doc.SelectIndex(0);
 
                         // Document state places the browser in the tabbed centre area; the viewer
                         // and property forms use fixed side positions.
