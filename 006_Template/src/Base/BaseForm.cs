@@ -186,8 +186,7 @@ namespace Template.Base
 
         protected virtual void CreateListFolder()
         {
-            IList<Parent> parents = _parents.ToList();
-            parents.CreateFolders(Settings.Default);
+            _parents.ToList().CreateFolders(Settings.Default);
         }
 
         /// <summary>

@@ -639,11 +639,10 @@ namespace Template.Forms
             Document document = _node.GetDocuments().GetObject(listView.SelectedItems[0].Name);
             // File is set in the initializer, after the constructor has run with the document and
             // node id.
-            ConversionForm form = new ConversionForm(document, _node.Id)
+            new ConversionForm(document, _node.Id)
             {
                 File = string.Format(@"{0}\{1}", _node.Id.GetDocumentPath(), document.FilePath)
-            };
-            form.Show();
+            }.Show();
         }
 
         protected override void Dispose(bool disposing)

@@ -480,8 +480,7 @@ namespace Template.METRO
         private void versionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Show about box
-            var about = new About();
-            about.Show();
+            new About().Show();
         }
 
         /// <summary>
