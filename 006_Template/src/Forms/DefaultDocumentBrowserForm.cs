@@ -146,7 +146,7 @@ namespace Template.Forms
             // An empty filter shows every document. Otherwise only documents whose Category is a
             // key in the filter remain. A null list is passed on unfiltered.
             if (docs != null && DocumentFilter.Instance.Count > 0)
-                docs = docs.Where(d => DocumentFilter.Instance.ContainsKey(d.Category)).Select(d => d).ToList();
+                docs = docs.Where(d => DocumentFilter.Instance.ContainsKey(d.Category)).ToList();
 
             listView.LargeImageList = largeImageList;
             listView.SmallImageList = smallImageList;
@@ -620,7 +620,7 @@ namespace Template.Forms
         /// </summary>
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem item in listView.Items.Cast<ListViewItem>())
+            foreach (ListViewItem item in listView.Items)
             {
                 item.Selected = true;
             }
