@@ -98,18 +98,18 @@ namespace Template.METRO
             this.importToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
             this.buyNowStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.tilePanel = new System.Windows.Forms.Panel();
             this.historyMetroTile = new MetroFramework.Controls.MetroTile();
             this.EmailMetroTile = new MetroFramework.Controls.MetroTile();
             this.FtpMetroTile = new MetroFramework.Controls.MetroTile();
             this.filterMetroTile = new MetroFramework.Controls.MetroTile();
             this.preferenceMetroTile = new MetroFramework.Controls.MetroTile();
             this.dockPanel = new WeifenLuo.WinFormsUI.Docking.PlainDockPanel();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.spacerPanel = new System.Windows.Forms.Panel();
             this.treeImageList = new System.Windows.Forms.ImageList(this.components);
             this.toolStrip.SuspendLayout();
             this.menuStrip.SuspendLayout();
-            this.panel1.SuspendLayout();
+            this.tilePanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // scanMetroTile
@@ -651,24 +651,24 @@ namespace Template.METRO
             this.buyNowStripMenuItem.Text = "Buy Now";
             this.buyNowStripMenuItem.Click += new System.EventHandler(this.buyNowStripMenuItem_Click);
             // 
-            // panel1
+            // tilePanel
             // 
-            this.panel1.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.panel1.Controls.Add(this.historyMetroTile);
-            this.panel1.Controls.Add(this.EmailMetroTile);
-            this.panel1.Controls.Add(this.FtpMetroTile);
-            this.panel1.Controls.Add(this.backupMetroTile);
-            this.panel1.Controls.Add(this.filterMetroTile);
-            this.panel1.Controls.Add(this.importMetroTile);
-            this.panel1.Controls.Add(this.preferenceMetroTile);
-            this.panel1.Controls.Add(this.searchMetroTile);
-            this.panel1.Controls.Add(this.restoreMetroTile);
-            this.panel1.Controls.Add(this.scanMetroTile);
-            this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panel1.Location = new System.Drawing.Point(3, 84);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(976, 90);
-            this.panel1.TabIndex = 43;
+            this.tilePanel.BackColor = System.Drawing.SystemColors.ControlDark;
+            this.tilePanel.Controls.Add(this.historyMetroTile);
+            this.tilePanel.Controls.Add(this.EmailMetroTile);
+            this.tilePanel.Controls.Add(this.FtpMetroTile);
+            this.tilePanel.Controls.Add(this.backupMetroTile);
+            this.tilePanel.Controls.Add(this.filterMetroTile);
+            this.tilePanel.Controls.Add(this.importMetroTile);
+            this.tilePanel.Controls.Add(this.preferenceMetroTile);
+            this.tilePanel.Controls.Add(this.searchMetroTile);
+            this.tilePanel.Controls.Add(this.restoreMetroTile);
+            this.tilePanel.Controls.Add(this.scanMetroTile);
+            this.tilePanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tilePanel.Location = new System.Drawing.Point(3, 84);
+            this.tilePanel.Name = "tilePanel";
+            this.tilePanel.Size = new System.Drawing.Size(976, 90);
+            this.tilePanel.TabIndex = 43;
             // 
             // historyMetroTile
             // 
@@ -820,14 +820,14 @@ namespace Template.METRO
             this.dockPanel.Skin = dockPanelSkin1;
             this.dockPanel.TabIndex = 46;
             // 
-            // panel2
+            // spacerPanel
             // 
-            this.panel2.BackColor = System.Drawing.Color.Transparent;
-            this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panel2.Location = new System.Drawing.Point(3, 174);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(976, 8);
-            this.panel2.TabIndex = 45;
+            this.spacerPanel.BackColor = System.Drawing.Color.Transparent;
+            this.spacerPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.spacerPanel.Location = new System.Drawing.Point(3, 174);
+            this.spacerPanel.Name = "spacerPanel";
+            this.spacerPanel.Size = new System.Drawing.Size(976, 8);
+            this.spacerPanel.TabIndex = 45;
             // 
             // treeImageList
             // 
@@ -841,8 +841,8 @@ namespace Template.METRO
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(982, 491);
             this.Controls.Add(this.dockPanel);
-            this.Controls.Add(this.panel2);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.spacerPanel);
+            this.Controls.Add(this.tilePanel);
             this.Controls.Add(this.toolStrip);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.menuStrip);
@@ -863,7 +863,7 @@ namespace Template.METRO
             this.toolStrip.PerformLayout();
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
-            this.panel1.ResumeLayout(false);
+            this.tilePanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -915,9 +915,9 @@ namespace Template.METRO
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem importToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel tilePanel;
         private WeifenLuo.WinFormsUI.Docking.PlainDockPanel dockPanel;
-        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel spacerPanel;
         private MetroFramework.Controls.MetroTile scanMetroTile;
         private MetroFramework.Controls.MetroTile backupMetroTile;
         private MetroFramework.Controls.MetroTile filterMetroTile;
