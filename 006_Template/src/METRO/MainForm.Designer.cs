@@ -72,7 +72,7 @@ namespace Template.METRO
             this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
             this.manualStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.helpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpMenuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.versionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
@@ -379,17 +379,17 @@ namespace Template.METRO
             this.manualStripMenuItem.Text = "Manual";
             this.manualStripMenuItem.Click += new System.EventHandler(this.manualStripMenuItem_Click);
             // 
-            // helpToolStripMenuItem1
+            // helpMenuToolStripMenuItem
             // 
-            this.helpToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.helpMenuToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.versionToolStripMenuItem,
             this.toolStripMenuItem1,
             this.toolStripSeparator4,
             this.helpToolStripMenuItem});
-            this.helpToolStripMenuItem1.ForeColor = System.Drawing.Color.White;
-            this.helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
-            this.helpToolStripMenuItem1.Size = new System.Drawing.Size(44, 20);
-            this.helpToolStripMenuItem1.Text = "&Help";
+            this.helpMenuToolStripMenuItem.ForeColor = System.Drawing.Color.White;
+            this.helpMenuToolStripMenuItem.Name = "helpMenuToolStripMenuItem";
+            this.helpMenuToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.helpMenuToolStripMenuItem.Text = "&Help";
             // 
             // versionToolStripMenuItem
             // 
@@ -603,7 +603,7 @@ namespace Template.METRO
             this.fileToolStripMenuItem,
             this.scanToolStripMenuItem,
             this.viewToolStripMenuItem,
-            this.helpToolStripMenuItem1,
+            this.helpMenuToolStripMenuItem,
             this.buyNowStripMenuItem});
             this.menuStrip.Location = new System.Drawing.Point(3, 60);
             this.menuStrip.Name = "menuStrip";
@@ -891,7 +891,7 @@ namespace Template.METRO
         private System.Windows.Forms.ToolStripMenuItem largeIconToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
         private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem helpMenuToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem versionToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
