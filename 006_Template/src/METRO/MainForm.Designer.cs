@@ -78,7 +78,7 @@ namespace Template.METRO
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.backupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.printToolStipMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.printToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.scanStripButton = new System.Windows.Forms.ToolStripButton();
@@ -430,14 +430,14 @@ namespace Template.METRO
             this.backupToolStripMenuItem.Text = "&Backup";
             this.backupToolStripMenuItem.Click += new System.EventHandler(this.backupToolStripMenuItem_Click);
             // 
-            // printToolStipMenu
+            // printToolStripMenuItem
             // 
-            this.printToolStipMenu.ForeColor = System.Drawing.Color.Gainsboro;
-            this.printToolStipMenu.Name = "printToolStipMenu";
-            this.printToolStipMenu.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P;
-            this.printToolStipMenu.Size = new System.Drawing.Size(266, 22);
-            this.printToolStipMenu.Text = "Print";
-            this.printToolStipMenu.Click += new System.EventHandler(this.printToolStipMenu_Click);
+            this.printToolStripMenuItem.ForeColor = System.Drawing.Color.Gainsboro;
+            this.printToolStripMenuItem.Name = "printToolStripMenuItem";
+            this.printToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P;
+            this.printToolStripMenuItem.Size = new System.Drawing.Size(266, 22);
+            this.printToolStripMenuItem.Text = "Print";
+            this.printToolStripMenuItem.Click += new System.EventHandler(this.printToolStripMenuItem_Click);
             // 
             // toolStrip
             // 
@@ -617,7 +617,7 @@ namespace Template.METRO
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.importToolStripMenuItem,
             this.toolStripSeparator6,
-            this.printToolStipMenu,
+            this.printToolStripMenuItem,
             this.toolStripSeparator3,
             this.backupToolStripMenuItem,
             this.restoreStripMenuItem,
@@ -896,7 +896,7 @@ namespace Template.METRO
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem backupToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem printToolStipMenu;
+        private System.Windows.Forms.ToolStripMenuItem printToolStripMenuItem;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.ToolStripButton scanStripButton;

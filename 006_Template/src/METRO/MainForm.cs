@@ -311,7 +311,7 @@ namespace Template.METRO
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void printToolStipMenu_Click(object sender, EventArgs e)
+        private void printToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Document stays null until something assigns it, and printing does nothing until
             // then. The e-mail and FTP tiles follow the same rule.
