@@ -245,7 +245,7 @@ namespace Template.METRO
         /// When document is selected at the document browser,
         /// open in document viewer
         /// </summary>
-        private void DocumentSelectedEvent(object sender , DocumentSelectedEventArgs e)
+        private void Browser_DocumentSelected(object sender , DocumentSelectedEventArgs e)
         {
             //Change property
             this.ChangeProperty(e.Node);
@@ -815,7 +815,7 @@ namespace Template.METRO
                             };
                             // The selection handler is attached only when the form is created, so
                             // a reused form is never subscribed twice.
-                            doc.DocumentSelectedEvent += DocumentSelectedEvent;
+                            doc.DocumentSelectedEvent += Browser_DocumentSelected;
                         }
                         else
                         {
