@@ -91,10 +91,10 @@ namespace Template.METRO
             
             //Call tree view
             TreeView view = _parentchild.TreeView;
-            //Collection images
+            //Collect images
             //Check if the image file is already
             //added to the imagelist collection
-            this.CollectionImages();
+            this.CollectImages();
             //Set the image list
             view.ImageList = treeImageList;
             
@@ -128,7 +128,7 @@ namespace Template.METRO
         /// <summary>
         /// Collect all images on the xml
         /// </summary>
-        private void CollectionImages()
+        private void CollectImages()
         {
             IXmlService xml = this.InitializeXmlService();
             //Collect all images location from
@@ -863,10 +863,10 @@ namespace Template.METRO
 
             //Call tree view
             TreeView view = _parentchild.TreeView;
-            //Collection images
+            //Collect images
             //Check if the image file is already
             //added to the imagelist collection
-            this.CollectionImages();
+            this.CollectImages();
             //Set the image list
             view.ImageList = treeImageList;
 
