@@ -14,7 +14,7 @@ namespace Template
     {
         private System.ComponentModel.IContainer components = null;
         private ZalriNo.DocumentScannerSystem.ScalablePictureBox.ScalablePictureBox scalablePictureBox;
-        private MetroButton btnPreview;
+        private MetroButton btnClose;
 
         public PreviewForm(Image image)
         {
@@ -23,7 +23,7 @@ namespace Template
             this.scalablePictureBox.Picture = image;
         }
 
-        private void btnPreview_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -41,7 +41,7 @@ namespace Template
         private void InitializeComponent()
         {
             this.scalablePictureBox = new ZalriNo.DocumentScannerSystem.ScalablePictureBox.ScalablePictureBox();
-            this.btnPreview = new MetroButton();
+            this.btnClose = new MetroButton();
             this.SuspendLayout();
             // 
             // scalablePictureBox
@@ -55,18 +55,18 @@ namespace Template
             this.scalablePictureBox.Size = new Size(679, 365);
             this.scalablePictureBox.TabIndex = 4;
             // 
-            // btnPreview
+            // btnClose
             // 
-            this.btnPreview.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnPreview.Location = new Point(589, 12);
-            this.btnPreview.Name = "btnPreview";
-            this.btnPreview.Size = new Size(90, 30);
-            this.btnPreview.Style = MetroColorStyle.Blue;
-            this.btnPreview.TabIndex = 116;
-            this.btnPreview.Text = "&Close";
-            this.btnPreview.Theme = MetroThemeStyle.Dark;
-            this.btnPreview.UseSelectable = true;
-            this.btnPreview.Click += new EventHandler(this.btnPreview_Click);
+            this.btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnClose.Location = new Point(589, 12);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new Size(90, 30);
+            this.btnClose.Style = MetroColorStyle.Blue;
+            this.btnClose.TabIndex = 116;
+            this.btnClose.Text = "&Close";
+            this.btnClose.Theme = MetroThemeStyle.Dark;
+            this.btnClose.UseSelectable = true;
+            this.btnClose.Click += new EventHandler(this.btnClose_Click);
             // 
             // PreviewForm
             // 
@@ -74,7 +74,7 @@ namespace Template
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.FromArgb(45, 45, 48);
             this.ClientSize = new Size(691, 425);
-            this.Controls.Add(this.btnPreview);
+            this.Controls.Add(this.btnClose);
             this.Controls.Add(this.scalablePictureBox);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "PreviewForm";
