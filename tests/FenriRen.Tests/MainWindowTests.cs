@@ -164,7 +164,7 @@ namespace FenriRen.Tests
                 search.Show();
                 MainWindow.Pump();
                 Field<ComboBox>(search, "cBoxCategory").SelectedItem = "Name";
-                Field<ComboBox>(search, "comboBox").SelectedItem = "Find " + id;
+                Field<ComboBox>(search, "cBoxSearchValue").SelectedItem = "Find " + id;
                 var results = Field<ListView>(search, "listView");
                 results.Items[0].Selected = true;
                 Assert.Equal(id + "found.txt", results.Items[0].Name);
@@ -174,7 +174,7 @@ namespace FenriRen.Tests
                 Assert.Equal(id + "found.txt", _main.BrowserList(id).SelectedItems[0].Name);
 
                 // Every tag of the results starts checked; unchecking one leaves the other's document.
-                Field<ComboBox>(search, "comboBox").SelectedItem = "Tree " + _main.Tree;
+                Field<ComboBox>(search, "cBoxSearchValue").SelectedItem = "Tree " + _main.Tree;
                 var tags = Field<CheckedListBox>(search, "checkedListBox");
                 Assert.Equal(new[] { "A" + _main.Tree, "B" + _main.Tree }, tags.CheckedItems.Cast<string>().OrderBy(t => t));
                 tags.SetItemChecked(tags.Items.IndexOf("B" + _main.Tree), false);

@@ -19,7 +19,7 @@ namespace Template.Forms
     {
         private IContainer components = null;
         private MetroLabel metroLabel1;
-        private MetroComboBox comboBox;
+        private MetroComboBox cBoxSearchValue;
         private MetroComboBox cBoxCategory;
         private DateTimePicker dateTimePickerTo;
         private DateTimePicker dateTimePickerFrom;
@@ -61,7 +61,7 @@ namespace Template.Forms
             this.components = new Container();
             var resources = new ComponentResourceManager(typeof(MSearchForm));
             this.metroLabel1 = new MetroLabel();
-            this.comboBox = new MetroComboBox();
+            this.cBoxSearchValue = new MetroComboBox();
             this.cBoxCategory = new MetroComboBox();
             this.dateTimePickerTo = new DateTimePicker();
             this.dateTimePickerFrom = new DateTimePicker();
@@ -93,20 +93,20 @@ namespace Template.Forms
             this.metroLabel1.Text = "Category";
             this.metroLabel1.Theme = MetroThemeStyle.Dark;
             // 
-            // comboBox
+            // cBoxSearchValue
             // 
-            this.comboBox.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.comboBox.FormattingEnabled = true;
-            this.comboBox.ItemHeight = 23;
-            this.comboBox.Location = new Point(23, 165);
-            this.comboBox.Name = "comboBox";
-            this.comboBox.Size = new Size(335, 29);
-            this.comboBox.Style = MetroColorStyle.Black;
-            this.comboBox.TabIndex = 1;
-            this.comboBox.Theme = MetroThemeStyle.Dark;
-            this.comboBox.UseSelectable = true;
-            this.comboBox.Visible = false;
-            this.comboBox.SelectedIndexChanged += new EventHandler(this.comboBox_SelectedIndexChanged);
+            this.cBoxSearchValue.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.cBoxSearchValue.FormattingEnabled = true;
+            this.cBoxSearchValue.ItemHeight = 23;
+            this.cBoxSearchValue.Location = new Point(23, 165);
+            this.cBoxSearchValue.Name = "cBoxSearchValue";
+            this.cBoxSearchValue.Size = new Size(335, 29);
+            this.cBoxSearchValue.Style = MetroColorStyle.Black;
+            this.cBoxSearchValue.TabIndex = 1;
+            this.cBoxSearchValue.Theme = MetroThemeStyle.Dark;
+            this.cBoxSearchValue.UseSelectable = true;
+            this.cBoxSearchValue.Visible = false;
+            this.cBoxSearchValue.SelectedIndexChanged += new EventHandler(this.cBoxSearchValue_SelectedIndexChanged);
             // 
             // cBoxCategory
             // 
@@ -288,7 +288,7 @@ namespace Template.Forms
             this.Controls.Add(this.dateTimePickerTo);
             this.Controls.Add(this.dateTimePickerFrom);
             this.Controls.Add(this.metroLabel1);
-            this.Controls.Add(this.comboBox);
+            this.Controls.Add(this.cBoxSearchValue);
             this.Controls.Add(this.cBoxCategory);
             this.DataBindings.Add(new Binding("Font", global::Template.Properties.Settings.Default, "DefaultFont", true, DataSourceUpdateMode.OnPropertyChanged));
             this.DataBindings.Add(new Binding("Style", global::Template.Properties.Settings.Default, "METRO_FORETHEME", true, DataSourceUpdateMode.OnPropertyChanged));
@@ -311,7 +311,7 @@ namespace Template.Forms
         {
             base.OnLoad(e);
             cBoxCategory.BackColor = MetroFramework.MetroColors.Black;
-            comboBox.BackColor = MetroFramework.MetroColors.Black;
+            cBoxSearchValue.BackColor = MetroFramework.MetroColors.Black;
             _viewModel.LoadRecords();
             _viewModel.LoadTags();
             _viewModel.LoadIcons();
@@ -320,16 +320,16 @@ namespace Template.Forms
         private void cBoxCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cBoxCategory.SelectedItem == null) return;
-            comboBox.Visible = true;
-            ActiveControl = comboBox;
+            cBoxSearchValue.Visible = true;
+            ActiveControl = cBoxSearchValue;
             _viewModel.ChangeCategory(cBoxCategory.SelectedItem.ToString());
         }
 
-        private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void cBoxSearchValue_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(comboBox.SelectedItem.ToString())) return;
+            if (string.IsNullOrEmpty(cBoxSearchValue.SelectedItem.ToString())) return;
             _viewModel.SearchDocument(cBoxCategory.SelectedItem.ToString(),
-                comboBox.SelectedItem.ToString());
+                cBoxSearchValue.SelectedItem.ToString());
         }
 
         private void checkedListBox_ItemCheck(object sender, ItemCheckEventArgs e)
@@ -369,20 +369,20 @@ namespace Template.Forms
 
         public void PopulateSearchOptionCategory(IList<string> result)
         {
-            comboBox.Items.Clear();
-            comboBox.Text = "";
-            comboBox.BeginUpdate();
+            cBoxSearchValue.Items.Clear();
+            cBoxSearchValue.Text = "";
+            cBoxSearchValue.BeginUpdate();
             if (result != null)
             {
                 foreach (var item in result.Where(t => !string.IsNullOrEmpty(t) && !t.Equals(" ")))
                 {
-                    comboBox.Items.Add(item);
+                    cBoxSearchValue.Items.Add(item);
                 }
 
-                if (comboBox.Items.Count > 0)
-                    comboBox.SelectedIndex = 0;
+                if (cBoxSearchValue.Items.Count > 0)
+                    cBoxSearchValue.SelectedIndex = 0;
             }
-            comboBox.EndUpdate();
+            cBoxSearchValue.EndUpdate();
         }
 
         public void PopulateTags(IList<string> tags)
