@@ -175,7 +175,7 @@ namespace FenriRen.Tests
 
                 // Every tag of the results starts checked; unchecking one leaves the other's document.
                 Field<ComboBox>(search, "cBoxSearchValue").SelectedItem = "Tree " + _main.Tree;
-                var tags = Field<CheckedListBox>(search, "checkedListBox");
+                var tags = Field<CheckedListBox>(search, "checkedListBoxTags");
                 Assert.Equal(new[] { "A" + _main.Tree, "B" + _main.Tree }, tags.CheckedItems.Cast<string>().OrderBy(t => t));
                 tags.SetItemChecked(tags.Items.IndexOf("B" + _main.Tree), false);
                 Assert.Equal(new[] { _main.Tree + "a.txt" }, results.Items.Cast<ListViewItem>().Select(i => i.Name));

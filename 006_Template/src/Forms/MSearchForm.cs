@@ -27,7 +27,7 @@ namespace Template.Forms
         private MetroLabel metroLabel3;
         private MetroLabel metroLabel4;
         private MetroLabel metroLabel5;
-        private CheckedListBox checkedListBox;
+        private CheckedListBox checkedListBoxTags;
         private ListView listView;
         private ColumnHeader titleColumn;
         private ColumnHeader documentIdColumn;
@@ -69,7 +69,7 @@ namespace Template.Forms
             this.metroLabel3 = new MetroLabel();
             this.metroLabel4 = new MetroLabel();
             this.metroLabel5 = new MetroLabel();
-            this.checkedListBox = new CheckedListBox();
+            this.checkedListBoxTags = new CheckedListBox();
             this.listView = new ListView();
             this.titleColumn = new ColumnHeader();
             this.documentIdColumn = new ColumnHeader();
@@ -193,18 +193,18 @@ namespace Template.Forms
             this.metroLabel5.Text = "Filter Results";
             this.metroLabel5.Theme = MetroThemeStyle.Dark;
             // 
-            // checkedListBox
+            // checkedListBoxTags
             // 
-            this.checkedListBox.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Right)));
-            this.checkedListBox.CheckOnClick = true;
-            this.checkedListBox.ColumnWidth = 3;
-            this.checkedListBox.FormattingEnabled = true;
-            this.checkedListBox.Location = new Point(599, 259);
-            this.checkedListBox.Name = "checkedListBox";
-            this.checkedListBox.Size = new Size(134, 418);
-            this.checkedListBox.TabIndex = 3;
-            this.checkedListBox.ThreeDCheckBoxes = true;
-            this.checkedListBox.ItemCheck += new ItemCheckEventHandler(this.checkedListBox_ItemCheck);
+            this.checkedListBoxTags.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Right)));
+            this.checkedListBoxTags.CheckOnClick = true;
+            this.checkedListBoxTags.ColumnWidth = 3;
+            this.checkedListBoxTags.FormattingEnabled = true;
+            this.checkedListBoxTags.Location = new Point(599, 259);
+            this.checkedListBoxTags.Name = "checkedListBoxTags";
+            this.checkedListBoxTags.Size = new Size(134, 418);
+            this.checkedListBoxTags.TabIndex = 3;
+            this.checkedListBoxTags.ThreeDCheckBoxes = true;
+            this.checkedListBoxTags.ItemCheck += new ItemCheckEventHandler(this.checkedListBoxTags_ItemCheck);
             // 
             // listView
             // 
@@ -279,7 +279,7 @@ namespace Template.Forms
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(750, 686);
-            this.Controls.Add(this.checkedListBox);
+            this.Controls.Add(this.checkedListBoxTags);
             this.Controls.Add(this.listView);
             this.Controls.Add(this.metroLabel5);
             this.Controls.Add(this.metroLabel4);
@@ -332,11 +332,11 @@ namespace Template.Forms
                 cBoxSearchValue.SelectedItem.ToString());
         }
 
-        private void checkedListBox_ItemCheck(object sender, ItemCheckEventArgs e)
+        private void checkedListBoxTags_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             // Raised before the item's check changes, so the item is counted with its new state.
-            var selectedTags = checkedListBox.CheckedItems.Cast<object>().Select(t => t.ToString()).ToList();
-            var tag = checkedListBox.Items[e.Index].ToString();
+            var selectedTags = checkedListBoxTags.CheckedItems.Cast<object>().Select(t => t.ToString()).ToList();
+            var tag = checkedListBoxTags.Items[e.Index].ToString();
             if (e.NewValue == CheckState.Checked) selectedTags.Add(tag); else selectedTags.Remove(tag);
             _viewModel.SearchByTags(selectedTags);
         }
@@ -387,16 +387,16 @@ namespace Template.Forms
 
         public void PopulateTags(IList<string> tags)
         {
-            checkedListBox.Items.Clear();
-            checkedListBox.BeginUpdate();
+            checkedListBoxTags.Items.Clear();
+            checkedListBoxTags.BeginUpdate();
             if (tags != null)
             {
                 foreach (var tag in tags)
                 {
-                    checkedListBox.Items.Add(tag);
+                    checkedListBoxTags.Items.Add(tag);
                 }
             }
-            checkedListBox.EndUpdate();
+            checkedListBoxTags.EndUpdate();
         }
 
         public void PopulateListView(IList<SearchDocumentObject> searchResults)
@@ -429,36 +429,36 @@ namespace Template.Forms
 
         public bool FilterResultsContains(string tag)
         {
-            return checkedListBox.Items.Contains(tag);
+            return checkedListBoxTags.Items.Contains(tag);
         }
 
         public void FilterResultsClear()
         {
-            checkedListBox.Items.Clear();
+            checkedListBoxTags.Items.Clear();
         }
 
         public void FilterResultsAdd(string key)
         {
-            checkedListBox.Items.Add(key);
+            checkedListBoxTags.Items.Add(key);
         }
 
         public void FilterResultBeginUpdate()
         {
-            checkedListBox.BeginUpdate();
+            checkedListBoxTags.BeginUpdate();
         }
 
         public void FilterResultEndUpdate()
         {
-            checkedListBox.EndUpdate();
+            checkedListBoxTags.EndUpdate();
         }
 
         public void FilterResultSelectAllItems()
         {
             // Checking every tag shows the results as they are, so no tag search runs meanwhile.
-            checkedListBox.ItemCheck -= checkedListBox_ItemCheck;
-            for (var i = 0; i < checkedListBox.Items.Count; i++)
-                checkedListBox.SetItemChecked(i, true);
-            checkedListBox.ItemCheck += checkedListBox_ItemCheck;
+            checkedListBoxTags.ItemCheck -= checkedListBoxTags_ItemCheck;
+            for (var i = 0; i < checkedListBoxTags.Items.Count; i++)
+                checkedListBoxTags.SetItemChecked(i, true);
+            checkedListBoxTags.ItemCheck += checkedListBoxTags_ItemCheck;
         }
     }
 }
