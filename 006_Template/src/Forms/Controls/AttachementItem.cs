@@ -12,7 +12,7 @@ namespace Template.Forms.Controls
 
         private MetroFramework.Controls.MetroButton btnCloseAttachement;
         private Label lblFileName;
-        private ToolTip toolTip1;
+        private ToolTip fileNameToolTip;
         private IContainer components = null;
 
         public AttachementItem()
@@ -29,7 +29,7 @@ namespace Template.Forms.Controls
         {
             base.OnLoad(e);
             lblFileName.Text = System.IO.Path.GetFileName(FileName);
-            toolTip1.SetToolTip(lblFileName, FileName);
+            fileNameToolTip.SetToolTip(lblFileName, FileName);
             // Width is read only after the auto-sizing label gets its text. The extra 35 px leaves
             // room for the right-anchored close button, so a 100 px name gives a 135 px chip.
             ChangeSize(lblFileName.Size.Width + 35);
@@ -61,7 +61,7 @@ namespace Template.Forms.Controls
             components = new Container();
             btnCloseAttachement = new MetroFramework.Controls.MetroButton();
             lblFileName = new Label();
-            toolTip1 = new ToolTip(components);
+            fileNameToolTip = new ToolTip(components);
             SuspendLayout();
             // 
             // btnCloseAttachement
