@@ -49,12 +49,12 @@ namespace Template.Forms
         {
         }
 
-        public MImportForm(string nodeId, string data)
+        public MImportForm(string nodeId, string path)
         {
             _nodeId = nodeId;
             _viewModel = new ImportViewModel(this);
             InitializeComponent();
-            txtPath.Text = data;
+            txtPath.Text = path;
         }
 
         protected override void Dispose(bool disposing)
