@@ -183,7 +183,7 @@ namespace Template.Forms
             // 
             // metroLabel5
             // 
-            this.metroLabel5.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            this.metroLabel5.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.metroLabel5.AutoSize = true;
             this.metroLabel5.Location = new Point(599, 237);
             this.metroLabel5.Name = "metroLabel5";
@@ -195,7 +195,7 @@ namespace Template.Forms
             // 
             // checkedListBoxTags
             // 
-            this.checkedListBoxTags.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Right)));
+            this.checkedListBoxTags.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
             this.checkedListBoxTags.CheckOnClick = true;
             this.checkedListBoxTags.ColumnWidth = 3;
             this.checkedListBoxTags.FormattingEnabled = true;
@@ -208,7 +208,7 @@ namespace Template.Forms
             // 
             // listView
             // 
-            this.listView.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+            this.listView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.listView.Columns.AddRange(new ColumnHeader[] {
             this.titleColumn,
             this.documentIdColumn,
