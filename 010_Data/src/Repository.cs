@@ -16,7 +16,7 @@ namespace Data
     internal class Repository : IRepository, IDisposable
     {
         private readonly OleDbConnection _connection;
-        private bool _disposing;
+        private bool _disposed;
 
         public Repository(string connectionString)
         {
@@ -36,7 +36,7 @@ namespace Data
 
         protected virtual void Dispose(bool disposing)
         {
-            if (!_disposing)
+            if (!_disposed)
             {
                 if (disposing)
                 {
@@ -46,7 +46,7 @@ namespace Data
                         _connection.Dispose();
                     }
 
-                    _disposing = true;
+                    _disposed = true;
                 }
             }
         }

@@ -19,7 +19,7 @@ namespace Data
     {
         #region Private Var
 
-        private bool _disposing;
+        private bool _disposed;
         private IRepository _repo;
 
         #endregion Private Var
@@ -74,17 +74,17 @@ namespace Data
         }
 
         /// <summary>
-        /// _disposing is set only on an explicit Dispose, so a later Dispose call does nothing; the
+        /// _disposed is set only on an explicit Dispose, so a later Dispose call does nothing; the
         /// finalizer path leaves the repository alone.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            if (!_disposing)
+            if (!_disposed)
             {
                 if (disposing)
                 {
 					if(this._repo != null) this._repo.Dispose();
-                    this._disposing = true;
+                    this._disposed = true;
                 }
             }
         }
