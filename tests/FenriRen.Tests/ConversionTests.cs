@@ -24,7 +24,7 @@ namespace FenriRen.Tests
             return new Converter(new Syletec.FenriRen.Document.Document
             {
                 DocumentPath = source,
-                DocumentType = source.IndentifyTypeExtension(),
+                DocumentType = source.IdentifyTypeExtension(),
                 DocumentSavingPath = saving,
                 DocumentSavingType = target
             }).Convert();

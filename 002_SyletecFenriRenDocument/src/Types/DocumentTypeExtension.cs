@@ -19,7 +19,7 @@ namespace Syletec.FenriRen.Document.Types
         /// <summary>
         /// Able to identify a type of document by its value
         /// </summary>
-        public static DocumentType IndentifyTypeExtension(this string document)
+        public static DocumentType IdentifyTypeExtension(this string document)
         {
             // Word is the fallback, so an extension not listed below, or a path with no extension,
             // is treated as a Word document rather than rejected.

@@ -46,7 +46,7 @@ namespace Template.Forms
                 _file = value;
                 lblFile.Text = value;
                 cBoxType.Items.Clear();
-                var types = value.IndentifyTypeExtension().CollectConvertableTypes();
+                var types = value.IdentifyTypeExtension().CollectConvertableTypes();
                 if (types != null)
                     foreach (var type in types) cBoxType.Items.Add(type);
                 if (cBoxType.Items.Count > 0) cBoxType.SelectedIndex = 0;
@@ -64,7 +64,7 @@ namespace Template.Forms
                 bool converted = new Converter(new Syletec.FenriRen.Document.Document
                                                    {
                                                        DocumentPath = _file,
-                                                       DocumentType = _file.IndentifyTypeExtension(),
+                                                       DocumentType = _file.IdentifyTypeExtension(),
                                                        DocumentSavingPath = output,
                                                        DocumentSavingType = type
                                                    }).Convert();
