@@ -303,7 +303,7 @@ namespace Behavior.ViewModel
             // _lastResults. Ids missing from the current results give null and are dropped, and
             // the Contains check keeps a document from being added twice when it carries several
             // selected tags.
-            foreach (SearchDocumentObject document in tags.Select(this.GetDocumentIds).Where(docIds => !(docIds == null)).SelectMany(docIds => docIds, (docIds, t) => this.GetDocument(t)).Where(document => document != null && !documents.Contains(document)))
+            foreach (SearchDocumentObject document in tags.Select(this.GetDocumentIds).Where(docIds => docIds != null).SelectMany(docIds => docIds, (docIds, t) => this.GetDocument(t)).Where(document => document != null && !documents.Contains(document)))
             {
                 documents.Add(document);
             }
