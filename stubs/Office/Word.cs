@@ -1,4 +1,4 @@
-// Stand-in for Word and for the part of its interop assembly that 005's declarations
+// Stand-in for Word and for the part of its interop assembly that ZalriNo's declarations
 // (Interop.Word.cs, compiled here) lack. Open only remembers the file; SaveAs and
 // ExportAsFixedFormat hand it on to LibreOffice.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for Excel and for the part of its interop assembly that 005's and 012's declarations
+// Stand-in for Excel and for the part of its interop assembly that ZalriNo's and 012's declarations
 // lack; it is compiled with them into 012's Microsoft.Office.Interop.Excel. Open only remembers
 // the workbook; SaveAs (HTML) and ExportAsFixedFormat (PDF) hand it on to LibreOffice.
 using System;
