@@ -22,4 +22,4 @@ CREATE USER IF NOT EXISTS 'fenriren'@'127.0.0.1' IDENTIFIED BY 'fenriren';
 GRANT ALL ON fenriren.* TO 'fenriren'@'localhost';
 GRANT ALL ON fenriren.* TO 'fenriren'@'127.0.0.1';
 SQL
-mariadb --socket="$sock" -uroot fenriren < "$here/011_DOCUMENTSCANNERSYSTEM/Database/FenriRen.sql"
+mariadb --socket="$sock" -uroot fenriren < "$here/DOCUMENTSCANNERSYSTEM/Database/FenriRen.sql"
