@@ -1,6 +1,7 @@
-// Stand-in for Excel and for the part of its interop assembly that ZalriNo's and 012's declarations
-// lack; it is compiled with them into 012's Microsoft.Office.Interop.Excel. Open only remembers
-// the workbook; SaveAs (HTML) and ExportAsFixedFormat (PDF) hand it on to LibreOffice.
+// Stand-in for Excel and for the part of its interop assembly that the declarations in ZalriNo and
+// Microsoft.Office.Interop.Excel lack; it is compiled with them into the Microsoft.Office.Interop.Excel
+// project. Open only remembers the workbook; SaveAs (HTML) and ExportAsFixedFormat (PDF) hand it on to
+// LibreOffice.
 using System;
 using System.Collections;
 using OfficeStandIn;
