@@ -195,9 +195,9 @@ namespace Template.Forms
             foreach (var item in ftpItems) listView.Items.Add(item.Name, item.Name, item.Type);
         }
 
-        public void PopulateImageList(IDictionary<string, Icon> keyValue)
+        public void PopulateImageList(IDictionary<string, Icon> icons)
         {
-            foreach (var pair in keyValue) AddExtensionInList(pair.Key, pair.Value);
+            foreach (var pair in icons) AddExtensionInList(pair.Key, pair.Value);
         }
 
         public void ChangeDirectory(string directory)

@@ -317,9 +317,9 @@ namespace Template.Forms
                 checkedListBoxTags.Items.AddRange(tags);
         }
 
-        public void SendEmail(IList<string> file)
+        public void SendEmail(IList<string> files)
         {
-            new EmailForm(file.ToList(), string.Empty).Show();
+            new EmailForm(files.ToList(), string.Empty).Show();
         }
     }
 }
