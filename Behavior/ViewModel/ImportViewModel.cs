@@ -35,17 +35,17 @@ namespace Behavior.ViewModel
             _serviceModel = ObjectInstance.Instance[typeof(IServiceModel)] as IServiceModel;
         }
 
-        public IList<string> GenerateFileCategories()
+        public IList<string> GetFileCategories()
         {
             return Categories.Instance.CollectList();
         }
 
-        public IList<string> GenerateNodeNameIds()
+        public IList<string> GetNodeNameIds()
         {
             return _serviceModel.GetAllNodeIdName();
         }
 
-        public string GenerateNodeName(string id)
+        public string GetNodeName(string id)
         {
             return _serviceModel.GetNodeName(id);
         }

@@ -193,7 +193,7 @@ namespace Behavior.ViewModel
 
         public event EventHandler ScanCompleted;
 
-        public string GenerateNodeName(string id)
+        public string GetNodeName(string id)
         {
             var svc = ObjectInstance.Instance[typeof(IServiceModel)] as ServiceModel;
 

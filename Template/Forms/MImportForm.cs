@@ -227,13 +227,13 @@ namespace Template.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            var nodes = _viewModel.GenerateNodeNameIds();
+            var nodes = _viewModel.GetNodeNameIds();
             if (nodes != null)
                 cBoxNode.Items.AddRange(nodes.Cast<object>().ToArray());
-            cBoxCategory.Items.AddRange(_viewModel.GenerateFileCategories().Cast<object>().ToArray());
+            cBoxCategory.Items.AddRange(_viewModel.GetFileCategories().Cast<object>().ToArray());
             _viewModel.LoadTags();
             if (!string.IsNullOrEmpty(_nodeId))
-                cBoxNode.SelectedItem = _viewModel.GenerateNodeName(_nodeId);
+                cBoxNode.SelectedItem = _viewModel.GetNodeName(_nodeId);
         }
 
         private void cBoxNode_SelectedIndexChanged(object sender, EventArgs e)

@@ -255,7 +255,7 @@ namespace Template.Forms
             _viewModel.LoadCategory();
             _viewModel.LoadTags();
             if (!string.IsNullOrEmpty(_nodeId))
-                cBoxNode.SelectedItem = _viewModel.GenerateNodeName(_nodeId);
+                cBoxNode.SelectedItem = _viewModel.GetNodeName(_nodeId);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

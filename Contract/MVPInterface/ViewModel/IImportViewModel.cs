@@ -13,9 +13,9 @@ namespace Contract.MVPInterface.ViewModel
 
         IList<string> FilePaths { get; }
 
-        IList<string> GenerateFileCategories();
+        IList<string> GetFileCategories();
 
-        IList<string> GenerateNodeNameIds();
+        IList<string> GetNodeNameIds();
 
         void LoadTags();
 
@@ -25,7 +25,7 @@ namespace Contract.MVPInterface.ViewModel
 
         string GetFilters();
 
-        string GenerateNodeName(string id);
+        string GetNodeName(string id);
 
         void SaveFolder(Document document, string nodeId, string path, IList<string> tags);
     }

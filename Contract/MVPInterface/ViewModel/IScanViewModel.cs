@@ -39,6 +39,6 @@ namespace Contract.MVPInterface.ViewModel
 
         event EventHandler ScanCompleted;
 
-        string GenerateNodeName(string id);
+        string GetNodeName(string id);
     }
 }
