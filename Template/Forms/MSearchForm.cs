@@ -18,15 +18,15 @@ namespace Template.Forms
     public class MSearchForm : MetroFramework.Forms.MetroForm, ISearchView, IResult
     {
         private IContainer components = null;
-        private MetroLabel metroLabel1;
+        private MetroLabel categoryLabel;
         private MetroComboBox cBoxSearchValue;
         private MetroComboBox cBoxCategory;
         private DateTimePicker dateTimePickerTo;
         private DateTimePicker dateTimePickerFrom;
-        private MetroLabel metroLabel2;
-        private MetroLabel metroLabel3;
-        private MetroLabel metroLabel4;
-        private MetroLabel metroLabel5;
+        private MetroLabel startDateLabel;
+        private MetroLabel endDateLabel;
+        private MetroLabel searchResultsLabel;
+        private MetroLabel filterResultsLabel;
         private CheckedListBox checkedListBoxTags;
         private ListView listView;
         private ColumnHeader titleColumn;
@@ -60,15 +60,15 @@ namespace Template.Forms
         {
             this.components = new Container();
             var resources = new ComponentResourceManager(typeof(MSearchForm));
-            this.metroLabel1 = new MetroLabel();
+            this.categoryLabel = new MetroLabel();
             this.cBoxSearchValue = new MetroComboBox();
             this.cBoxCategory = new MetroComboBox();
             this.dateTimePickerTo = new DateTimePicker();
             this.dateTimePickerFrom = new DateTimePicker();
-            this.metroLabel2 = new MetroLabel();
-            this.metroLabel3 = new MetroLabel();
-            this.metroLabel4 = new MetroLabel();
-            this.metroLabel5 = new MetroLabel();
+            this.startDateLabel = new MetroLabel();
+            this.endDateLabel = new MetroLabel();
+            this.searchResultsLabel = new MetroLabel();
+            this.filterResultsLabel = new MetroLabel();
             this.checkedListBoxTags = new CheckedListBox();
             this.listView = new ListView();
             this.titleColumn = new ColumnHeader();
@@ -82,16 +82,16 @@ namespace Template.Forms
             this.smallImageList = new ImageList(this.components);
             this.SuspendLayout();
             // 
-            // metroLabel1
+            // categoryLabel
             // 
-            this.metroLabel1.AutoSize = true;
-            this.metroLabel1.Location = new Point(23, 85);
-            this.metroLabel1.Name = "metroLabel1";
-            this.metroLabel1.Size = new Size(63, 19);
-            this.metroLabel1.Style = MetroColorStyle.Blue;
-            this.metroLabel1.TabIndex = 19;
-            this.metroLabel1.Text = "Category";
-            this.metroLabel1.Theme = MetroThemeStyle.Dark;
+            this.categoryLabel.AutoSize = true;
+            this.categoryLabel.Location = new Point(23, 85);
+            this.categoryLabel.Name = "categoryLabel";
+            this.categoryLabel.Size = new Size(63, 19);
+            this.categoryLabel.Style = MetroColorStyle.Blue;
+            this.categoryLabel.TabIndex = 19;
+            this.categoryLabel.Text = "Category";
+            this.categoryLabel.Theme = MetroThemeStyle.Dark;
             // 
             // cBoxSearchValue
             // 
@@ -148,50 +148,50 @@ namespace Template.Forms
             this.dateTimePickerFrom.TabIndex = 4;
             this.dateTimePickerFrom.ValueChanged += new EventHandler(this.dateTimePickerFrom_ValueChanged);
             // 
-            // metroLabel2
+            // startDateLabel
             // 
-            this.metroLabel2.AutoSize = true;
-            this.metroLabel2.Location = new Point(442, 85);
-            this.metroLabel2.Name = "metroLabel2";
-            this.metroLabel2.Size = new Size(67, 19);
-            this.metroLabel2.Style = MetroColorStyle.Blue;
-            this.metroLabel2.TabIndex = 22;
-            this.metroLabel2.Text = "Start Date";
-            this.metroLabel2.Theme = MetroThemeStyle.Dark;
+            this.startDateLabel.AutoSize = true;
+            this.startDateLabel.Location = new Point(442, 85);
+            this.startDateLabel.Name = "startDateLabel";
+            this.startDateLabel.Size = new Size(67, 19);
+            this.startDateLabel.Style = MetroColorStyle.Blue;
+            this.startDateLabel.TabIndex = 22;
+            this.startDateLabel.Text = "Start Date";
+            this.startDateLabel.Theme = MetroThemeStyle.Dark;
             // 
-            // metroLabel3
+            // endDateLabel
             // 
-            this.metroLabel3.AutoSize = true;
-            this.metroLabel3.Location = new Point(442, 143);
-            this.metroLabel3.Name = "metroLabel3";
-            this.metroLabel3.Size = new Size(62, 19);
-            this.metroLabel3.Style = MetroColorStyle.Blue;
-            this.metroLabel3.TabIndex = 23;
-            this.metroLabel3.Text = "End Date";
-            this.metroLabel3.Theme = MetroThemeStyle.Dark;
+            this.endDateLabel.AutoSize = true;
+            this.endDateLabel.Location = new Point(442, 143);
+            this.endDateLabel.Name = "endDateLabel";
+            this.endDateLabel.Size = new Size(62, 19);
+            this.endDateLabel.Style = MetroColorStyle.Blue;
+            this.endDateLabel.TabIndex = 23;
+            this.endDateLabel.Text = "End Date";
+            this.endDateLabel.Theme = MetroThemeStyle.Dark;
             // 
-            // metroLabel4
+            // searchResultsLabel
             // 
-            this.metroLabel4.AutoSize = true;
-            this.metroLabel4.Location = new Point(23, 237);
-            this.metroLabel4.Name = "metroLabel4";
-            this.metroLabel4.Size = new Size(91, 19);
-            this.metroLabel4.Style = MetroColorStyle.Blue;
-            this.metroLabel4.TabIndex = 24;
-            this.metroLabel4.Text = "Search Results";
-            this.metroLabel4.Theme = MetroThemeStyle.Dark;
+            this.searchResultsLabel.AutoSize = true;
+            this.searchResultsLabel.Location = new Point(23, 237);
+            this.searchResultsLabel.Name = "searchResultsLabel";
+            this.searchResultsLabel.Size = new Size(91, 19);
+            this.searchResultsLabel.Style = MetroColorStyle.Blue;
+            this.searchResultsLabel.TabIndex = 24;
+            this.searchResultsLabel.Text = "Search Results";
+            this.searchResultsLabel.Theme = MetroThemeStyle.Dark;
             // 
-            // metroLabel5
+            // filterResultsLabel
             // 
-            this.metroLabel5.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.metroLabel5.AutoSize = true;
-            this.metroLabel5.Location = new Point(599, 237);
-            this.metroLabel5.Name = "metroLabel5";
-            this.metroLabel5.Size = new Size(81, 19);
-            this.metroLabel5.Style = MetroColorStyle.Blue;
-            this.metroLabel5.TabIndex = 25;
-            this.metroLabel5.Text = "Filter Results";
-            this.metroLabel5.Theme = MetroThemeStyle.Dark;
+            this.filterResultsLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.filterResultsLabel.AutoSize = true;
+            this.filterResultsLabel.Location = new Point(599, 237);
+            this.filterResultsLabel.Name = "filterResultsLabel";
+            this.filterResultsLabel.Size = new Size(81, 19);
+            this.filterResultsLabel.Style = MetroColorStyle.Blue;
+            this.filterResultsLabel.TabIndex = 25;
+            this.filterResultsLabel.Text = "Filter Results";
+            this.filterResultsLabel.Theme = MetroThemeStyle.Dark;
             // 
             // checkedListBoxTags
             // 
@@ -281,13 +281,13 @@ namespace Template.Forms
             this.ClientSize = new Size(750, 686);
             this.Controls.Add(this.checkedListBoxTags);
             this.Controls.Add(this.listView);
-            this.Controls.Add(this.metroLabel5);
-            this.Controls.Add(this.metroLabel4);
-            this.Controls.Add(this.metroLabel3);
-            this.Controls.Add(this.metroLabel2);
+            this.Controls.Add(this.filterResultsLabel);
+            this.Controls.Add(this.searchResultsLabel);
+            this.Controls.Add(this.endDateLabel);
+            this.Controls.Add(this.startDateLabel);
             this.Controls.Add(this.dateTimePickerTo);
             this.Controls.Add(this.dateTimePickerFrom);
-            this.Controls.Add(this.metroLabel1);
+            this.Controls.Add(this.categoryLabel);
             this.Controls.Add(this.cBoxSearchValue);
             this.Controls.Add(this.cBoxCategory);
             this.DataBindings.Add(new Binding("Font", global::Template.Properties.Settings.Default, "DefaultFont", true, DataSourceUpdateMode.OnPropertyChanged));
