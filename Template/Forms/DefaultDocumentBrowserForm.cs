@@ -700,7 +700,7 @@ namespace Template.Forms
             this.closeToolStripMenuItem2 = new ToolStripMenuItem();
             this.formMenuStrip = new ContextMenuStrip(this.components);
             this.closeToolStripMenuItem = new ToolStripMenuItem();
-            this.toolStrip1 = new ToolStrip();
+            this.browserToolStrip = new ToolStrip();
             this.viewtoolStripDropDownButton = new ToolStripDropDownButton();
             this.tilesToolStripMenuItem1 = new ToolStripMenuItem();
             this.listToolStripMenuItem1 = new ToolStripMenuItem();
@@ -726,7 +726,7 @@ namespace Template.Forms
             this.viewContextMenuStrip.SuspendLayout();
             this.listViewMenuStrip.SuspendLayout();
             this.formMenuStrip.SuspendLayout();
-            this.toolStrip1.SuspendLayout();
+            this.browserToolStrip.SuspendLayout();
             this.SuspendLayout();
 
             this.largeImageList.ImageStream = ((ImageListStreamer)(resources.GetObject("largeImageList.ImageStream")));
@@ -909,21 +909,21 @@ namespace Template.Forms
             this.closeToolStripMenuItem.Text = "Close";
             this.closeToolStripMenuItem.Click += new EventHandler(this.closeToolStripMenuItem_Click);
 
-            this.toolStrip1.BackColor = System.Drawing.SystemColors.Control;
-            this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
-            this.toolStrip1.Items.AddRange(new ToolStripItem[] {
+            this.browserToolStrip.BackColor = System.Drawing.SystemColors.Control;
+            this.browserToolStrip.GripStyle = ToolStripGripStyle.Hidden;
+            this.browserToolStrip.Items.AddRange(new ToolStripItem[] {
                 this.viewtoolStripDropDownButton,
                 this.scantoolStripButton,
                 this.importtoolStripButton,
                 this.emailToolStripButton,
                 this.ftptoolStripButton});
-            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
-            this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Padding = new Padding(1);
-            this.toolStrip1.RenderMode = ToolStripRenderMode.System;
-            this.toolStrip1.Size = new System.Drawing.Size(245, 25);
-            this.toolStrip1.TabIndex = 3;
-            this.toolStrip1.Text = "toolStrip1";
+            this.browserToolStrip.Location = new System.Drawing.Point(0, 0);
+            this.browserToolStrip.Name = "browserToolStrip";
+            this.browserToolStrip.Padding = new Padding(1);
+            this.browserToolStrip.RenderMode = ToolStripRenderMode.System;
+            this.browserToolStrip.Size = new System.Drawing.Size(245, 25);
+            this.browserToolStrip.TabIndex = 3;
+            this.browserToolStrip.Text = "browserToolStrip";
 
             this.viewtoolStripDropDownButton.Alignment = ToolStripItemAlignment.Right;
             this.viewtoolStripDropDownButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1066,7 +1066,7 @@ namespace Template.Forms
             this.BackColor = Settings.Default.DEFAULT_BACK_COLOR;
             this.ClientSize = new System.Drawing.Size(245, 322);
             this.Controls.Add(this.listView);
-            this.Controls.Add(this.toolStrip1);
+            this.Controls.Add(this.browserToolStrip);
             this.DataBindings.Add(new Binding("Font", Settings.Default, "DefaultFont", true, DataSourceUpdateMode.OnPropertyChanged));
             this.DataBindings.Add(new Binding("ForeColor", Settings.Default, "DEFAULT_FORE_COLOR", true, DataSourceUpdateMode.OnPropertyChanged));
             this.DataBindings.Add(new Binding("BackColor", Settings.Default, "DEFAULT_BACK_COLOR", true, DataSourceUpdateMode.OnPropertyChanged));
@@ -1081,8 +1081,8 @@ namespace Template.Forms
             this.viewContextMenuStrip.ResumeLayout(false);
             this.listViewMenuStrip.ResumeLayout(false);
             this.formMenuStrip.ResumeLayout(false);
-            this.toolStrip1.ResumeLayout(false);
-            this.toolStrip1.PerformLayout();
+            this.browserToolStrip.ResumeLayout(false);
+            this.browserToolStrip.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -1111,7 +1111,7 @@ namespace Template.Forms
         private ToolStripMenuItem importToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator4;
         private ToolStripMenuItem closeToolStripMenuItem2;
-        private ToolStrip toolStrip1;
+        private ToolStrip browserToolStrip;
         private ListView listView;
         private ColumnHeader titleColumn;
         private ColumnHeader nameColumn;
